@@ -1,0 +1,17 @@
+using EvriNia.DAL;
+using Microsoft.Practices.Unity;
+
+namespace EvriNia.Services
+{
+    public class DataService
+    {
+        /// <summary>
+        /// Unity fills this property on resolve; a DataService created with new keeps it null.
+        /// </summary>
+        [Dependency]
+        private ITelecomVASAPI _service { get; set; }
+        public DataService()
+        {
+        }
+    }
+}

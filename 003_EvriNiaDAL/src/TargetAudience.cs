@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Rest;
+using Microsoft.Rest.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using EvriNia.DAL.Models;
+
+namespace EvriNia.DAL
+{
+    /// <summary>
+    /// Target Audience
+    /// </summary>
+    internal class TargetAudience : IServiceOperations<TelecomVASAPI>, ITargetAudience
+    {
+        /// <summary>
+        /// Initializes a new instance of the TargetAudience class.
+        /// </summary>
+        /// <param name='client'>
+        /// Reference to the service client.
+        /// </param>
+        internal TargetAudience(TelecomVASAPI client)
+        {
+            // The client is stored as given and never checked for null, so a null client fails
+            // only on the first call that reads Client.
+            _client = client;
+        }
+
+        private TelecomVASAPI _client;
+
+        /// <summary>
+        /// Gets a reference to the TelecomVASAPI
+        /// </summary>
+        public TelecomVASAPI Client
+        {
+            get { return _client; }
+        }
+
+        /// <summary>
+        /// Get All Target Audiences
+        /// </summary>
+        /// <param name='cancellationToken'>
+        /// Cancellation token for the request.
+        /// </param>
+        /// <exception cref="Microsoft.Rest.HttpOperationException">
+        /// Thrown when the operation returned an invalid status code
+        /// </exception>
+        /// <exception cref="Microsoft.Rest.SerializationException">
+        /// Thrown when unable to deserialize the response
+        /// </exception>
+        public async System.Threading.Tasks.Task<Microsoft.Rest.HttpOperationResponse<EvriNia.DAL.Models.TargetAudienceModel>> GetWithOperationResponseAsync(CancellationToken cancellationToken = default(CancellationToken))
+        {
+            // Tracing
+            bool _shouldTrace = Microsoft.Rest.ServiceClientTracing.IsEnabled;
+            string _invocationId = null;
+            if (_shouldTrace)
+            {
+                _invocationId = Microsoft.Rest.ServiceClientTracing.NextInvocationId.ToString();
+                Dictionary<string, object> tracingParameters = new Dictionary<string, object>();
+                // This call takes no parameters, so the traced parameter set is always empty.
+                Microsoft.Rest.ServiceClientTracing.Enter(_invocationId, this, "GetAsync", tracingParameters);
+            }
+            // Construct URL
+            var _url = "/EvriNia/GetAllTargetAudience";
+            var _baseUrl = Client.BaseUri.AbsoluteUri;
+            // With no parameters the path is fixed; the base address only loses one trailing slash
+            // before the single joining slash is added.
+            if (_baseUrl[_baseUrl.Length - 1] == '/')
+            {
+                _baseUrl = _baseUrl.Substring(0, _baseUrl.Length - 1);
+            }
+            if (_url[0] == '/')
+            {
+                _url = _url.Substring(1);
+            }
+            _url = _baseUrl + "/" + _url;
+            _url = _url.Replace(" ", "%20");
+            // Create HTTP transport objects
+            System.Net.Http.HttpRequestMessage _httpRequest = new System.Net.Http.HttpRequestMessage();
+            _httpRequest.Method = new HttpMethod("GET");
+            _httpRequest.RequestUri = new System.Uri(_url);
+            // Set Credentials
+            if (Client.Credentials != null)
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                await Client.Credentials.ProcessHttpRequestAsync(_httpRequest, cancellationToken).ConfigureAwait(false);
+            }
+            // Send Request
+            if (_shouldTrace)
+            {
+                Microsoft.Rest.ServiceClientTracing.SendRequest(_invocationId, _httpRequest);
+            }
+            cancellationToken.ThrowIfCancellationRequested();
+            // The cancellation token is passed to SendAsync as well, so cancelling during the
+            // request aborts the send itself.
+            System.Net.Http.HttpResponseMessage _httpResponse = await Client.HttpClient.SendAsync(_httpRequest, cancellationToken).ConfigureAwait(false);
+            if (_shouldTrace)
+            {
+                Microsoft.Rest.ServiceClientTracing.ReceiveResponse(_invocationId, _httpResponse);
+            }
+            System.Net.HttpStatusCode _statusCode = _httpResponse.StatusCode;
+            cancellationToken.ThrowIfCancellationRequested();
+            // The body is read before the status check so that it is fully buffered, even though
+            // the error branch does not keep it.
+            string _responseContent = await _httpResponse.Content.ReadAsStringAsync().ConfigureAwait(false);
+            // Only 200 counts as success; every other code throws with a null Body.
+            if ((int)_statusCode != 200)
+            {
+                var ex = new Microsoft.Rest.HttpOperationException<object>();
+                ex.Request = _httpRequest;
+                ex.Response = _httpResponse;
+                ex.Body = null;
+                if (_shouldTrace)
+                {
+                    Microsoft.Rest.ServiceClientTracing.Error(_invocationId, ex);
+                }
+                throw ex;
+            }
+            // Create Result
+            var _result = new Microsoft.Rest.HttpOperationResponse<EvriNia.DAL.Models.TargetAudienceModel>();
+            _result.Request = _httpRequest;
+            _result.Response = _httpResponse;
+            // Deserialize Response
+            if ((int)_statusCode == 200)
+            {
+                EvriNia.DAL.Models.TargetAudienceModel _responseObject = new EvriNia.DAL.Models.TargetAudienceModel();
+                JToken _responseDoc = null;
+                // An empty 200 body returns a default-constructed model, never a null Body.
+                if (string.IsNullOrEmpty(_responseContent) == false)
+                {
+                    _responseDoc = JToken.Parse(_responseContent);
+                }
+                if (_responseDoc != null)
+                {
+                    _responseObject.DeserializeJson(_responseDoc);
+                }
+                _result.Body = _responseObject;
+            }
+            if (_shouldTrace)
+            {
+                Microsoft.Rest.ServiceClientTracing.Exit(_invocationId, _result);
+            }
+            return _result;
+        }
+    }
+}
