@@ -82,7 +82,7 @@ namespace EvriNia.DAL
             {
                 _url += "?" + string.Join("&", _queryParameters);
             }
-            string _baseUrl_dbg = "https://functions.example/";
+            string _baseUrl_dbg = TelecomVASAPI.ConstantsTelecomVASAPI.Host("https://functions.example") + "/";
             if (_baseUrl_dbg[_baseUrl_dbg.Length - 1] == '/')
             {
                 _baseUrl_dbg = _baseUrl_dbg.Substring(0, _baseUrl_dbg.Length - 1);

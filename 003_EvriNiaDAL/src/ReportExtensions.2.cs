@@ -12,7 +12,7 @@ namespace EvriNia.DAL
     /// <summary>
     /// Extension methods for Report.
     /// </summary>
-    public static class ReportExtensions
+    public static partial class ReportExtensions
     {
         /// <summary>
         /// Get a report that shows all the users with and without any action.
@@ -77,45 +77,6 @@ namespace EvriNia.DAL
             // Only the deserialized body is returned, so the request, response and headers are
             // discarded; call GetWithOperationResponseAsync directly when they are needed.
             return (await operations.GetWithOperationResponseAsync(aid, profileid, startDate, endDate, cancellationToken).ConfigureAwait(false)).Body;
-        }
-
-        /// <summary>
-        /// Post UsageData on a CSV file on the Azure App Service disk (for Azure
-        /// Web App only).
-        /// </summary>
-        /// <remarks>
-        /// Post UsageData on a CSV file on the Azure App Service disk (for Azure
-        /// Web App only).
-        /// </remarks>
-        /// <param name='operations'>
-        /// The operations group for this extension method.
-        /// </param>
-        public static string Post(this IReport operations)
-        {
-            // Same pattern as Get: it runs on TaskScheduler.Default and blocks the caller until
-            // the POST completes, rethrowing any failure unwrapped.
-            return Task.Factory.StartNew(s => ((IReport)s).PostAsync(), operations, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default).Unwrap().GetAwaiter().GetResult();
-        }
-
-        /// <summary>
-        /// Post UsageData on a CSV file on the Azure App Service disk (for Azure
-        /// Web App only).
-        /// </summary>
-        /// <remarks>
-        /// Post UsageData on a CSV file on the Azure App Service disk (for Azure
-        /// Web App only).
-        /// </remarks>
-        /// <param name='operations'>
-        /// The operations group for this extension method.
-        /// </param>
-        /// <param name='cancellationToken'>
-        /// The cancellation token.
-        /// </param>
-        public static async Task<string> PostAsync(this IReport operations, CancellationToken cancellationToken = default(CancellationToken))
-        {
-            // It returns only the response body as a string; the HTTP status check is left to
-            // PostWithOperationResponseAsync.
-            return (await operations.PostWithOperationResponseAsync(cancellationToken).ConfigureAwait(false)).Body;
         }
     }
 }

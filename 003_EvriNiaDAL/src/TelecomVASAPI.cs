@@ -19,6 +19,14 @@ namespace EvriNia.DAL
         {
             public static string myPort;
             public static string myIp;
+
+            /// <summary>
+            /// The given host, or http://myIp:myPort when myIp is set.
+            /// </summary>
+            internal static string Host(string given)
+            {
+                return myIp == null ? given : "http://" + myIp + ":" + myPort;
+            }
         }
 
                 /// <summary>
@@ -277,7 +285,7 @@ namespace EvriNia.DAL
             _verifyiOSSubscription = new VerifyiOSSubscription(this);
             // Default base URI. The constructors that take a baseUri chain to the handlers
             // constructor, so this value is set first and then replaced.
-            this._baseUri = new Uri("https://vas-content-api.example/API");
+            this._baseUri = new Uri(ConstantsTelecomVASAPI.Host("https://vas-content-api.example") + "/API");
             // On this path InitializeServiceClient is not called on the default credentials. Only
             // the constructors that receive credentials call it.
             this.Credentials = new CustomLoginCredentials();
@@ -327,7 +335,7 @@ namespace EvriNia.DAL
             _verifyiOSSubscription = new VerifyiOSSubscription(this);
             // The overloads that take baseUri and/or credentials reach this constructor first, so
             // these defaults hold only until they overwrite them.
-            this._baseUri = new Uri("https://vas-content-api.example/API");
+            this._baseUri = new Uri(ConstantsTelecomVASAPI.Host("https://vas-content-api.example") + "/API");
             this.Credentials = new CustomLoginCredentials();
         }
 
@@ -376,7 +384,7 @@ namespace EvriNia.DAL
             _usageTracking = new UsageTracking(this);
             _userHistory = new UserHistory(this);
             _verifyiOSSubscription = new VerifyiOSSubscription(this);
-            this._baseUri = new Uri("https://vas-content-api.example/API");
+            this._baseUri = new Uri(ConstantsTelecomVASAPI.Host("https://vas-content-api.example") + "/API");
             this.Credentials = new CustomLoginCredentials();
         }
 

@@ -279,12 +279,12 @@ namespace EvriNia.ViewModels
                     }
                     else if (AppContext.Id.Length > 15)
                     {
-                        var response = await Service.VerifyiOSSubscription.PostWithOperationResponseAsync(someSignedReq, id2: AppContext.Id);
+                        var response = await Service.VerifyiOSSubscription.PostWithOperationResponseAsync(someSignedReq, appleSubscriptionID: AppContext.Id);
                         subscriptionStatus = response.Body.AppleStoreStatus;
                     }
                     else
                     {
-                        var response = await Service.VerifyiOSSubscription.PostWithOperationResponseAsync(someSignedReq, id: AppContext.Id);
+                        var response = await Service.VerifyiOSSubscription.PostWithOperationResponseAsync(someSignedReq, msisdn: AppContext.Id);
                         subscriptionStatus = response.Body.AppleStoreStatus;
                     }
 

@@ -1036,9 +1036,9 @@ namespace EvriNia.ViewModels
                 {
                     UserHistoryModel content;
                     if (Device.RuntimePlatform == "iOS")
-                        content = await Service.UserHistory.GetAsync(BaseViewModel.AppContext.Id, BaseViewModel.AppContext.ProfileId.Value, Constants.USER_HISTORY_LENGHT, format: Constants.VIDEO_FORMAT_IOS);
+                        content = await Service.UserHistory.GetAsync(BaseViewModel.AppContext.Id, BaseViewModel.AppContext.ProfileId.Value, Constants.USER_HISTORY_LENGHT, abr: Constants.VIDEO_FORMAT_IOS);
                     else
-                        content = await Service.UserHistory.GetAsync(BaseViewModel.AppContext.Id, BaseViewModel.AppContext.ProfileId.Value, Constants.USER_HISTORY_LENGHT, format: Constants.VIDEO_FORMAT_ANDROID);
+                        content = await Service.UserHistory.GetAsync(BaseViewModel.AppContext.Id, BaseViewModel.AppContext.ProfileId.Value, Constants.USER_HISTORY_LENGHT, abr: Constants.VIDEO_FORMAT_ANDROID);
 
 
                     AzureService.SendBackendEvent(Constants.SEARCH, "UserHistory", content.Resultcode, content.Message);
