@@ -5,7 +5,7 @@ using Java.Interop;
 namespace IT.Velbenix.Dash_downloader {
 	// Metadata.xml XPath class reference: path="/api/package[@name='it.velbenix.dash_downloader']/class[@name='FileUtilities']"
 	[global::Android.Runtime.Register ("it/velbenix/dash_downloader/FileUtilities", DoNotGenerateAcw=true)]
-	public class FileUtilities : global::Java.Lang.Object {
+	public unsafe class FileUtilities : global::Java.Lang.Object {
 
 		internal static new IntPtr class_ref {
 			get {

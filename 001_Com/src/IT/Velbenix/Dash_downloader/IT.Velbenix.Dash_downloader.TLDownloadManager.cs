@@ -7,7 +7,7 @@ namespace IT.Velbenix.Dash_downloader {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='it.velbenix.dash_downloader']/class[@name='TLDownloadManager']"
 	[global::Android.Runtime.Register ("it/velbenix/dash_downloader/TLDownloadManager", DoNotGenerateAcw=true)]
-	public class TLDownloadManager : global::Java.Lang.Object {
+	public unsafe class TLDownloadManager : global::Java.Lang.Object {
 
 		/// <summary>
 		/// There is one cached set of member ids for this Java class. Every __id string below is

@@ -11,7 +11,7 @@ namespace IT.Velbenix.Metrics_library
     /// is needed to log.
     /// </summary>
     [Register("it/velbenix/metrics_library/MetricsLog", DoNotGenerateAcw = true)]
-    public class MetricsLog : Java.Lang.Object
+    public unsafe class MetricsLog : Java.Lang.Object
     {
         internal static readonly JniPeerMembers _members = new XAPeerMembers("it/velbenix/metrics_library/MetricsLog", typeof(MetricsLog));
 

@@ -11,7 +11,7 @@ namespace IT.Velbenix.Metrics_library
     /// Binds the Java event class. Each event holds one NetworkInformation and a Ts value.
     /// </summary>
     [Register("it/velbenix/metrics_library/NetEvent", DoNotGenerateAcw = true)]
-    public class NetEvent: Java.Lang.Object
+    public unsafe class NetEvent: Java.Lang.Object
     {
         internal static readonly JniPeerMembers _members = new XAPeerMembers("it/velbenix/metrics_library/NetEvent", typeof(NetEvent));
 

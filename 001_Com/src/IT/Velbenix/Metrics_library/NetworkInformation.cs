@@ -12,7 +12,7 @@ namespace IT.Velbenix.Metrics_library
     /// for this type, so the Java class must already be in the app.
     /// </summary>
     [Register("it/velbenix/metrics_library/NetworkInformation", DoNotGenerateAcw = true)]
-    public class NetworkInformation: Java.Lang.Object
+    public unsafe class NetworkInformation: Java.Lang.Object
     {
         /// <summary>
         /// Every member below is looked up through this by JNI name and signature string, so those

@@ -11,7 +11,7 @@ namespace IT.Velbenix.Metrics_library
     /// Binds the Java class that collects NetEvent objects.
     /// </summary>
     [Register("it/velbenix/metrics_library/Networks", DoNotGenerateAcw = true)]
-    public class Networks: Java.Lang.Object
+    public unsafe class Networks: Java.Lang.Object
     {
         internal static readonly JniPeerMembers _members = new XAPeerMembers("it/velbenix/metrics_library/Networks", typeof(Networks));
 

@@ -1,7 +1,7 @@
 namespace Com.Google.Android.Exoplayer2
 {
     using System;
-    using Android.Runtime;
+    using global::Android.Runtime;
 
     /// <summary>
     ///  Interface for media source holders.

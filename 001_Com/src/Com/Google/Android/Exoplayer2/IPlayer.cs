@@ -1,8 +1,8 @@
 namespace Com.Google.Android.Exoplayer2
 {
     using System;
-    using Android.Content;
-    using Android.Runtime;
+    using global::Android.Content;
+    using global::Android.Runtime;
     using Com.Google.Android.Exoplayer2.Source;
     using Com.Google.Android.Exoplayer2.Text;
     using Com.Google.Android.Exoplayer2.Trackselection;

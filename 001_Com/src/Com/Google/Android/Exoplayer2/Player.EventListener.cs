@@ -1,7 +1,7 @@
 namespace Com.Google.Android.Exoplayer2
 {
     using System;
-    using Android.Runtime;
+    using global::Android.Runtime;
     using Com.Google.Android.Exoplayer2.Source;
     using Com.Google.Android.Exoplayer2.Trackselection;
     using Java.Lang;
