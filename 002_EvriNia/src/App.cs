@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Globalization;
 using Prism.Unity;
 using EvriNia.DAL;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvriNia.Controls;
 using EvriNia.ControlsMVVM;
 using EvriNia.DAL.Models;

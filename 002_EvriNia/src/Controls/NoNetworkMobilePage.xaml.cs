@@ -7,7 +7,7 @@ using EvriNia.Utilities;
 using EvriNia.IDependencyServices;
 using EvriNia.Services;
 using EvriNia.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using FFImageLoading.Forms;
 
 namespace EvriNia.Controls

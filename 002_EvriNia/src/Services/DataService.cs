@@ -1,5 +1,5 @@
 using EvriNia.DAL;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvriNia.Services
 {

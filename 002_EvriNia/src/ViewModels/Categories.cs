@@ -1,6 +1,6 @@
 namespace EvriNia.ViewModels
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Prism.Commands;
     using Prism.Navigation;
     using EvriNia.DAL;

@@ -12,7 +12,7 @@ using Prism;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvriNia.Services;
 
 namespace EvriNia.ViewModels
@@ -1224,7 +1224,7 @@ namespace EvriNia.ViewModels
         /// <value>
         /// The data service.
         /// </value>
-        [Dependency]
+        [Unity.Dependency]
         public ITelecomVASAPI DataService { get; set; }
 
         /// <summary>

@@ -9,7 +9,6 @@ using EvriNia.Services;
 using EvriNia.ViewModels.PubSubsEvents;
 using EvriNia.ViewModels.RestModels;
 using Xfx;
-using Xfx.Controls;
 
 namespace EvriNia.ViewModels
 {

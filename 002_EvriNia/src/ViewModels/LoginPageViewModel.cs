@@ -4,7 +4,7 @@ using Plugin.Connectivity;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvriNia.ServiceImplemetation;
 using Prism.Navigation;
 using EvriNia.DAL;
@@ -259,7 +259,7 @@ namespace EvriNia.ViewModels
             }
         }
 
-        [Dependency]
+        [Unity.Dependency]
         public ITelecomVASAPI DataService { get; set; }
 
         PINVerificationModel pinVerificationModelObj { get; set; }

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Plugin.Connectivity;
 using Prism.Navigation;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvriNia.DAL;
 using EvriNia.DAL.Models;
 using EvriNia.IDependencyServices;

@@ -246,7 +246,7 @@ namespace EvriNia.ViewModels
         public AccountModel Account { get; set; }
         #endregion
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ITelecomVASAPI DataService { get; set; }
         #region Constructor
         public ProfileManagePageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService) : base(navigationService)

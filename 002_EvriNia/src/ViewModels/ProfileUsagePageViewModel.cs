@@ -144,7 +144,7 @@ namespace EvriNia.ViewModels
         public DelegateCommand DateDecreaseCommand { get; set; }
         #endregion
         #region Unity
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ITelecomVASAPI DataService { get; set; }
         #endregion
         #region PublicMembers

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Commands;
 using Prism.Navigation;
 using EvriNia.DAL;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Navigation;
@@ -43,7 +43,7 @@ namespace EvriNia.ViewModels
 
         private IVisualStudioAppCenterService AzureService { get; set; }
 
-        [Dependency]
+        [Unity.Dependency]
         public ITelecomVASAPI DataService { get; set; }
         #endregion
 

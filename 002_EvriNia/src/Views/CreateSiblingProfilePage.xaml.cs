@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xamarin.Auth;
 using Xamarin.Forms;
-using Microsoft.Practices.Unity; 
+using Unity; 
 using EvriNia.ViewModels;
 using EvriNia.Controls;
 using Prism.Events;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Unity;
 using Prism.Services;
 using Xamarin.Forms;

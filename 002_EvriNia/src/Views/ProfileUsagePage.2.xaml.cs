@@ -1,4 +1,3 @@
-using FFImageLoading.Extensions;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 using Prism.Mvvm;

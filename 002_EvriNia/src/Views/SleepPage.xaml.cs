@@ -1,4 +1,3 @@
-using ImageCircle.Forms.Plugin.Abstractions;
 using Prism.Services;
 using System;
 using System.Linq;

@@ -6,7 +6,6 @@ using EvriNia.ViewModels;
 using EvriNia.Utilities;
 using System.Threading.Tasks;
 using EvriNia.Controls;
-using BrataTix;
 using FFImageLoading.Forms;
 namespace EvriNia.Views
 {

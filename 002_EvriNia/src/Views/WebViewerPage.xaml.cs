@@ -1,5 +1,5 @@
 using FFImageLoading.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Unity;
 using System;
 using System.Collections.Generic;
