@@ -30,7 +30,6 @@ using Plugin.CurrentActivity;
 using EvriNia.Droid.Utilities;
 using Android.Provider;
 using EvriNia.Droid.DependencyServices;
-using System.Diagnostics;
 using Com.Adobe.Mobile;
 
 namespace EvriNia.Droid
@@ -132,7 +131,7 @@ namespace EvriNia.Droid
             }
             //Init AppCenter
             AppCenter.Start("YOUR_APPCENTER_APP_SECRET",
-                  typeof(Analytics), typeof(Crashes), typeof(Push));
+                  typeof(Microsoft.AppCenter.Analytics.Analytics), typeof(Crashes), typeof(Push));
             
 		    FFImageLoading.Forms.Droid.CachedImageRenderer.Init();
             ImageCircle.Forms.Plugin.Droid.ImageCircleRenderer.Init();

@@ -40,6 +40,25 @@ namespace Android.Runtime
         public bool Flag { get; set; }
     }
 
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+
+    public class RaiseThrowableEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
+        public System.Exception Exception { get; }
+    }
+
+    /// <summary>
+    /// Resource ids are the constants of the app's Resource class; nothing to update here.
+    /// </summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
+
     public struct JValue
     {
         public JValue(IntPtr value) { }

@@ -33,6 +33,20 @@ namespace Java.Lang
         }
 
         protected virtual void Dispose(bool disposing) { Handle = IntPtr.Zero; }
+
+        public static implicit operator Object(string value) => value == null ? null : new JavaString(value);
+    }
+
+    /// <summary>
+    /// A Java string, as a string is handed to a Java.Lang.Object parameter or value.
+    /// </summary>
+    sealed class JavaString : Object
+    {
+        readonly string value;
+
+        public JavaString(string value) { this.value = value; }
+
+        public override string ToString() => value;
     }
 
     [Register("java/lang/Enum", DoNotGenerateAcw = true)]
@@ -44,24 +58,94 @@ namespace Java.Lang
 
     public class Throwable : System.Exception, IJavaObject
     {
+        public Throwable() { }
+        public Throwable(string message) : base(message) { }
         public IntPtr Handle => IntPtr.Zero;
         public void Dispose() { }
     }
 
-    public class Exception : Throwable { }
+    public class Exception : Throwable
+    {
+        public Exception() { }
+        public Exception(string message) : base(message) { }
+    }
+
     public class RuntimeException : Exception { }
 
     public interface IRunnable : IJavaObject { }
 
     public sealed class Float : Object { }
-    public sealed class Math : Object { }
+
+    public sealed class Boolean : Object
+    {
+        readonly bool value;
+
+        public Boolean(bool value) { this.value = value; }
+
+        public bool BooleanValue() => value;
+
+        public override string ToString() => value ? "true" : "false";
+
+        public static explicit operator Boolean(bool value) => new Boolean(value);
+    }
+
+    public sealed class Math : Object
+    {
+        public static double Sqrt(double a) => System.Math.Sqrt(a);
+        public static double Pow(double a, double b) => System.Math.Pow(a, b);
+    }
+
+    /// <summary>
+    /// The runtime's memory figures are this process's managed heap.
+    /// </summary>
+    public class Runtime : Object
+    {
+        static readonly Runtime runtime = new Runtime();
+
+        public static Runtime GetRuntime() => runtime;
+
+        public long MaxMemory() => GC.GetGCMemoryInfo().TotalAvailableMemoryBytes;
+
+        public long TotalMemory() => GC.GetTotalMemory(false);
+    }
+
+    public static class JavaSystem
+    {
+        /// <summary>
+        /// Ends the app's process: its main looper stops (the device program sees the app gone).
+        /// </summary>
+        public static void Exit(int status) => Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+    }
     public sealed class StringBuilder : Object { }
 }
 
 namespace Java.IO
 {
-    public class IOException : Java.Lang.Exception { }
-    public class File : Java.Lang.Object { }
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException() { }
+        public IOException(string message) : base(message) { }
+    }
+
+    public class FileNotFoundException : IOException
+    {
+        public FileNotFoundException(string message) : base(message) { }
+    }
+    /// <summary>
+    /// A path on the device's file system, which here is this machine's.
+    /// </summary>
+    public class File : Java.Lang.Object
+    {
+        public File(string pathname) { Path = pathname; }
+
+        public string Path { get; }
+
+        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
+
+        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
+
+        public override string ToString() => Path;
+    }
     public class BufferedInputStream : Java.Lang.Object { }
 }
 

@@ -45,7 +45,8 @@ namespace Plugin.Permissions.Abstractions
 {
     public enum Permission
     {
-        Camera
+        Camera,
+        Storage
     }
 
     public enum PermissionStatus

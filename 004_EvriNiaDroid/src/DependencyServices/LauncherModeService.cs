@@ -9,6 +9,7 @@ using EvriNia.Droid.DependencyServices;
 using EvriNia.IDependencyServices;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LauncherModeService))]
 namespace EvriNia.Droid.DependencyServices
 {
     /// <summary>
@@ -83,7 +84,7 @@ namespace EvriNia.Droid.DependencyServices
             {
                 VisualStudioAppCenterService vsAppCenter = new VisualStudioAppCenterService();
                 vsAppCenter.SendError("Launcher", e, new Dictionary<string, string>() { { "DisableLauncehrQuitApp", e.Message }, { "StackTrace", e.StackTrace } },
-                                                ActivityType.ActivityNameUnknown);
+                                                ActivityType.ERROR);
             }
         }
         /// <summary>
@@ -287,7 +288,7 @@ namespace EvriNia.Droid.DependencyServices
             {
                 VisualStudioAppCenterService vsAppCenter = new VisualStudioAppCenterService();
                 vsAppCenter.SendError("Launcher", e, new Dictionary<string, string>() { { "ActiveLauncherMode", e.Message }, { "StackTrace", e.StackTrace } },
-                                                ActivityType.ActivityNameUnknown);
+                                                ActivityType.ERROR);
             }
         }
 
@@ -330,7 +331,7 @@ namespace EvriNia.Droid.DependencyServices
             {
                 VisualStudioAppCenterService vsAppCenter = new VisualStudioAppCenterService();
                 vsAppCenter.SendError("Launcher", e, new Dictionary<string, string>() { { "IsDeviceQualified", e.Message }, { "StackTrace", e.StackTrace } },
-                                                ActivityType.ActivityNameUnknown);
+                                                ActivityType.ERROR);
 
                 return false;
             }
@@ -380,7 +381,7 @@ namespace EvriNia.Droid.DependencyServices
             {
                 VisualStudioAppCenterService vsAppCenter = new VisualStudioAppCenterService();
                 vsAppCenter.SendError("Launcher", e, new Dictionary<string, string>() { { "AbilityLauncherActivity", e.Message }, { "StackTrace", e.StackTrace } },
-                                                ActivityType.ActivityNameUnknown);
+                                                ActivityType.ERROR);
             }
         }
         

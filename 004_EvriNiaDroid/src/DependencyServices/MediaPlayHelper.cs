@@ -11,6 +11,7 @@ using EvriNia.Droid.DependencyServices;
 using Java.Lang;
 using EvriNia.IDependencyServices;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MediaPlayHelper))]
 namespace EvriNia.Droid.DependencyServices
 {
     /// <summary>

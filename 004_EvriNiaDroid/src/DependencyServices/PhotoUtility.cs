@@ -5,6 +5,7 @@ using Java.IO;
 using EvriNia.IDependencyServices;
 using Stream = System.IO.Stream;
 
+[assembly: Xamarin.Forms.Dependency(typeof(EvriNia.Droid.DependencyServices.PhotoUtility))]
 namespace EvriNia.Droid.DependencyServices
 {
     /// <summary>

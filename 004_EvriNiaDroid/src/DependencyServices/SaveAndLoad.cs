@@ -10,6 +10,7 @@ using EvriNia.ViewModels;
 using Xamarin.Auth;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SaveAndLoad))]
 namespace EvriNia.Droid.DependencyServices
 {
     /// <summary>
@@ -111,7 +112,7 @@ namespace EvriNia.Droid.DependencyServices
 
             // Tablets get the step0x1 images and other devices get MobileStep0x1. Titles and
             // descriptions are the same apart from the casing of "step 1".
-            if (DAL.Models.ApplicationContext.DeviceType == DAL.Models.ApplicationContext.DeviceStyle.tablet)
+            if (DAL.Models.ApplicationContext.DeviceType == DAL.Models.ApplicationContext.DeviceStyle.Tablet)
             {
                 var page = new List<TutorialModel>() {
                 new TutorialModel { Title = "step 1",Description="Accedi alle impostazioni del dispositivo", ImageSource = "step011.png",PageIndicators="Picture1.png" },

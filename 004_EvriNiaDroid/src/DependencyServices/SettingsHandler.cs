@@ -7,6 +7,7 @@ using EvriNia.Droid.DependencyServices;
 using EvriNia.IDependencyServices;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(SettingsHandler))]
 namespace EvriNia.Droid.DependencyServices
 {
     class SettingsHandler : ISettingsHandler

@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using EvriNia.Droid.Services;
 using EvriNia.IDependencyServices;
 using EvriNia.ViewModels;
 using EvriNia.DAL.Models;
 using Com.Adobe.Mobile;
+using Config = Com.Adobe.Mobile.Config;
 using Java.IO;
 using Java.Lang;
 using Org.Json;
 
+[assembly: Xamarin.Forms.Dependency(typeof(EvriNia.Services.ADBMobileService))]
 namespace EvriNia.Services
 {
     /// <summary>

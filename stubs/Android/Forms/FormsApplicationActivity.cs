@@ -1,0 +1,193 @@
+// Stand-in for Xamarin.Forms.Platform.Android's FormsApplicationActivity and its platform (not served): the
+// activity that runs a Xamarin.Forms Application. LoadApplication makes the app the current one and shows
+// its main page; the activity's lifecycle starts, sleeps and resumes it; back goes to the page on top.
+// The platform keeps the pages on screen laid out at the screen's size, sends them Appearing and
+// Disappearing as they come and go, and shows DisplayAlert as an Android alert dialog.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.OS;
+using Xamarin.Forms.Internals;
+using Application = Xamarin.Forms.Application;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsApplicationActivity : Activity
+    {
+        enum LifecycleState { Uninitialized, OnCreate, OnStart, OnResume, OnPause, OnStop, OnRestart, OnDestroy }
+
+        Application application;
+        Platform platform;
+        LifecycleState previousState, currentState;
+
+        protected void LoadApplication(Application application)
+        {
+            this.application = application ?? throw new ArgumentNullException(nameof(application));
+            Xamarin.Forms.Application.Current = application;
+            platform = new Platform(this, application);
+        }
+
+        public override void OnBackPressed()
+        {
+            if (platform != null && platform.SendBackButtonPressed())
+                return;
+            base.OnBackPressed();
+        }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            StateChanged(LifecycleState.OnCreate);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            StateChanged(LifecycleState.OnStart);
+        }
+
+        protected override void OnRestart()
+        {
+            base.OnRestart();
+            StateChanged(LifecycleState.OnRestart);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            StateChanged(LifecycleState.OnResume);
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            StateChanged(LifecycleState.OnPause);
+        }
+
+        protected override void OnStop()
+        {
+            base.OnStop();
+            StateChanged(LifecycleState.OnStop);
+        }
+
+        protected override void OnDestroy()
+        {
+            platform?.Dispose();
+            base.OnDestroy();
+            StateChanged(LifecycleState.OnDestroy);
+        }
+
+        void StateChanged(LifecycleState state)
+        {
+            previousState = currentState;
+            currentState = state;
+            if (application == null)
+                return;
+            if (previousState == LifecycleState.OnCreate && currentState == LifecycleState.OnStart)
+                application.SendStart();
+            else if (previousState == LifecycleState.OnStop && currentState == LifecycleState.OnRestart)
+                application.SendResume();
+            else if (previousState == LifecycleState.OnPause && currentState == LifecycleState.OnStop)
+                application.SendSleep();
+        }
+    }
+
+    sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
+    {
+        readonly Activity activity;
+        readonly Application application;
+        List<Page> shown = new List<Page>();
+        Size shownSize;
+        bool disposed;
+
+        public Platform(Activity activity, Application application)
+        {
+            this.activity = activity;
+            this.application = application;
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, OnAlert);
+            Looper.MainLooper.Queue.AddIdleHandler(this);
+            Update();
+        }
+
+        /// <summary>The page on top (a modal page, or the main page) handles back first.</summary>
+        public bool SendBackButtonPressed()
+        {
+            var modals = application.MainPage?.Navigation.ModalStack;
+            var root = modals != null && modals.Count > 0 ? modals[modals.Count - 1] : application.MainPage;
+            return root?.SendBackButtonPressed() ?? false;
+        }
+
+        public bool QueueIdle()
+        {
+            if (!disposed)
+                Update();
+            return !disposed;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            disposed = true;
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The pages on screen, from the root (the top modal page or the main page) to the page
+        /// showing inside it.
+        /// </summary>
+        public static List<Page> Showing(Application application)
+        {
+            var pages = new List<Page>();
+            var modals = application.MainPage?.Navigation.ModalStack;
+            var page = modals != null && modals.Count > 0 ? modals[modals.Count - 1] : application.MainPage;
+            while (page != null)
+            {
+                pages.Add(page);
+                page = page is FlyoutPage flyout ? flyout.Detail : (page as IPageContainer<Page>)?.CurrentPage;
+            }
+            return pages;
+        }
+
+        void Update()
+        {
+            var metrics = activity.Resources.DisplayMetrics;
+            var size = new Size(metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density);
+            var showing = Showing(application);
+            if (size == shownSize && showing.SequenceEqual(shown))
+                return;
+            if (size != shownSize)
+                Device.Info.CurrentOrientation = size.Width > size.Height ? DeviceOrientation.Landscape : DeviceOrientation.Portrait;
+            foreach (var page in Enumerable.Reverse(shown).Except(showing))
+                page.SendDisappearing();
+            shown = showing;
+            shownSize = size;
+            foreach (var page in showing)
+            {
+                page.Layout(new Rectangle(Point.Zero, size));
+                page.SendAppearing();
+            }
+        }
+
+        void OnAlert(Page sender, AlertArguments arguments)
+        {
+            if (sender.FindApplication() != application)
+                return;
+            var builder = new AlertDialog.Builder(activity).SetTitle(arguments.Title).SetMessage(arguments.Message);
+            if (arguments.Accept != null)
+                builder.SetPositiveButton(arguments.Accept, (s, e) => arguments.SetResult(true));
+            builder.SetNegativeButton(arguments.Cancel, (s, e) => arguments.SetResult(false));
+            builder.Create().Show();
+        }
+    }
+
+    static class ElementExtensions
+    {
+        public static Application FindApplication(this Element element)
+        {
+            while (element != null && !(element is Application))
+                element = element.RealParent;
+            return (Application)element;
+        }
+    }
+}
