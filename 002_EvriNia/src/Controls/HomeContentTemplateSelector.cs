@@ -9,7 +9,7 @@ namespace EvriNia.Controls
 
         public HomeContentTemplateSelector()
         {
-            monster01Template = new DataTemplate(typeof(HomePageContentTile01));
+            monster01Template = new DataTemplate(typeof(ContentViewCell01));
         }
         /// <summary>
         /// Ignores the item and container, so every home tile gets the same layout.
