@@ -64,7 +64,7 @@ namespace EvriNia
         /// Gets or sets the util tracking.
         /// </summary>
         /// <value>The util tracking.</value>
-        public IUsageTracking _utilTracking { get; set; }
+        public Utilities.IUsageTracking _utilTracking { get; set; }
         public IADBMobileService _adbMobileService { get; set; }
         /// <summary>
         /// Override OnInitialized method and implement page navigation based on Phone type
@@ -83,7 +83,7 @@ namespace EvriNia
             // OnSleep and OnResume would find the fields still null.
             _service = Container.Resolve<ITelecomVASAPI>();
             _utilService = Container.Resolve<ISleepUtil>();
-            _utilTracking = Container.Resolve<IUsageTracking>();
+            _utilTracking = Container.Resolve<Utilities.IUsageTracking>();
             _adbMobileService = Container.Resolve<IADBMobileService>();
         }
 
@@ -179,7 +179,7 @@ namespace EvriNia
             // must be registered first. Each instance is a single shared object for the whole app.
             Container.RegisterInstance<ITelecomVASAPI>(new TelecomVASAPI(new CustomLoginCredentials()));
             Container.RegisterInstance<ISleepUtil>(new SleepUtil());
-            Container.RegisterInstance<IUsageTracking>(new UsageTracking(Container.Resolve<ITelecomVASAPI>()));
+            Container.RegisterInstance<Utilities.IUsageTracking>(new UsageTracking(Container.Resolve<ITelecomVASAPI>()));
         }
 
         protected override void OnStart()

@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using EvriNia.Utilities;
 using EvriNia.ViewModels;
-using EvriNia.ViewModels.ProfileScreens;
 using EvriNia.ViewModels.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using EvriNia.DAL;
 using EvriNia.DAL.Models;
 using EvriNia.IDependencyServices;
-using EvriNia.Resources;
 using EvriNia.Utilities;
 using EvriNia.ViewModels;
 using EvriNia.Views;

@@ -191,7 +191,7 @@ namespace EvriNia.Controls
             {
                 // The page-view event is sent with an empty extra-data dictionary, so only the
                 // state name and the app context reach the tracker.
-                BaseViewModel.ADBMobileService.TrackState(Constants.GARVIVIA, new Dictionary<string, object>(), BaseViewModel.AppContext);
+                BaseViewModel.ADBMobileService.TrackState(Constants.ABBONAMENTOENTRAINTIM, new Dictionary<string, object>(), BaseViewModel.AppContext);
             }
         }
 

@@ -120,7 +120,7 @@ namespace EvriNia.Controls
                 }
                 // The label on the second page is filled before validation, so it always shows
                 // whatever number was typed last.
-                TxtMobile.Text = WifiAuthLabels.TextStep2.Replace("{PHONENUMBER}", mobileNumber);
+                TxtMobile.Text = ViewModels.Utilities.WifiAuthLabels.TextStep2.Replace("{PHONENUMBER}", mobileNumber);
 
                 OTPModelObj = new OTPModel();
 

@@ -124,7 +124,7 @@ namespace EvriNia.ControlsMVVM
 			TxtErrorMessage.Text = String.Empty;
 			// An ACTIVE account or a non-empty Id selects the first branch; both branches hide
 			// GridBtnContinue.
-			if(AppContext.AccountStatus.Equals(Constants.ACTIVE) || !String.IsNullOrEmpty(AppContext.Id))
+			if(BaseViewModel.AppContext.AccountStatus.Equals(Constants.ACTIVE) || !String.IsNullOrEmpty(BaseViewModel.AppContext.Id))
                 SetControlsForTimUsers();
 			else
                 SetConrolsForNonTimUsers();
@@ -166,14 +166,14 @@ namespace EvriNia.ControlsMVVM
 					this.IsVisible = false;
                     var azureService = Xamarin.Forms.DependencyService.Get<IVisualStudioAppCenterService>(Xamarin.Forms.DependencyFetchTarget.GlobalInstance);
                     azureService.SendReport(Constants.SUBSCRIPTIONACTIVATION, new Dictionary<string, string> { { "PageId", "Subscription" }, { "EventType", Constants.SUBSCRIPTIONACTIVATION } }, ActivityType.EVENT);
-                    ADBMobileService.TrackAction(Constants.ABBONAMENTOOK, new Dictionary<string, object>(), AppContext);
+                    ADBMobileService.TrackAction(Constants.ABBONAMENTOOK, new Dictionary<string, object>(), BaseViewModel.AppContext);
 				}
             }
         }
 
         void ConfirmClicked(System.Object sender, System.EventArgs e)
         {
-            ADBMobileService.TrackState(Constants.ABBONAMENTOATTIVAABBONAMENTO, new Dictionary<string, object>(), AppContext);
+            ADBMobileService.TrackState(Constants.ABBONAMENTOATTIVAABBONAMENTO, new Dictionary<string, object>(), BaseViewModel.AppContext);
             GridBtnContinue.IsVisible = false;
         }
 

@@ -27,7 +27,7 @@ namespace EvriNia.IDependencyServices
     /// </summary>
     public interface IVisualStudioAppCenterService
 	{
-		void SendReport(string pageName, Dictionary<string, string> details, ActivityType type);
+		void SendReport(string pageName, Dictionary<string, string> details, ActivityType type = ActivityType.EVENT);
 
 		void SendActivityReport(string activityName, Dictionary<string, string> details, ActivityAction action);
 
@@ -45,6 +45,6 @@ namespace EvriNia.IDependencyServices
         /// <summary>
         /// Sends the exception together with the page name and extra details.
         /// </summary>
-        void SendError(string pageName, Exception exception, Dictionary<string, string> details, ActivityType type);
+        void SendError(string pageName, Exception exception, Dictionary<string, string> details, ActivityType type = ActivityType.ERROR);
 	}
 }

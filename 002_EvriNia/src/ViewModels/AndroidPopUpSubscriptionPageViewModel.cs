@@ -102,15 +102,15 @@ namespace EvriNia.ViewModels
                 SetProperty(ref _productItem, value);
                 // ProductItem must not be null; setting it to null throws here. The price replaces
                 // the {PRICE} placeholder in both labels.
-                Title = AndroidPopUpSubscriptionLabels.SubTitle.Replace("{PRICE}", _productItem.Price);
-                Cost = AndroidPopUpSubscriptionLabels.TextCost.Replace("{PRICE}", _productItem.Price);
+                Title = Utilities.AndroidPopUpSubscriptionLabels.SubTitle.Replace("{PRICE}", _productItem.Price);
+                Cost = Utilities.AndroidPopUpSubscriptionLabels.TextCost.Replace("{PRICE}", _productItem.Price);
             }
         }
 
         /// <summary>
         /// Title and Cost start from the label plus a space until a product is assigned.
         /// </summary>
-        private string title = AndroidPopUpSubscriptionLabels.SubTitle + " ";
+        private string title = Utilities.AndroidPopUpSubscriptionLabels.SubTitle + " ";
 
         /// <summary>
         /// Title where you want to see and connect
@@ -121,7 +121,7 @@ namespace EvriNia.ViewModels
             set => SetProperty(ref title, value);
         }
 
-        private string cost = AndroidPopUpSubscriptionLabels.TextCost + " ";
+        private string cost = Utilities.AndroidPopUpSubscriptionLabels.TextCost + " ";
 
         /// <summary>
         /// Represents cost

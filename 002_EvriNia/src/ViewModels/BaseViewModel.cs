@@ -41,6 +41,14 @@ namespace EvriNia.ViewModels
 
         private static ApplicationContext appContext;
 
+        /// <summary>
+        /// Platform names as Device.RuntimePlatform gives them.
+        /// </summary>
+        public enum DeviceOS
+        {
+            Android
+        }
+
         public BaseViewModel(INavigationService navigationService, IEventAggregator eventAggregatorObject)
         {
             // AppContext is static and shared across all view models, so only the first
@@ -76,7 +84,7 @@ namespace EvriNia.ViewModels
         public virtual void OnNavigatedTo(NavigationParameters parameters)
         { }
 
-        public void NavigateToPage(string page, NavigationParameters parameter)
+        public void NavigateToPage(string page, NavigationParameters parameter = null)
         {
             _navigationService.Navigate(page, parameter);
         }

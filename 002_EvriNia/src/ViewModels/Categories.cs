@@ -5,7 +5,6 @@ namespace EvriNia.ViewModels
     using Prism.Navigation;
     using EvriNia.DAL;
     using EvriNia.DAL.Models;
-    using EvriNia.Extensions;
     using EvriNia.IDependencyServices;
     using EvriNia.PubSubEvents;
     using EvriNia.ServiceImplemetation;

@@ -738,7 +738,7 @@ namespace EvriNia.ViewModels
             {
                 foreach (Background item in AppContext.Configuration.Background)
                 {
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phone)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         if (item.Timeofday.Equals(timeOfDay) && item.Type.Equals("landscape"))
                         {
@@ -805,7 +805,7 @@ namespace EvriNia.ViewModels
                 // previous image is kept.
                 foreach (Background item in AppContext.Configuration.Background)
                 {
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phone)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         if (item.Timeofday.Equals(timeOfDay) && item.Type.Equals("landscape"))
                         {

@@ -240,7 +240,7 @@ namespace EvriNia.ViewModels
                 {
                     // Phones and tablets use different background and wave images. The sun or moon
                     // mask and the text color depend only on day or night.
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phone)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         BackgroundMaskImage = "sun.png";
                         BackgroundImage = "bgMobileDaySun.png";
@@ -257,7 +257,7 @@ namespace EvriNia.ViewModels
                 }
                 else
                 {
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phone)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         BackgroundMaskImage = "moon.png";
                         BackgroundImage = "bgMobileNightMoon.png";

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using EvriNia.PubSubEvents;
 using EvriNia.Services;
 using EvriNia.ViewModels.PubSubsEvents;
-using EvriNia.ViewModels.RestModels;
 using Prism;
 using Prism.Navigation;
 using Prism.Commands;

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using EvriNia.PubSubEvents;
 using EvriNia.Services;
 using EvriNia.ViewModels.PubSubsEvents;
-using EvriNia.ViewModels.RestModels;
 using Xfx;
 
 namespace EvriNia.ViewModels

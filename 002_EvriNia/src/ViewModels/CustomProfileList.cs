@@ -1,7 +1,6 @@
 using Prism.Commands;
 using Prism.Navigation;
 using EvriNia.DAL.Models;
-using EvriNia.Helper;
 using EvriNia.ViewModels.PubSubsEvents;
 using Xamarin.Forms;
 
@@ -94,7 +93,7 @@ namespace EvriNia.ViewModels
 
         private void TileSelected(string obj)
         {
-            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phone)
+            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
             {
                 // On phones the command parameter is published unchanged, so the bound
                 // CommandParameter decides what subscribers receive, and a null parameter is

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using EvriNia.PubSubEvents;
 using EvriNia.Services;
 using EvriNia.ViewModels.PubSubsEvents;
-using EvriNia.ViewModels.RestModels;
 using Xfx;
 
 namespace EvriNia.ViewModels

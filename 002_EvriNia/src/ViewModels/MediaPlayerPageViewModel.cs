@@ -526,7 +526,7 @@ namespace EvriNia.ViewModels
 
         public ITelecomVASAPI Service { get; set; }
 
-        public IUsageTracking TrackingUtilService { get; set; }
+        public EvriNia.Utilities.IUsageTracking TrackingUtilService { get; set; }
 
         public Content cataloge
         {
@@ -1069,7 +1069,7 @@ namespace EvriNia.ViewModels
         #endregion
 
         #region Constructor
-        public MediaPlayerPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService, IUsageTracking TrackingUtil)
+        public MediaPlayerPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService, EvriNia.Utilities.IUsageTracking TrackingUtil)
             : base(navigationService)
         {
             _navigationService = navigationService;         
@@ -1954,7 +1954,7 @@ namespace EvriNia.ViewModels
                     {
                         AppContext.Id = OTPModelObj.ID;
                         AppContext.ActivationDate = DateTime.Now;
-                        await Utilities.AccountDetails.GetAccountDetails();
+                        await EvriNia.Utilities.AccountDetails.GetAccountDetails();
                         if (AppContext.AccountStatus != Constants.ACTIVE)
                         {
                             if (await PurchaseSubscription())

@@ -6,7 +6,6 @@ using System;
 using EvriNia.PubSubEvents;
 using EvriNia.Services;
 using EvriNia.ViewModels.PubSubsEvents;
-using EvriNia.ViewModels.RestModels;
 
 namespace EvriNia.ViewModels
 {

@@ -14,11 +14,8 @@ using Prism.Events;
 using Prism.Navigation;
 using Prism.Services;
 using EvriNia.DAL;
-using EvriNia.DAL.Common;
 using EvriNia.DAL.Models;
 using EvriNia.IDependencyServices;
-using EvriNia.Managers;
-using EvriNia.Models;
 using EvriNia.PubSubEvents;
 using EvriNia.Services;
 using EvriNia.Utilities;
@@ -443,7 +440,7 @@ namespace EvriNia.ViewModels
 
         /// <summary>
         /// Between 08:00 and 19:59 local time the day images are used, and otherwise the night
-        /// images. Android gets the phone artwork and other devices the tablet artwork.
+        /// images. Phones get the phone artwork and tablets the tablet artwork.
         /// </summary>
         public void GetBackgroundURL()
         {
@@ -463,7 +460,7 @@ namespace EvriNia.ViewModels
 
                 if (timeOfDay.Equals("day"))
                 {
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.android)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         BackgroundMaskImage = "sun.png";
 
@@ -480,7 +477,7 @@ namespace EvriNia.ViewModels
                 }
                 else
                 {
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.android)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                     {
                         BackgroundMaskImage = "moon.png";
 
@@ -944,12 +941,12 @@ namespace EvriNia.ViewModels
         }
 
         /// <summary>
-        /// On Android, closing the filter panel reruns the search only if a filter changed while it
+        /// On phones, closing the filter panel reruns the search only if a filter changed while it
         /// was open. IsChanged is then cleared for the next opening.
         /// </summary>
         public void CloseFilterExpand()
         {
-            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.android)
+            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
             {
                 if (IsChanged)
                     GetPagedContent(string.Empty);
@@ -975,7 +972,7 @@ namespace EvriNia.ViewModels
 
         /// <summary>
         /// The sort list holds at most one entry, the chosen sort, or none if the id is unknown. On
-        /// iOS choosing a sort closes the panel and reruns the search immediately.
+        /// tablets choosing a sort closes the panel and reruns the search immediately.
         /// </summary>
         public void AddDefaultsortOrderList(int? sortID)
         {
@@ -988,11 +985,11 @@ namespace EvriNia.ViewModels
                     DefaultsortOrderList.Add(new DefaultsortOrder(sortOrder.SortID, sortOrder.SortName, sortOrder.SortDefault));
                 }
 
-                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.iOS)
+                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                 {
                     CloseFilterExpand();
                 }
-                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.iOS)
+                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                     GetPagedContent(string.Empty);
             }
             catch (Exception)
@@ -1004,7 +1001,7 @@ namespace EvriNia.ViewModels
 
         /// <summary>
         /// Builds the three filter lists from the cached filter model and, when online, loads
-        /// recently viewed items. iOS uses the tablet row layout and the other platforms the mobile
+        /// recently viewed items. Tablets use the tablet row layout and phones the mobile
         /// list.
         /// </summary>
         public async void GetFilterList()
@@ -1045,9 +1042,9 @@ namespace EvriNia.ViewModels
                     // Recently viewed items replace any earlier search results in searchResult, so
                     // taps resolve against the history list.
                     searchResult.Clear();
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.iOS)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                     {
-                        // On iOS an empty or missing history shows the no-items message and stops
+                        // On tablets an empty or missing history shows the no-items message and stops
                         // there.
                         if (content == null || content.History == null || content.History.Count <= 0)
                         {
@@ -1227,7 +1224,7 @@ namespace EvriNia.ViewModels
         }
 
         /// <summary>
-        /// Suggestion size comes only from the device style: 20 on iOS and 5 on other devices,
+        /// Suggestion size comes only from the device style: 20 on tablets and 5 on phones,
         /// since the later assignment overrides the idiom choice. Returns null when the request
         /// fails.
         /// </summary>
@@ -1246,7 +1243,7 @@ namespace EvriNia.ViewModels
                 }
 
                 size = 5;
-                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.iOS)
+                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                 {
                     size = 20;
                 }
@@ -1787,7 +1784,7 @@ namespace EvriNia.ViewModels
             // FirstClick is reopened before dispatch so that a paging event can pass the gate in
             // the search methods.
             FirstClick = true;
-            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.android)
+            if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
             {
                 // The payload "paging" appends the next page. Any other value, including an empty
                 // string, starts a fresh search with cleared rows.

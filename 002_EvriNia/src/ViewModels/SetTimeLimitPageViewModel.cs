@@ -239,7 +239,7 @@ namespace EvriNia.ViewModels
                     });
 
                     //To track the daily time limit that was set
-                    this.ADBMobileService.TrackAction(Constants.LIMITEORE, new System.Collections.Generic.Dictionary<string, object>()
+                    ADBMobileService.TrackAction(Constants.LIMITEORE, new System.Collections.Generic.Dictionary<string, object>()
                     {
                         {"smartkid.limiteore", ProfileObj.Dailyplaytime.ToString()+" ore"}
                     }, AppContext);
@@ -298,11 +298,11 @@ namespace EvriNia.ViewModels
                     // The server's profile replaces the local one, so the image chosen earlier
                     // must be copied back onto it.
                     ProfileObj.Image = ProfileImage;
-                    var profileList = this.AppContext.Profiles.ToList();
+                    var profileList = AppContext.Profiles.ToList();
                     profileList.Add(ProfileObj);
                     // The list is copied, extended and assigned back instead of added to in place,
                     // so the Profiles setter runs with the new list.
-                    this.AppContext.Profiles = profileList;
+                    AppContext.Profiles = profileList;
                     // Not awaited. The save runs in the background, and its failures are not
                     // caught here.
                     saveAppContext.SaveJsonAsync(AppContext);

@@ -15,8 +15,6 @@ using EvriNia.DAL.Models;
 using EvriNia.DAL;
 using EvriNia.IDependencyServices;
 using EvriNia.Views;
-using EvriNia.DAL.Models.APIModels;
-using EvriNia.Utilities.ExtensionMethods;
 using Prism.Commands;
 
 namespace EvriNia.ViewModels

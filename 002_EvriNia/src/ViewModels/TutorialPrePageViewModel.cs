@@ -143,11 +143,11 @@ namespace EvriNia.ViewModels
                 bool isDeactiveButton = DependencyService.Get<ILauncherModeService>().ShowDeactiveButton();
                 if (isDeactiveButton)
                 {
-                    AndroidButtonText = TutorialPageLabels.ButtonDeactivateLauncher;
+                    AndroidButtonText = Utilities.TutorialPageLabels.ButtonDeactivateLauncher;
                 }
                 else
                 {
-                    AndroidButtonText = TutorialPageLabels.ButtonActivateLauncher;
+                    AndroidButtonText = Utilities.TutorialPageLabels.ButtonActivateLauncher;
                 }
             }
         }
@@ -460,11 +460,11 @@ namespace EvriNia.ViewModels
                             bool isDeactiveButton = DependencyService.Get<ILauncherModeService>().ShowDeactiveButton();
                             if (isDeactiveButton)
                             {
-                                AndroidButtonText = TutorialPageLabels.ButtonDeactivateLauncher;
+                                AndroidButtonText = Utilities.TutorialPageLabels.ButtonDeactivateLauncher;
                             }
                             else
                             {
-                                AndroidButtonText = TutorialPageLabels.ButtonActivateLauncher;
+                                AndroidButtonText = Utilities.TutorialPageLabels.ButtonActivateLauncher;
                             }
                             // SetButton is optional and is called only after the text has been
                             // set, so the view can refresh the button with the new label.
@@ -476,7 +476,7 @@ namespace EvriNia.ViewModels
                         IsFromParentArea = false;
                         if (Device.RuntimePlatform == Device.Android)
                         {
-                            AndroidButtonText = TutorialPageLabels.Button;
+                            AndroidButtonText = Utilities.TutorialPageLabels.Button;
                             SetButton?.Invoke();
                         }
                     }

@@ -197,10 +197,10 @@ namespace EvriNia.ViewModels
         public DelegateCommand NavigateBackCommand { get; set; }
         private IVisualStudioAppCenterService AzureService { get; set; }
 
-        public IUsageTracking TrackingUtilService { get; set; }
+        public EvriNia.Utilities.IUsageTracking TrackingUtilService { get; set; }
         #endregion
         #region Ctor
-        public WebViewerPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService, IUsageTracking TrackingUtil) : base(navigationService)
+        public WebViewerPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService, EvriNia.Utilities.IUsageTracking TrackingUtil) : base(navigationService)
         {
             _navigationService = navigationService;
             NavigateBackCommand = new DelegateCommand(NavigateBack);            
@@ -251,7 +251,7 @@ namespace EvriNia.ViewModels
                     IsDayVisible = true;
                     IsNightVisible = false;
                     BackgroundMaskImage = "homedayimage.png";
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phablet)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                     {
                         BackgroundImage = "HomePageBgd.png";
                     }
@@ -266,7 +266,7 @@ namespace EvriNia.ViewModels
                     IsDayVisible = false;
                     IsNightVisible = true;
                     BackgroundMaskImage = "homenightimage.png";
-                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phablet)
+                    if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                     {
                         BackgroundImage = "bgTabNight.png";
 
@@ -282,11 +282,11 @@ namespace EvriNia.ViewModels
                 // stays. With a screen width of 1080 the URL gets "?width=1080" appended.
                 foreach (var item in AppContext.Configuration.Background)
                 {
-                    // The phablet and other branches apply the same test. Only orientation and
+                    // The tablet and other branches apply the same test. Only orientation and
                     // time of day decide the remote URL.
                     if (isLandscapeModeOn)
                     {
-                        if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phablet)
+                        if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                         {
                             if (item.Timeofday.Equals(backgroundtype) && item.Type.Equals("landscape"))
                             {
@@ -303,7 +303,7 @@ namespace EvriNia.ViewModels
                     }
                     else
                     {
-                        if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Phablet)
+                        if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
                         {
                             if (item.Timeofday.Equals(backgroundtype) && item.Type.Equals("portrait"))
                             {

@@ -6,13 +6,13 @@ namespace EvriNia.Views
     /// Navigation without navigation bar
     /// </summary>
     /// 
-    class CYRORIXNavigationPage : NavigationPage
+    class TIMNavigationPage : NavigationPage
     {
         /// <summary>
         /// Constructor
         /// </summary>
         /// 
-        public CYRORIXNavigationPage()
+        public TIMNavigationPage()
 
         {
 

@@ -4,7 +4,6 @@ using EvriNia.ViewModels;
 using Prism.Navigation;
 using EvriNia.Controls;
 using System.ComponentModel;
-using EvriNia.Utility;
 
 namespace EvriNia.Views
 {

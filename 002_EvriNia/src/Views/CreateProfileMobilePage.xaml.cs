@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using EvriNia.Views.Utilities;
 using EvriNia.Utilities;
 
 namespace EvriNia.Views

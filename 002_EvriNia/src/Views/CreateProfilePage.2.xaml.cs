@@ -14,6 +14,26 @@ namespace EvriNia.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CreateProfilePage : GradientContentPage
     {
+        private MyLabel subTitleTxt;
+        private Label txtError;
+        private MyFloatingLabel txtName;
+        private Label txtDOBError;
+        private MyFloatingLabel txtDOB;
+        private StackLayout DefaultImage;
+        private CachedImage imageSourceb;
+        private StackLayout AvatarImage;
+        private ImageButton photoIcon;
+        private RoundedBoxView RoundedBoxViewControl;
+        private Image BtnClose;
+        private TapGestureRecognizer ImageTap;
+        private StackLayout BtnCloseLayout;
+        private MyLabel Heading1;
+        private MyLabel Heading2;
+        private RoundedCornerButton btnNO;
+        private RoundedCornerButton btnSI;
+        private Grid GridDeactivateSubscriptionPage;
+        private Grid Popup;
+
         /// <summary>
         /// Builds the whole view tree in code; the view model is wired by Prism's locator and all
         /// state flows through bindings.

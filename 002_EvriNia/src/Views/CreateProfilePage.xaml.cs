@@ -5,9 +5,7 @@ using EvriNia.ViewModels;
 using EvriNia.Utilities;
 using System.Threading.Tasks;
 using System.Threading;
-using EvriNia.Helpers;
 using EvriNia.Services;
-using EvriNia.Constants;
 using Xamarin.Forms.Xaml;
 using EvriNia.Controls;
 using Plugin.Permissions;
@@ -26,6 +24,7 @@ namespace EvriNia.Views
         /// Page for creating or editing a profile. Back navigation is always consumed here and
         /// routed through the view model, so the platform never pops the page by itself.
         /// </summary>
+        [Unity.InjectionConstructor]
         public CreateProfilePage()
         {
             try

@@ -7,7 +7,6 @@ using EvriNia.ViewModels;
 using EvriNia.Controls;
 using Prism.Events;
 using EvriNia.Utilities;
-using EvriNia.Models;
 using Plugin.Connectivity;
 using EvriNia.Services;
 

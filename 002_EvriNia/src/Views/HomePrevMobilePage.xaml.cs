@@ -34,7 +34,7 @@ namespace EvriNia.Views
             // BindingContext is set by the Prism view model locator during InitializeComponent, so
             // this read must come after it.
             _viewModel = BindingContext as HomePrevPageViewModel;
-            NavigationPage.SetHasNavigationBar(this, false);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
 
             contentGrid.ItemWidth = App.ScreenWidth;
 
@@ -235,7 +235,7 @@ namespace EvriNia.Views
         }
 
 
-        private bool IsHomePage(Page page)
+        private bool IsHomePage(Xamarin.Forms.Page page)
         {
             // Tablets use the tablet home page type, so the stack check matches the page type for
             // the device idiom.

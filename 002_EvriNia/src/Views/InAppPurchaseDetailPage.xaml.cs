@@ -12,14 +12,12 @@ using Prism.Navigation;
 
 using Prism.Events;
 
-using EvriNia.Resources;
 using EvriNia.Controls;
 using EvriNia.Services;
 using EvriNia.Views;
 using EvriNia.Utilities;
 using EvriNia.ViewModels;
 
-using EvriNia.Helpers;
 using FFImageLoading.Forms;
 using System.ComponentModel;
 

@@ -2,6 +2,7 @@ using Prism.Mvvm;
 using EvriNia.Controls;
 using EvriNia.ViewModels;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace EvriNia.Views
 {

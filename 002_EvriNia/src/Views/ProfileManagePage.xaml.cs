@@ -4,7 +4,6 @@ using Prism.Events;
 using EvriNia.Controls;
 using EvriNia.IDependencyServices;
 using EvriNia.ViewModels;
-using EvriNia.ViewModels.Events;
 using EvriNia.ViewModels.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using Prism.Mvvm;
 using System.Collections.Generic;
 using EvriNia.Controls;
 using EvriNia.Converters;
-using EvriNia.Helpers.Constants;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
@@ -14,19 +13,22 @@ namespace EvriNia.Views
 	[XamlFilePath("Views\\ProfileUsagePage.xaml")]
 	public partial class ProfileUsagePage : EvriNia.Controls.GradientContentPage
 	{
-		public ProfileUsagePage()
-		{
-			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Returning true swallows the hardware back button, so this page is left only through the
-		/// header buttons bound to CloseProfileUsageCommand.
-		/// </summary>
-		protected override bool OnBackButtonPressed()
-		{
-			return true;
-		}
+		private Grid GridSetTimelimit;
+		private Grid CircularGrid;
+		private RoundedBoxView RoundedBoxViewControl;
+		private CircularSeekBar CircularSeekBar;
+		private MyLabel TxtTimeLimit;
+		private Grid useTable;
+		private Grid Popup;
+		private Grid GridDeactivateSubscriptionPage;
+		private RoundedBoxView RoundedBoxViewPopup;
+		private StackLayout BtnCloseLayout;
+		private Image BtnClose;
+		private TapGestureRecognizer ImageTap;
+		private MyLabel Heading1;
+		private MyLabel Heading2;
+		private RoundedCornerButton btnNO;
+		private RoundedCornerButton btnSI;
 
 		/// <summary>
 		/// Builds the whole view tree in code, with the confirmation popup added last so it

@@ -1,7 +1,6 @@
 using System;
 using EvriNia.ViewModels;
 using Xamarin.Forms;
-using EvriNia.DAL.Rest.V1._5;
 using EvriNia;
 using EvriNia.Controls;
 using EvriNia.Utilities;

@@ -461,7 +461,7 @@ namespace EvriNia.Views
             RoundedCornerButton circle = new RoundedCornerButton();
             StackLayout stackLayout = new StackLayout();
             StackLayout stackLayout1 = new StackLayout();
-            Profile profile = null;
+            DAL.Models.Profile profile = null;
 
             if (BaseViewModel.AppContext.ProfileId != null)
             {

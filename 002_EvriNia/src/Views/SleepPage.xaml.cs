@@ -1,9 +1,7 @@
 using Prism.Services;
 using System;
 using System.Linq;
-using EvriNia.Services.interfaces;
 using EvriNia.ViewModels;
-using EvriNia.Views.Guide;
 using Xamarin.Forms;
 
 namespace EvriNia.Views

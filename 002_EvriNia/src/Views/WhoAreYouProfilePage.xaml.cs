@@ -4,7 +4,6 @@ using System.Linq;
 using Xamarin.Forms;
 using System.Diagnostics;
 using EvriNia.DAL.Models;
-using EvriNia.Resources.Languages;
 using EvriNia.IDependencyServices;
 using EvriNia.ViewModels;
 using EvriNia.Controls;

@@ -50,8 +50,8 @@ namespace EvriNia.DAL.Models
 			/// Numbering starts at 1, so a new context's UserType holds 0, which matches neither
 			/// named value until it is assigned.
 			/// </summary>
-			TIM_USER = 1,
-			NON_TIM_USER
+			TIM = 1,
+			NOT_TIM
 		}
 
 		public ApplicationContext ()
