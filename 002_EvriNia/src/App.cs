@@ -18,6 +18,8 @@ using EvriNia.IDependencyServices;
 using Prism.Mvvm;
 using Prism.Navigation;
 
+[assembly: Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+
 namespace EvriNia
 {
     /// <summary>
