@@ -211,6 +211,15 @@ namespace Android.App
     {
         public bool IsShowing { get; private set; }
 
+        /// <summary>Raised when the dialog is cancelled (the back key while it shows).</summary>
+        public event EventHandler CancelEvent;
+
+        public void Cancel()
+        {
+            Dismiss();
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+        }
+
         public void Show()
         {
             IsShowing = true;

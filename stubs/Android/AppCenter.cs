@@ -39,7 +39,7 @@ namespace Microsoft.AppCenter.Crashes
     public static class Crashes
     {
         public static void TrackError(Exception exception, IDictionary<string, string> properties = null)
-            => Log.Error("AppCenterCrashes", exception?.GetType().Name + ": " + exception?.Message + AppCenter.Format(properties));
+            => Log.Error("AppCenterCrashes", exception + AppCenter.Format(properties));
     }
 }
 

@@ -93,10 +93,10 @@ namespace Android.OS
                     }
                     else
                     {
-                        if (now >= end)
-                            return false;
                         if (now - quietSince >= quietMillis && (busy == null || !busy()))
                             return true;
+                        if (now >= end)
+                            return false;
                         var wake = Math.Min(end, quietMillis == long.MaxValue ? end : now + 20);
                         if (messages.Count > 0)
                             wake = Math.Min(wake, messages[0].When);

@@ -2,10 +2,13 @@
 // activity that runs a Xamarin.Forms Application. LoadApplication makes the app the current one and shows
 // its main page; the activity's lifecycle starts, sleeps and resumes it; back goes to the page on top.
 // The platform keeps the pages on screen laid out at the screen's size, sends them Appearing and
-// Disappearing as they come and go, and shows DisplayAlert as an Android alert dialog.
+// Disappearing as they come and go, shows DisplayAlert as an Android alert dialog, and loads what a web
+// view is given (drawing nothing).
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
 using Android.App;
 using Android.OS;
 using Xamarin.Forms.Internals;
@@ -154,6 +157,8 @@ namespace Xamarin.Forms.Platform.Android
             var metrics = activity.Resources.DisplayMetrics;
             var size = new Size(metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density);
             var showing = Showing(application);
+            foreach (var page in showing)
+                Render(page);
             if (size == shownSize && showing.SequenceEqual(shown))
                 return;
             if (size != shownSize)
@@ -163,10 +168,58 @@ namespace Xamarin.Forms.Platform.Android
             shown = showing;
             shownSize = size;
             foreach (var page in showing)
-            {
                 page.Layout(new Rectangle(Point.Zero, size));
+            foreach (var page in showing)
                 page.SendAppearing();
+        }
+
+        static readonly System.Reflection.PropertyInfo isPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled",
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+
+        /// <summary>
+        /// Every element on screen has its (native) renderer, which tells Xamarin.Forms that the
+        /// platform is there for it: a page's alerts, for one, wait for that.
+        /// </summary>
+        void Render(Element element)
+        {
+            if (element is VisualElement visual && !(bool)isPlatformEnabled.GetValue(visual))
+                isPlatformEnabled.SetValue(visual, true);
+            if (element is WebView web && web.Source != null && (!loadedSources.TryGetValue(web, out var loaded) || loaded != web.Source))
+                Load(web);
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Render(child);
+        }
+
+        static readonly HttpClient http = new HttpClient();
+        readonly ConditionalWeakTable<WebView, WebViewSource> loadedSources = new ConditionalWeakTable<WebView, WebViewSource>();
+
+        /// <summary>
+        /// A web view loads its page (there is nothing to draw it with here) and tells the app,
+        /// as the Android WebView does, that it is navigating and then that it has navigated.
+        /// </summary>
+        async void Load(WebView web)
+        {
+            var source = web.Source;
+            loadedSources.AddOrUpdate(web, source);
+            var url = (source as UrlWebViewSource)?.Url ?? (source as HtmlWebViewSource)?.BaseUrl ?? "about:blank";
+            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
+            web.SendNavigating(navigating);
+            if (navigating.Cancel)
+                return;
+            var result = WebNavigationResult.Success;
+            if (source is UrlWebViewSource)
+            {
+                try
+                {
+                    using (var response = await http.GetAsync(url))
+                        result = response.IsSuccessStatusCode ? WebNavigationResult.Success : WebNavigationResult.Failure;
+                }
+                catch (Exception)
+                {
+                    result = WebNavigationResult.Failure;
+                }
             }
+            web.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, url, result));
         }
 
         void OnAlert(Page sender, AlertArguments arguments)
@@ -177,7 +230,9 @@ namespace Xamarin.Forms.Platform.Android
             if (arguments.Accept != null)
                 builder.SetPositiveButton(arguments.Accept, (s, e) => arguments.SetResult(true));
             builder.SetNegativeButton(arguments.Cancel, (s, e) => arguments.SetResult(false));
-            builder.Create().Show();
+            var dialog = builder.Create();
+            dialog.CancelEvent += (s, e) => arguments.SetResult(false);
+            dialog.Show();
         }
     }
 
