@@ -189,16 +189,20 @@ namespace AndroidStandIn
             var down = new KeyEvent(KeyEventActions.Down, Keycode.Back);
             Activity.DispatchKeyEvent(down);
             Activity.DispatchKeyEvent(down.Up());
-            if (Activity.IsFinishing)
-            {
-                Thread.Instrumentation.CallActivityOnPause(Activity);
-                Thread.Instrumentation.CallActivityOnStop(Activity);
-                Thread.Instrumentation.CallActivityOnDestroy(Activity);
-                Thread.Activities.Remove(Activity);
-                foreground = false;
-                return "the app has closed (home screen); resume opens it again";
-            }
-            return null;
+            return Closed() ? "the app has closed (home screen); resume opens it again" : null;
+        }
+
+        /// <summary>An activity that has finished is taken off the screen and destroyed.</summary>
+        bool Closed()
+        {
+            if (!foreground || !Activity.IsFinishing)
+                return false;
+            Thread.Instrumentation.CallActivityOnPause(Activity);
+            Thread.Instrumentation.CallActivityOnStop(Activity);
+            Thread.Instrumentation.CallActivityOnDestroy(Activity);
+            Thread.Activities.Remove(Activity);
+            foreground = false;
+            return true;
         }
 
         /// <summary>The home key: the app goes to the background.</summary>
@@ -244,7 +248,7 @@ namespace AndroidStandIn
             var text = new StringBuilder();
             if (!Thread.IsAlive)
                 return "(the app's process has ended)\n";
-            if (!Running())
+            if (Closed() || !Running())
                 return "(home screen: the app is not in front)\n";
             var application = Application.Current;
             var pages = Showing(application);
