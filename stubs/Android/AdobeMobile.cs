@@ -43,16 +43,13 @@ namespace Com.Adobe.Mobile
 
     public class MediaSettings : Java.Lang.Object
     {
-        public string Name { get; set; }
-        public double Length { get; set; }
-        public string PlayerName { get; set; }
         public string PlayerID { get; set; }
     }
 
     public static class Media
     {
         public static MediaSettings SettingsWith(string name, double length, string playerName, string playerID)
-            => new MediaSettings { Name = name, Length = length, PlayerName = playerName, PlayerID = playerID };
+            => new MediaSettings { PlayerID = playerID };
 
         public static void Play(string name, double offset) => Log.Info("ADBMobile", "media play " + name + " at " + offset);
 

@@ -47,8 +47,6 @@ namespace Android.Runtime
 
     public class RaiseThrowableEventArgs : EventArgs
     {
-        public bool Handled { get; set; }
-        public System.Exception Exception { get; }
     }
 
     /// <summary>

@@ -197,14 +197,12 @@ namespace Android.App
         public void CallActivityOnPause(Activity activity) { activity.OnPause(); activity.State = Activity.LifecycleState.Paused; }
         public void CallActivityOnStop(Activity activity) { activity.OnStop(); activity.State = Activity.LifecycleState.Stopped; }
         public void CallActivityOnDestroy(Activity activity) { activity.OnDestroy(); activity.State = Activity.LifecycleState.Destroyed; }
-        public void CallActivityOnNewIntent(Activity activity, Intent intent) { activity.OnNewIntent(intent); }
     }
 
     public enum DialogButtonType
     {
         Positive = -1,
         Negative = -2,
-        Neutral = -3,
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
@@ -250,18 +248,10 @@ namespace Android.App
 
             public Builder SetTitle(string title) { dialog.Title = title; return this; }
             public Builder SetMessage(string message) { dialog.Message = message; return this; }
-            public Builder SetCancelable(bool cancelable) => this;
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, text, handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, text, handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Neutral, text, handler);
 
             public AlertDialog Create() => dialog;
-
-            public AlertDialog Show()
-            {
-                dialog.Show();
-                return dialog;
-            }
 
             /// <summary>A button's click runs its handler, then dismisses the dialog.</summary>
             Builder Button(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
@@ -318,24 +308,18 @@ namespace Android.App
     }
 
     /// <summary>
-    /// The status bar's notifications, by id.
+    /// The status bar: a notification posted to it goes to the device's log.
     /// </summary>
     public class NotificationManager : Java.Lang.Object
     {
         internal NotificationManager() { }
 
-        public IDictionary<string, NotificationChannel> Channels { get; } = new Dictionary<string, NotificationChannel>();
-        public IDictionary<int, Notification> Posted { get; } = new Dictionary<int, Notification>();
-
-        public void CreateNotificationChannel(NotificationChannel channel) { Channels[channel.Id] = channel; }
+        public void CreateNotificationChannel(NotificationChannel channel) { }
 
         public void Notify(int id, Notification notification)
         {
-            Posted[id] = notification;
             Log.Info("NotificationManager", "notify " + id + ": " + notification.Title + " - " + notification.Text);
         }
-
-        public void Cancel(int id) { Posted.Remove(id); }
     }
 
     [Flags]
@@ -371,7 +355,6 @@ namespace Android.App
         {
             new RunningAppProcessInfo
             {
-                ProcessName = thread.PackageName,
                 PkgList = new[] { thread.PackageName },
                 Importance = thread.Activities.Any(a => a.State == Activity.LifecycleState.Resumed) ? Importance.Foreground : Importance.Cached,
             }
@@ -379,7 +362,6 @@ namespace Android.App
 
         public class RunningAppProcessInfo : Java.Lang.Object
         {
-            public string ProcessName { get; set; }
             public string[] PkgList { get; set; }
             public Importance Importance { get; set; }
         }
@@ -446,7 +428,6 @@ namespace Android.App
         public string FilesDir { get; }
         public Application Application { get; }
         public Instrumentation Instrumentation { get; } = new Instrumentation();
-        public DisplayMetrics Display => resources.DisplayMetrics;
 
         /// <summary>The activities of the app, oldest first, until destroyed.</summary>
         public IList<Activity> Activities { get; } = new List<Activity>();
@@ -456,8 +437,6 @@ namespace Android.App
 
         /// <summary>Intents the app has sent to activities (other apps' or its own), in order.</summary>
         public IList<Intent> StartedActivities { get; } = new List<Intent>();
-
-        public NotificationManager NotificationManager => notificationManager;
 
         /// <summary>False once the process has been killed (its main looper has quit).</summary>
         public bool IsAlive => !Looper.MainLooper.Queue.IsQuitting;

@@ -167,7 +167,6 @@ namespace Android.Content
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 
         public Intent PutExtra(string name, int value) => Put(name, value.ToString());
-        public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, IParcelable[] value) => Put(name, new ParcelableArray(value));
 
         public string GetStringExtra(string name) => Extras?.Get(name)?.ToString();
@@ -211,10 +210,7 @@ namespace Android.Content
 
     public interface ISharedPreferences : IJavaObject
     {
-        IDictionary<string, object> All { get; }
-        bool Contains(string key);
         bool GetBoolean(string key, bool defValue);
-        int GetInt(string key, int defValue);
         string GetString(string key, string defValue);
         ISharedPreferencesEditor Edit();
     }
@@ -222,11 +218,7 @@ namespace Android.Content
     public interface ISharedPreferencesEditor : IJavaObject
     {
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
-        bool Commit();
         void Apply();
     }
 
@@ -244,16 +236,7 @@ namespace Android.Content
             values = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)) : new Dictionary<string, JsonElement>();
         }
 
-        public IDictionary<string, object> All
-        {
-            get { lock (values) return values.ToDictionary(v => v.Key, v => (object)v.Value.ToString()); }
-        }
-
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
-
         public bool GetBoolean(string key, bool defValue) { lock (values) return values.TryGetValue(key, out var v) ? v.GetBoolean() : defValue; }
-
-        public int GetInt(string key, int defValue) { lock (values) return values.TryGetValue(key, out var v) ? v.GetInt32() : defValue; }
 
         public string GetString(string key, string defValue) { lock (values) return values.TryGetValue(key, out var v) ? v.GetString() : defValue; }
 
@@ -262,45 +245,28 @@ namespace Android.Content
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
             readonly SharedPreferences preferences;
-            readonly List<Action<Dictionary<string, JsonElement>>> changes = new List<Action<Dictionary<string, JsonElement>>>();
+            readonly Dictionary<string, JsonElement> changes = new Dictionary<string, JsonElement>();
 
             public Editor(SharedPreferences preferences) { this.preferences = preferences; }
 
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
 
-            public ISharedPreferencesEditor Remove(string key)
-            {
-                changes.Add(v => v.Remove(key));
-                return this;
-            }
-
-            public ISharedPreferencesEditor Clear()
-            {
-                changes.Insert(0, v => v.Clear());
-                return this;
-            }
-
-            public bool Commit()
+            public void Apply()
             {
                 lock (preferences.values)
                 {
                     foreach (var change in changes)
-                        change(preferences.values);
+                        preferences.values[change.Key] = change.Value;
                     changes.Clear();
                     Directory.CreateDirectory(Path.GetDirectoryName(preferences.file));
                     File.WriteAllText(preferences.file, JsonSerializer.Serialize(preferences.values));
                 }
-                return true;
             }
-
-            public void Apply() => Commit();
 
             ISharedPreferencesEditor Put<T>(string key, T value)
             {
-                var element = JsonSerializer.SerializeToElement(value);
-                changes.Add(v => v[key] = element);
+                changes[key] = JsonSerializer.SerializeToElement(value);
                 return this;
             }
         }
@@ -519,9 +485,6 @@ namespace Android.Content.Res
                 throw new Java.IO.FileNotFoundException(fileName);
             return File.OpenRead(path);
         }
-
-        public string[] List(string path)
-            => Directory.Exists(Path.Combine(folder, path)) ? Directory.GetFileSystemEntries(Path.Combine(folder, path)).Select(Path.GetFileName).ToArray() : new string[0];
     }
 }
 

@@ -18,7 +18,5 @@ namespace Xamarin.Essentials
         }
 
         public static Task<string> GetAsync(string key) => Task.FromResult(Store.GetString(key, null));
-
-        public static bool Remove(string key) => Store.Edit().Remove(key).Commit();
     }
 }

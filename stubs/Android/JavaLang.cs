@@ -82,8 +82,6 @@ namespace Java.Lang
 
         public Boolean(bool value) { this.value = value; }
 
-        public bool BooleanValue() => value;
-
         public override string ToString() => value ? "true" : "false";
 
         public static explicit operator Boolean(bool value) => new Boolean(value);

@@ -140,8 +140,6 @@ namespace Android.OS
 
         public static Looper MyLooper() => current;
 
-        public static MessageQueue MyQueue() => current?.Queue;
-
         public static void Prepare()
         {
             current = new Looper();
@@ -192,11 +190,7 @@ namespace Android.OS
 
         readonly Looper looper;
 
-        public Handler() : this(Looper.MyLooper()) { }
-
         public Handler(Looper looper) { this.looper = looper; }
-
-        public Looper Looper => looper;
 
         public bool Post(Action action) => PostDelayed(action, 0);
 
@@ -223,8 +217,6 @@ namespace Android.OS
         public ICollection<string> KeySet() => values.Keys;
 
         public Java.Lang.Object Get(string key) => values.TryGetValue(key, out var value) ? value : null;
-
-        public string GetString(string key) => Get(key)?.ToString();
 
         internal void Put(string key, Java.Lang.Object value) { values[key] = value; }
 
@@ -254,7 +246,6 @@ namespace Android.OS
         public static string Brand { get; set; } = "generic";
         public static string Manufacturer { get; set; } = "generic";
         public static string Device { get; set; } = "generic";
-        public static string Model { get; set; } = "generic";
         public static string Tags { get; set; } = "release-keys";
     }
 
@@ -291,7 +282,6 @@ namespace Android.Util
         public float Density { get; set; }
         public float ScaledDensity { get; set; }
         public float Xdpi { get; set; }
-        public float Ydpi { get; set; }
     }
 
     /// <summary>
@@ -300,9 +290,7 @@ namespace Android.Util
     public static class Log
     {
         public static int Info(string tag, string msg) => Write("I", tag, msg);
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
         public static int Error(string tag, string msg) => Write("E", tag, msg);
-        public static int Debug(string tag, string msg) => Write("D", tag, msg);
 
         static int Write(string level, string tag, string msg)
         {

@@ -108,7 +108,6 @@ namespace Android.Views
 
         public class LayoutParams : Java.Lang.Object
         {
-            public int Width { get; set; }
             public int Height { get; set; }
         }
 
@@ -170,9 +169,7 @@ namespace Android.Graphics
 {
     public class Rect : Java.Lang.Object
     {
-        public int Left { get; set; }
         public int Top { get; set; }
-        public int Right { get; set; }
         public int Bottom { get; set; }
     }
 
@@ -197,7 +194,6 @@ namespace Android.Graphics
             CompressFormat() { }
 
             public static CompressFormat Jpeg { get; } = new CompressFormat();
-            public static CompressFormat Png { get; } = new CompressFormat();
         }
     }
 

@@ -83,8 +83,8 @@ namespace AndroidStandIn
             logcat = new StreamWriter(Path.Combine(DataFolder, "logcat.txt"), true) { AutoFlush = true };
             Console.SetOut(logcat);
             var metrics = idiom == "phone"
-                ? new DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 3, ScaledDensity = 3, Xdpi = 440, Ydpi = 440 }
-                : new DisplayMetrics { WidthPixels = 1920, HeightPixels = 1200, Density = 1.5f, ScaledDensity = 1.5f, Xdpi = 224, Ydpi = 224 };
+                ? new DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 3, ScaledDensity = 3, Xdpi = 440 }
+                : new DisplayMetrics { WidthPixels = 1920, HeightPixels = 1200, Density = 1.5f, ScaledDensity = 1.5f, Xdpi = 224 };
             Thread = new ActivityThread(AppContext.BaseDirectory, DataFolder, metrics);
             StartFromLauncher();
         }
@@ -264,7 +264,7 @@ namespace AndroidStandIn
                 text.AppendLine("-- dialog: " + dialog.Title);
                 if (!string.IsNullOrEmpty(dialog.Message))
                     text.AppendLine("   " + dialog.Message);
-                foreach (var which in new[] { DialogButtonType.Negative, DialogButtonType.Neutral, DialogButtonType.Positive })
+                foreach (var which in new[] { DialogButtonType.Negative, DialogButtonType.Positive })
                 {
                     var button = dialog.GetButton((int)which);
                     if (button != null)

@@ -22,8 +22,6 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
         [Obsolete("Context is obsolete as of version 2.5. Please use a local context instead.")]
         public static Context Context { get; private set; }
 
@@ -37,7 +35,6 @@ namespace Xamarin.Forms
             Device.SetFlags(new List<string>());
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
             DependencyService.Register<IDeserializer, Deserializer>();
-            IsInitialized = true;
         }
 
         sealed class AndroidPlatformServices : IPlatformServices
