@@ -110,7 +110,7 @@ namespace EvriNia.Droid
                 if (page.Alpha >= 0.95)
                 {
                     var items = (Items)page.Tag;
-					if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.TABLET)
+					if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
 					{
 						items.DetailsText.Visibility = ViewStates.Visible;
 					}
@@ -125,7 +125,7 @@ namespace EvriNia.Droid
                 {
                     var items = (Items)page.Tag;
                     items.EpisodeText.Visibility = ViewStates.Invisible;
-					if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.TABLET)
+					if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
 					{
 						items.DetailsText.Visibility = ViewStates.Invisible;
 					}

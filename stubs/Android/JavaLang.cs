@@ -35,6 +35,18 @@ namespace Java.Lang
         protected virtual void Dispose(bool disposing) { Handle = IntPtr.Zero; }
 
         public static implicit operator Object(string value) => value == null ? null : new JavaString(value);
+
+        public static implicit operator Object(int? value) => value == null ? null : new Integer(value.Value);
+    }
+
+    public sealed class Integer : Object
+    {
+        readonly int value;
+
+        public Integer(int value) { this.value = value; }
+
+
+        public override string ToString() => value.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>

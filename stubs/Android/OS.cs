@@ -233,6 +233,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        JellyBean = 16,
         Lollipop = 21,
         M = 23,
         N = 24,
@@ -249,6 +250,7 @@ namespace Android.OS
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
+            public static string Release { get; set; } = "9";
         }
 
         public static string Brand { get; set; } = "generic";
@@ -256,6 +258,7 @@ namespace Android.OS
         public static string Device { get; set; } = "generic";
         public static string Model { get; set; } = "generic";
         public static string Tags { get; set; } = "release-keys";
+        public static string CpuAbi { get; set; } = "x86_64";
     }
 
     public static class Process

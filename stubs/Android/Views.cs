@@ -29,6 +29,7 @@ namespace Android.Views
     public enum Keycode
     {
         Back = 4,
+        Enter = 66,
     }
 
     public enum KeyEventActions
@@ -68,7 +69,7 @@ namespace Android.Views
         public event EventHandler GlobalLayout;
     }
 
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public View(Context context) { Context = context; }
 
@@ -98,13 +99,13 @@ namespace Android.Views
         }
     }
 
-    public abstract class ViewGroup : View
+    public abstract partial class ViewGroup : View
     {
         protected ViewGroup(Context context) : base(context) { }
 
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public View GetChildAt(int index) => null;
+        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
         public class LayoutParams : Java.Lang.Object
         {
@@ -136,31 +137,31 @@ namespace Android.Views.InputMethods
 
 namespace Android.Widget
 {
-    public class FrameLayout : Android.Views.ViewGroup
+    public partial class FrameLayout : Android.Views.ViewGroup
     {
         public FrameLayout(Context context) : base(context) { }
 
         public new class LayoutParams : MarginLayoutParams { }
     }
 
-    public class RelativeLayout : Android.Views.ViewGroup
+    public partial class RelativeLayout : Android.Views.ViewGroup
     {
         protected RelativeLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public class TextView : Android.Views.View
+    public partial class TextView : Android.Views.View
     {
         public TextView(Context context) : base(context) { }
 
         public string Text { get; set; }
     }
 
-    public class Button : TextView
+    public partial class Button : TextView
     {
         public Button(Context context) : base(context) { }
     }
 
-    public class ImageView : Android.Views.View
+    public partial class ImageView : Android.Views.View
     {
         public ImageView(Context context) : base(context) { }
     }
@@ -181,7 +182,7 @@ namespace Android.Graphics
         public bool PreRotate(float degrees) => true;
     }
 
-    public sealed class Bitmap : Java.Lang.Object
+    public sealed partial class Bitmap : Java.Lang.Object
     {
         Bitmap() { }
 
@@ -202,7 +203,7 @@ namespace Android.Graphics
     }
 
     /// <summary>Decodes nothing: there is no image codec on this device.</summary>
-    public static class BitmapFactory
+    public static partial class BitmapFactory
     {
         public static Bitmap DecodeFile(string pathName, Options opts) => null;
 
@@ -308,7 +309,7 @@ namespace Org.Json
 
 namespace Android.Support.V4.View
 {
-    public class ViewPager : Android.Views.ViewGroup
+    public partial class ViewPager : Android.Views.ViewGroup
     {
         public ViewPager(Context context) : base(context) { }
     }

@@ -69,9 +69,13 @@ namespace Prism.Commands
         {
         }
 
-        public void Execute(T parameter)
+        /// <summary>
+        /// Runs the command; the task is done when the handler has returned.
+        /// </summary>
+        public Task Execute(T parameter)
         {
             ((ICommand)this).Execute(parameter);
+            return Task.CompletedTask;
         }
 
         public bool CanExecute(T parameter)

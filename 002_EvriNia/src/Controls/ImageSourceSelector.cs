@@ -8,7 +8,7 @@ namespace EvriNia.Controls
     /// </summary>
     public static class ImageSourceSelector
     {
-        public static ImageSource GetMonster(TileTemplate template)
+        public static string GetMonster(TileTemplate template)
         {
             switch (template)
             {

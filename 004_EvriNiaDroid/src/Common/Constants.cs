@@ -32,6 +32,7 @@ namespace EvriNia.Droid.Common
         /// Must match the font asset name that is loaded with Typeface.CreateFromAsset.
         /// </summary>
         public static string AlsaRexHeavy = "AlsaRex-Heavy.ttf";
+        public static string TIMSansHeavy = "TIMSans-Heavy.ttf";
         public static string ColorBlue = "#02488f";
         public static string ColorWhite = "#ffffff"; 
 

@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using EvriNia.Controls;
 using EvriNia.Droid.CustomRenderers;
-using EvriNia.VideoPlayerManager.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -94,7 +94,7 @@ namespace EvriNia.Droid.CustomRenderers
                             rotate = 90f;
                         }
 
-                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Type1));
+                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Tile01));
                         shiftType = 0;
                         break;
                     }
@@ -111,7 +111,7 @@ namespace EvriNia.Droid.CustomRenderers
                             layout = Resource.Drawable.monster_tile_template_portrait;
                             rotate = -90f;
                         }
-                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Type2));
+                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Tile02));
                         shiftType = 1;
                         break;
                     }
@@ -128,7 +128,7 @@ namespace EvriNia.Droid.CustomRenderers
                             rotate = 90f;
                         }
 
-                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Type3));
+                        monsterId = GetIdentifier(ImageSourceSelector.GetMonster(TileTemplate.Tile03));
                         shiftType = 2;
                         break;
                     }
@@ -293,15 +293,15 @@ namespace EvriNia.Droid.CustomRenderers
             _mediaPlayHelper.TapMonster();
             if (monster.Tag.ToString().Equals("0"))
             {
-                animate(monster, TileTemplate.Type1, 90);
+                animate(monster, TileTemplate.Tile01, 90);
             }
             else if (monster.Tag.ToString().Equals("1"))
             {
-                animate(monster, TileTemplate.Type2, -90);
+                animate(monster, TileTemplate.Tile02, -90);
             }
             else
             {
-                animate(monster, TileTemplate.Type3, 90);
+                animate(monster, TileTemplate.Tile03, 90);
             }    
         }
 
@@ -326,7 +326,7 @@ namespace EvriNia.Droid.CustomRenderers
             {
                 { "PageId", Constants.HOME },
                 {"EventType", Constants.MONSTERCLICK }
-            }, ActivityType.Media);
+            }, ActivityType.EVENT);
         }
 
         protected async Task WaitAndExecute(int milisec, Action actionToExecute)

@@ -29,7 +29,7 @@ namespace EvriNia.Droid.CustomRenderers
         {
             base.OnScrolled(recyclerView, dx, dy);
             // Only forward scrolls count: down on phones, right on tablets.
-            if (ApplicationContext.DeviceType == DeviceStyle.Phone)
+            if (ApplicationContext.DeviceType == DeviceStyle.Mobile)
             {
                 if (dy > 0)
                 {

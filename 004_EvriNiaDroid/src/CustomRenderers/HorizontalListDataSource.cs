@@ -3,7 +3,6 @@ using Android.Widget;
 using System;
 using System.Linq;
 using EvriNia.Controls;
-using EvriNia.UserControls;
 using EvriNia.ViewModels;
 using V7 = Android.Support.V7.Widget;
 

@@ -11,7 +11,6 @@ using EvriNia.Controls;
 using EvriNia.Droid.Common;
 using EvriNia.Droid.CustomRenderers;
 using EvriNia.Droid.DependencyServices;
-using EvriNia.Droid.Utility;
 using EvriNia.IDependencyServices;
 using EvriNia.Services;
 using EvriNia.ViewModels;
@@ -68,10 +67,10 @@ namespace EvriNia.Droid.CustomRenderers
                 var seekarcarcColor = new Paint(PaintFlags.AntiAlias);
 
 
-                Typeface seekarcprogressFont = Typeface.CreateFromAsset(this.Context.Assets, Constants.TIMSansHeavy);
-                Typeface seekarcInnerCircleFontColor = Typeface.CreateFromAsset(this.Context.Assets, Constants.TIMSansHeavy);
+                Typeface seekarcprogressFont = Typeface.CreateFromAsset(this.Context.Assets, Common.Constants.TIMSansHeavy);
+                Typeface seekarcInnerCircleFontColor = Typeface.CreateFromAsset(this.Context.Assets, Common.Constants.TIMSansHeavy);
 
-                seekarcprogressColor.Color = Xamarin.Forms.Color.FromHex(Constants.ColorBlue).ToAndroid();
+                seekarcprogressColor.Color = Xamarin.Forms.Color.FromHex(Common.Constants.ColorBlue).ToAndroid();
                 seekarcprogressColor.SetTypeface(seekarcprogressFont);
 
                 seekarcthumbColor.Color = Xamarin.Forms.Color.FromHex("#4DB1FE").ToAndroid();
@@ -79,7 +78,7 @@ namespace EvriNia.Droid.CustomRenderers
                 seekarcprogressColor.TextSize = SizeCalculator.GetHeight(MediaSliderControlObj.FontSize);
                 seekarcarcColor.TextSize = SizeCalculator.GetHeight(MediaSliderControlObj.FontSize);
 
-                seekarcarcColor.Color = Xamarin.Forms.Color.FromHex(Constants.ColorWhite).ToAndroid();
+                seekarcarcColor.Color = Xamarin.Forms.Color.FromHex(Common.Constants.ColorWhite).ToAndroid();
                 seekarcarcColor.SetTypeface(seekarcInnerCircleFontColor);
 
 
@@ -109,12 +108,12 @@ namespace EvriNia.Droid.CustomRenderers
             {
                 // Integer division drops the sub-second remainder; the rounded-down second count
                 // is also stored as the media length in the view model.
-                if (e.PropertyName.Equals(Constants.SliderSeekMaxValue))
+                if (e.PropertyName.Equals(Common.Constants.SliderSeekMaxValue))
                 {
                     CustomSeekBarObj.MaxSeekValue = Convert.ToInt32(Element.SliderSeekMaxValue) / DIVIDEND;
                     MediaPlayerPageViewModelObj.TotalMediaLenght = CustomSeekBarObj.MaxSeekValue;
                 }
-                else if (e.PropertyName.Equals(Constants.SliderSeekValue))
+                else if (e.PropertyName.Equals(Common.Constants.SliderSeekValue))
                 {
                     CustomSeekBarObj.CurrentSeekValue = Convert.ToInt32(Element.SliderSeekValue) / DIVIDEND;
                 }
@@ -123,7 +122,7 @@ namespace EvriNia.Droid.CustomRenderers
             {
                 AzureService.SendError("MediaSliderControlRenderer", ex, new System.Collections.Generic.Dictionary<string, string> {
                     { "Error", ex.Message }
-                }, ActivityType.Common);
+                }, ActivityType.ERROR);
             }
         }
 

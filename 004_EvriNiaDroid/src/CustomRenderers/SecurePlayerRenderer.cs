@@ -20,9 +20,8 @@ using Com.Google.Android.Exoplayer.Chunk;
 using Com.Google.Android.Exoplayer.Util;
 using Java.IO;
 using System.IO;
-using EvriNia.Droid.Utility;
 using Prism.Unity;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvriNia.Utilities;
 using Android.Net;
 using Android.Graphics;
@@ -379,7 +378,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             catch (Exception ex)
             {
-                AzureService.SendError(nameof(MediaControlRenderer), ex, new Dictionary<string, string>()
+                AzureService.SendError(nameof(SecurePlayerRenderer), ex, new Dictionary<string, string>()
                 {
                     { "Error", ex.Message }
                 });
@@ -418,7 +417,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             catch (Exception ex)
             {
-                AzureService.SendError(nameof(MediaControlRenderer), ex, new Dictionary<string, string>()
+                AzureService.SendError(nameof(SecurePlayerRenderer), ex, new Dictionary<string, string>()
                 {
                     { "Error", ex.Message }
                 });
@@ -507,7 +506,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             catch (Exception ex)
             {
-                AzureService.SendError(nameof(MediaControlRenderer), ex, new Dictionary<string, string>()
+                AzureService.SendError(nameof(SecurePlayerRenderer), ex, new Dictionary<string, string>()
                 {
                     { "Error", ex.Message }
                 });
@@ -864,7 +863,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             catch (Exception ex)
             {
-                AzureService.SendError(nameof(MediaControlRenderer), ex, new Dictionary<string, string>()
+                AzureService.SendError(nameof(SecurePlayerRenderer), ex, new Dictionary<string, string>()
                 {
                     { "Error", ex.Message }
                 });
@@ -943,7 +942,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             catch (Exception ex)
             {
-                AzureService.SendError(nameof(MediaControlRenderer), ex, new Dictionary<string, string>()
+                AzureService.SendError(nameof(SecurePlayerRenderer), ex, new Dictionary<string, string>()
                 {
                     { "Error", ex.Message }
                 });

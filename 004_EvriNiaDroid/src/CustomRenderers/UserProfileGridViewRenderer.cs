@@ -46,7 +46,7 @@ namespace EvriNia.Droid.CustomRenderers
             if (e.NewElement != null)
             {
                 _gallery = new ScrollRecyclerView(global::Android.App.Application.Context);
-                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Handset)
+                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                 {
                     LinearLayoutManager layoutManager = new LinearLayoutManager(Context, LinearLayoutManager.Horizontal, false);
                     layoutManager.Orientation = LinearLayoutManager.Horizontal;
@@ -72,7 +72,7 @@ namespace EvriNia.Droid.CustomRenderers
                 _gallery.SetItemAnimator(null);
                 _gallery.HasFixedSize = false;
 
-                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Handset)
+                if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Mobile)
                 {
                     _gallery.HorizontalScrollBarEnabled = false;
                 }

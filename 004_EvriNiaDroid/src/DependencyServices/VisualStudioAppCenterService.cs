@@ -14,7 +14,7 @@ namespace EvriNia.Droid.DependencyServices
     /// </summary>
     public class VisualStudioAppCenterService : IVisualStudioAppCenterService
     {
-        public void SendReport(string pageName, Dictionary<string, string> details, ActivityType type)
+        public void SendReport(string pageName, Dictionary<string, string> details, ActivityType type = ActivityType.EVENT)
         {
             Analytics.TrackEvent(pageName, With(details, "Type", type.ToString()));
         }
@@ -49,7 +49,7 @@ namespace EvriNia.Droid.DependencyServices
             Analytics.TrackEvent(activityName, details);
         }
 
-        public void SendError(string pageName, Exception exception, Dictionary<string, string> details, ActivityType type)
+        public void SendError(string pageName, Exception exception, Dictionary<string, string> details, ActivityType type = ActivityType.ERROR)
         {
             var properties = With(details, "Page", pageName);
             properties["Type"] = type.ToString();

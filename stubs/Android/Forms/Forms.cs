@@ -37,6 +37,8 @@ namespace Xamarin.Forms
             Device.SetFlags(new List<string>());
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
             DependencyService.Register<IDeserializer, Deserializer>();
+            // As on Android: the renderers and effects the app's assemblies export are registered.
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
         }
 

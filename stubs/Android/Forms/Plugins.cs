@@ -6,7 +6,7 @@ using Android.Content.PM;
 
 namespace FFImageLoading.Forms.Droid
 {
-    public class CachedImageRenderer
+    public partial class CachedImageRenderer
     {
         public static void Init(bool? enableFastRenderer = null) { }
     }
