@@ -1,8 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's Forms class (not served: the package's Android assembly
 // needs Mono.Android): Forms.Init gives Xamarin.Forms its platform services on this device, as it does on
 // Android: the main-thread dispatcher and timers over the main looper, the animation ticker, named font
-// sizes, the idiom and Device.Info from the screen, OpenUri as a VIEW intent, the system resources and the
-// store of Application.Properties in the app's files folder.
+// sizes, the idiom and Device.Info from the screen, OpenUri as a VIEW intent, the system resources, the
+// store of Application.Properties in the app's files folder, and the renderers and effects the app exports.
 using System;
 using System.Collections.Generic;
 using System.IO;
