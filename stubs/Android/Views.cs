@@ -170,6 +170,8 @@ namespace Android.Graphics
 {
     public class Rect : Java.Lang.Object
     {
+        public int Left { get; set; }
+        public int Right { get; set; }
         public int Top { get; set; }
         public int Bottom { get; set; }
     }
