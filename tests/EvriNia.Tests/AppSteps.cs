@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using AndroidStandIn;
+using Xunit;
+
+namespace EvriNia.Tests
+{
+    /// <summary>
+    /// What a user does on the device, by the words on the screen rather than by number.
+    /// </summary>
+    public static class AppSteps
+    {
+        /// <summary>A device with the app launched and settled on its first screen.</summary>
+        public static VirtualDevice Started(string idiom = "tablet", string dataFolder = null)
+        {
+            var device = new VirtualDevice(idiom, dataFolder);
+            device.Launch();
+            device.WaitFor(screen => !screen.Contains("ExtendedSplash"));
+            device.Settle();
+            return device;
+        }
+
+        public static VirtualDevice.Shown Element(this VirtualDevice device, string words, string kind = null)
+        {
+            device.Show();
+            var found = device.Elements.LastOrDefault(e => e.Words.Contains(words) && (kind == null || e.Kind == kind) && (e.Tap != null || e.Type != null));
+            Assert.True(found != null, "no \"" + words + "\" on the screen:\n" + device.Show());
+            return found;
+        }
+
+        /// <summary>Taps the element showing these words, and lets the app act on it.</summary>
+        public static string TapOn(this VirtualDevice device, string words, string kind = null)
+            => device.Run("tap " + device.Element(words, kind).Number);
+
+        /// <summary>Types into the field showing these words (its text or placeholder).</summary>
+        public static string TypeInto(this VirtualDevice device, string words, string text)
+            => device.Run("type " + device.Element(words, "entry").Number + " " + text);
+
+        /// <summary>A fresh install's first screens: the terms, then the privacy notice, accepted.</summary>
+        public static void PassDisclaimer(this VirtualDevice device, string idiom = "tablet")
+        {
+            device.On(idiom == "phone" ? "DisclaimerMobilePage" : "DisclaimerPage");
+            device.TapOn("Accetto le condizioni");
+            device.TapOn("Accetto l'informativa");
+        }
+
+        /// <summary>
+        /// Identification on the overlay that asks who is there: the number, then the code the
+        /// server's SMS brought. Gives the account the server holds for the number.
+        /// </summary>
+        public static string Identify(this VirtualDevice device, ContentApiFixture api, string number = null)
+        {
+            number = number ?? api.NewNumber();
+            device.TypeInto("numero di telefono", number);
+            device.TapOn("Invia codice");
+            device.TypeInto("Inserisci il codice", api.SmsCode("0039" + number));
+            device.TapOn("Verifica");
+            return api.State.AccountIdOf("0039" + number);
+        }
+
+        /// <summary>Runs the app until the page on top is the one named.</summary>
+        public static string On(this VirtualDevice device, string page)
+        {
+            Assert.True(device.WaitFor(screen => screen.Split('\n')[0].EndsWith("> " + page) || screen.Split('\n')[0].Contains("> " + page + " ")), "not on " + page + ":\n" + device.Show());
+            device.Settle();
+            return device.Show();
+        }
+    }
+}
