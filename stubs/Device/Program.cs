@@ -6,17 +6,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 using AndroidStandIn;
-using EvriNia.DAL;
 
 var idiom = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("EVRINIA_IDIOM") ?? "tablet";
-var api = Environment.GetEnvironmentVariable("EVRINIA_API");
-if (!string.IsNullOrEmpty(api))
-{
-    var parts = api.Split(':');
-    TelecomVASAPI.ConstantsTelecomVASAPI.myIp = parts[0];
-    TelecomVASAPI.ConstantsTelecomVASAPI.myPort = parts.Length > 1 ? parts[1] : "80";
-}
-
 var screen = Console.Out;
 var device = new VirtualDevice(idiom, Environment.GetEnvironmentVariable("EVRINIA_DATA"));
 screen.WriteLine("Android device (" + idiom + "), the app's data in " + device.DataFolder + ", its log in logcat.txt there");
@@ -36,7 +27,7 @@ try
     device.Launch();
     var last = device.Show();
     screen.Write(last);
-    while (device.Thread.IsAlive)
+    while (device.IsAlive)
     {
         // A command is taken once the screen has settled, as a person acts on what is shown; the
         // screen is shown again whenever it has changed meanwhile.
@@ -55,7 +46,7 @@ try
         else if (lines.IsCompleted)
             break;
     }
-    if (!device.Thread.IsAlive)
+    if (!device.IsAlive)
         screen.WriteLine("(the app's process has ended)");
 }
 catch (Exception e)

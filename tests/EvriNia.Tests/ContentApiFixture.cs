@@ -7,8 +7,8 @@ using Xunit;
 namespace EvriNia.Tests
 {
     /// <summary>
-    /// One in-process content API stand-in on a free loopback port, with the client pointed at it
-    /// (the client's host setting is static, so the tests that use it run one at a time).
+    /// One in-process content API stand-in on a free loopback port, with the client and the devices
+    /// pointed at it (the client's host setting is static, so the tests that use it run one at a time).
     /// </summary>
     public sealed class ContentApiFixture : IDisposable
     {
@@ -20,6 +20,8 @@ namespace EvriNia.Tests
             var address = new Uri(ContentApiServer.Address(Server));
             TelecomVASAPI.ConstantsTelecomVASAPI.myIp = address.Host;
             TelecomVASAPI.ConstantsTelecomVASAPI.myPort = address.Port.ToString();
+            // The devices' app processes point their client at it as the device program does.
+            Environment.SetEnvironmentVariable("EVRINIA_API", address.Host + ":" + address.Port);
         }
 
         public ContentState State => ContentApiServer.State(Server);

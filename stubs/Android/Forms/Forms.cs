@@ -57,7 +57,7 @@ namespace Xamarin.Forms
 
             public Ticker CreateTicker() => new AndroidTicker(handler);
 
-            public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+            public Assembly[] GetAssemblies() => System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Forms).Assembly).Assemblies.ToArray();
 
             public string GetHash(string input) => GetMD5Hash(input);
 
