@@ -52,6 +52,27 @@ namespace ContentApi
             }
         }
 
+        /// <summary>
+        /// The app versions the server's settings publish: an app older than Min must update, one
+        /// older than Latest may (set as a new release would set them).
+        /// </summary>
+        public (string Min, string Latest) AppVersions
+        {
+            get { lock (gate) return ((string)Seed.AppConfig["minVersion"], (string)Seed.AppConfig["latestVersion"]); }
+            set { lock (gate) (Seed.AppConfig["minVersion"], Seed.AppConfig["latestVersion"]) = (value.Min, value.Latest); }
+        }
+
+        /// <summary>
+        /// Drops the account, as the operator's back office does for a ceased line.
+        /// </summary>
+        public void Forget(string accountId)
+        {
+            lock (gate)
+            {
+                accounts.Remove(accountId);
+            }
+        }
+
         public string AccountIdOf(string msisdn)
         {
             lock (gate)
@@ -91,7 +112,7 @@ namespace ContentApi
                 }
                 if (otp != sent.Code)
                 {
-                    return Ko("Codice non valido");
+                    return Ko("Codice errato: controlla l'SMS e riprova");
                 }
                 otps.Remove(msisdn);
                 var account = accounts.Values.FirstOrDefault(a => a.Msisdn == msisdn);
@@ -125,9 +146,10 @@ namespace ContentApi
             {
                 return Ko("Piattaforma o versione non valida");
             }
+            var published = AppVersions;
             answer["versioningmodel"] = new JsonObject
             {
-                ["forceupgrade"] = v < Version.Parse((string)c["minVersion"]) ? "REQUIRED" : v < Version.Parse((string)c["latestVersion"]) ? "OPTIONAL" : "NOT REQUIRED",
+                ["forceupgrade"] = v < Version.Parse(published.Min) ? "REQUIRED" : v < Version.Parse(published.Latest) ? "OPTIONAL" : "NOT REQUIRED",
                 ["messageVersioning"] = (string)c["messageVersioning"],
                 ["urlstore"] = baseUrl + (string)c["urlstore"]
             };
