@@ -412,6 +412,7 @@ namespace Android.App
             Orient(ScreenOrientation.Unspecified);
 
             Current = this;
+            Microsoft.AppCenter.AppCenter.NewProcess();
             Looper.PrepareMainLooper();
             Application = new Application();
             Application.AttachBaseContext(new PackageContext(this, resources));

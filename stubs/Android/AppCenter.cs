@@ -1,6 +1,6 @@
 // Stand-in for Visual Studio App Center's SDK (Microsoft.AppCenter, .Analytics, .Crashes, .Push; not
-// served): there is no App Center service here, so events and errors go to the device's log, and no push
-// notification arrives.
+// served): there is no App Center service here, so events and errors go to the device's log, and a push
+// notification arrives only when the push service's part (a test) delivers one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,13 @@ namespace Microsoft.AppCenter
         {
             Configured = true;
             Log.Info("AppCenter", "started with " + string.Join(", ", services.Select(s => s.Name)));
+        }
+
+        /// <summary>A new process of the app: the SDK is not started and no handler is attached.</summary>
+        internal static void NewProcess()
+        {
+            Configured = false;
+            Push.Push.NewProcess();
         }
 
         internal static string Format(IDictionary<string, string> properties)
@@ -55,6 +62,14 @@ namespace Microsoft.AppCenter.Push
     public static class Push
     {
         public static event EventHandler<PushNotificationReceivedEventArgs> PushNotificationReceived;
+
+        /// <summary>
+        /// A notification arriving from App Center's push service: handed to the app's handlers.
+        /// </summary>
+        public static void Deliver(string title, string message, IDictionary<string, string> customData)
+            => PushNotificationReceived?.Invoke(null, new PushNotificationReceivedEventArgs { Title = title, Message = message, CustomData = customData });
+
+        internal static void NewProcess() => PushNotificationReceived = null;
 
         /// <summary>No notification has launched the app: nothing is raised.</summary>
         public static void CheckLaunchedFromNotification(Activity activity, Intent intent) { }
