@@ -198,8 +198,8 @@ namespace EvriNia.Tests
             {
                 device.PassDisclaimer();
                 device.On("HomePrevPage");
-                Microsoft.AppCenter.Push.Push.Deliver("Novità", "Nuovi cartoni",
-                    new Dictionary<string, string> { { "Titolo", "Nuovi cartoni" }, { "Descrizione", "Da oggi tre nuove serie" } });
+                device.TypeOf("Microsoft.AppCenter.Push.Push").GetMethod("Deliver").Invoke(null, new object[] { "Novità", "Nuovi cartoni",
+                    new Dictionary<string, string> { { "Titolo", "Nuovi cartoni" }, { "Descrizione", "Da oggi tre nuove serie" } } });
                 device.Pause();
                 data = device.DataFolder;
             }
