@@ -662,4 +662,10 @@ namespace EvriNia.Droid
     public class FakeLauncherActivity1 : MainActivity
     {
     }
+
+    [Activity(Label = "RalsaRex", Icon = "@drawable/AppIcon", Name = "it.velbenix.ralsarex.FakeLauncherActivity2", Enabled = false, LaunchMode = LaunchMode.SingleInstance, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
+    [IntentFilter(new[] { Intent.ActionMain }, Categories = new[] { Intent.CategoryHome, Intent.CategoryDefault })]
+    public class FakeLauncherActivity2 : MainActivity
+    {
+    }
 }
