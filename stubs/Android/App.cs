@@ -1,7 +1,8 @@
 // Stand-in for the Android platform (Mono.Android): Android.App (Application, Activity, Service, dialogs,
 // notifications, the activity manager, Instrumentation, the manifest attributes) and ActivityThread, the
 // framework's (hidden) main-thread class of an app process, through which the device program installs the
-// package (its manifest, assets and data folder), starts its process and launches its activities.
+// package (its manifest, assets and data folder), starts its process and launches its activities, and
+// which does what the system does with the activities the app starts (its own, the home app, the chooser).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -235,10 +236,23 @@ namespace Android.App
     {
         readonly Dictionary<DialogButtonType, Widget.Button> buttons = new Dictionary<DialogButtonType, Widget.Button>();
 
+        EventHandler<DialogClickEventArgs> itemClicked;
+
         public string Title { get; private set; }
         public string Message { get; private set; }
 
+        /// <summary>The items of a single-choice list, and the one checked (-1: none).</summary>
+        public IList<string> Items { get; private set; } = new string[0];
+        public int CheckedItem { get; private set; } = -1;
+
         public Widget.Button GetButton(int whichButton) => buttons.TryGetValue((DialogButtonType)whichButton, out var button) ? button : null;
+
+        /// <summary>A touch on an item of the list checks it.</summary>
+        public void ClickItem(int which)
+        {
+            CheckedItem = which;
+            itemClicked?.Invoke(this, new DialogClickEventArgs(which));
+        }
 
         public class Builder : Java.Lang.Object
         {
@@ -250,6 +264,14 @@ namespace Android.App
             public Builder SetMessage(string message) { dialog.Message = message; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Positive, text, handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogButtonType.Negative, text, handler);
+
+            public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.Items = items;
+                dialog.CheckedItem = checkedItem;
+                dialog.itemClicked = handler;
+                return this;
+            }
 
             public AlertDialog Create() => dialog;
 
@@ -400,7 +422,7 @@ namespace Android.App
                 .Where(a => a.Descendants("category").Any(c => (string)c.Attribute(android + "name") == Intent.CategoryLauncher))
                 .Select(a => (string)a.Attribute(android + "name")).FirstOrDefault();
             PackageName = package.PackageName;
-            PackageManager = new PackageManager(package);
+            PackageManager = new PackageManager(package, () => PackageTypes().Where(t => t.IsDefined(typeof(ActivityAttribute), false)), Path.Combine(dataFolder, "package-restrictions.json"));
             Assets = new AssetManager(Path.Combine(packageFolder, "Assets"));
             DataFolder = dataFolder;
             FilesDir = Path.Combine(dataFolder, "files");
@@ -437,6 +459,9 @@ namespace Android.App
 
         /// <summary>Intents the app has sent to activities (other apps' or its own), in order.</summary>
         public IList<Intent> StartedActivities { get; } = new List<Intent>();
+
+        /// <summary>The app's activity in front, or null while the home screen (another app) is.</summary>
+        public Activity Front { get; private set; }
 
         /// <summary>False once the process has been killed (its main looper has quit).</summary>
         public bool IsAlive => !Looper.MainLooper.Queue.IsQuitting;
@@ -501,11 +526,123 @@ namespace Android.App
             }
         }
 
+        /// <summary>Creates the activity the intent names and brings it to the front.</summary>
+        public Activity Launch(Intent intent)
+        {
+            var activity = NewActivity(intent);
+            Switch(activity, () => Instrumentation.CallActivityOnCreate(activity, null));
+            return activity;
+        }
+
+        /// <summary>
+        /// Brings a running activity of the app to the front, or (null) the home screen: the one in
+        /// front pauses, the other (re)starts and resumes, the one that was in front stops, and the
+        /// finished ones are destroyed.
+        /// </summary>
+        public void BringToFront(Activity activity)
+        {
+            if (activity != Front)
+                Switch(activity, () => Instrumentation.CallActivityOnRestart(activity));
+        }
+
+        void Switch(Activity next, Action create)
+        {
+            var previous = Front;
+            if (previous != null)
+                Instrumentation.CallActivityOnPause(previous);
+            if (next != null)
+            {
+                create();
+                Instrumentation.CallActivityOnStart(next);
+                Instrumentation.CallActivityOnResume(next);
+            }
+            Front = next;
+            if (previous != null)
+                Instrumentation.CallActivityOnStop(previous);
+            foreach (var finished in Activities.Where(a => a.IsFinishing && a != next).ToList())
+            {
+                Instrumentation.CallActivityOnDestroy(finished);
+                Activities.Remove(finished);
+            }
+        }
+
+        /// <summary>The home key: the home intent.</summary>
+        public void PressHome() => Start(new Intent(Intent.ActionMain).AddCategory(Intent.CategoryHome));
+
         internal void StartActivity(Intent intent)
         {
             StartedActivities.Add(intent);
             Log.Info("ActivityManager", "START " + intent);
+            new Handler(Looper.MainLooper).Post(() => Start(intent));
         }
+
+        /// <summary>
+        /// What the system does with an intent the app sends (once the app's call has returned): an
+        /// activity of the app is brought to the front (a running single-instance one again, after
+        /// the app's others have finished for a new clear task); the home intent goes to the home
+        /// activity the package manager resolves, or to the home chooser. Other apps' activities are
+        /// not on this device.
+        /// </summary>
+        void Start(Intent intent)
+        {
+            var type = intent.ComponentType ?? (intent.Component?.PackageName == PackageName ? FindType(intent.Component.ClassName) : null);
+            if (type == null && intent.Categories.Contains(Intent.CategoryHome))
+            {
+                var home = PackageManager.ResolveActivity(intent, PackageInfoFlags.MatchDefaultOnly);
+                if (home.ActivityInfo.PackageName == PackageManager.Chooser)
+                {
+                    ChooseHome(intent);
+                    return;
+                }
+                if (home.ActivityInfo.PackageName != PackageName)
+                {
+                    BringToFront(null);
+                    return;
+                }
+                intent = HomeIntent(home.ActivityInfo);
+                type = FindType(home.ActivityInfo.Name);
+            }
+            if (type == null)
+                return;
+            if ((intent.Flags & ActivityFlags.ClearTask) != 0)
+                foreach (var activity in Activities)
+                    activity.Finish();
+            var running = type.GetCustomAttribute<ActivityAttribute>(false)?.LaunchMode == LaunchMode.SingleInstance
+                ? Activities.FirstOrDefault(a => a.GetType() == type && !a.IsFinishing) : null;
+            if (running != null)
+                BringToFront(running);
+            else
+                Launch(intent);
+        }
+
+        /// <summary>
+        /// The system's home chooser: the home activities (an app's under the label the intent's
+        /// initial intents give its package, if any), then "Just once" or "Always" for the one
+        /// checked.
+        /// </summary>
+        void ChooseHome(Intent intent)
+        {
+            var homes = PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
+            var labelled = ((intent.Extras?.Get(Intent.ExtraInitialIntents) as Intent.ParcelableArray)?.Items ?? new IParcelable[0]).OfType<LabeledIntent>();
+            var labels = homes.Select(h => labelled.FirstOrDefault(l => l.SourcePackage == h.ActivityInfo.PackageName)?.NonLocalizedLabel ?? h.NonLocalizedLabel).ToArray();
+            var chooser = new AlertDialog.Builder(Application).SetTitle("Select a home app").SetSingleChoiceItems(labels, -1, null);
+            chooser.SetNegativeButton("Just once", (sender, e) => GoHome(homes, ((AlertDialog)sender).CheckedItem, false));
+            chooser.SetPositiveButton("Always", (sender, e) => GoHome(homes, ((AlertDialog)sender).CheckedItem, true));
+            chooser.Create().Show();
+        }
+
+        void GoHome(IList<ResolveInfo> homes, int chosen, bool always)
+        {
+            if (chosen < 0)
+                return;
+            var home = homes[chosen].ActivityInfo;
+            if (always)
+                PackageManager.SetPreferredHome(home);
+            Start(HomeIntent(home));
+        }
+
+        static Intent HomeIntent(ActivityInfo home)
+            => new Intent(Intent.ActionMain).AddCategory(Intent.CategoryHome).SetComponent(new ComponentName(home.PackageName, home.Name));
 
         /// <summary>A service of the app is created on its first start and gets each start's intent.</summary>
         internal ComponentName StartService(Intent intent)
@@ -544,19 +681,10 @@ namespace Android.App
         /// built against Android.
         /// </summary>
         Type FindType(string javaName)
-        {
-            if (javaName == null)
-                return null;
-            foreach (var file in Directory.GetFiles(packageFolder, "*.dll"))
-            {
-                if (!ReferencesAndroid(file))
-                    continue;
-                var type = Assembly.Load(AssemblyName.GetAssemblyName(file)).GetTypes().FirstOrDefault(t => JavaName(t) == javaName);
-                if (type != null)
-                    return type;
-            }
-            return null;
-        }
+            => javaName == null ? null : PackageTypes().FirstOrDefault(t => JavaName(t) == javaName);
+
+        IEnumerable<Type> PackageTypes()
+            => Directory.GetFiles(packageFolder, "*.dll").Where(ReferencesAndroid).SelectMany(file => Assembly.Load(AssemblyName.GetAssemblyName(file)).GetTypes());
 
         static bool ReferencesAndroid(string file)
         {

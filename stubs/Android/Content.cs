@@ -2,11 +2,13 @@
 // Android.Content.PM (the package manager), Android.Content.Res (resources, configuration, assets) and
 // Android.Preferences. The installed package's context is PackageContext: its assets are the files the
 // package ships (Assets/ beside the app), its shared preferences are kept as files under its data folder,
-// and the package manager keeps what the app sets (component states) and reads it back.
+// and the package manager keeps what the app and the user set (component states, the preferred home) and
+// reads it back.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 using Android.App;
 using Android.Content.PM;
@@ -162,6 +164,7 @@ namespace Android.Content
 
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
+        public Intent SetComponent(ComponentName component) { Component = component; return this; }
         public Intent AddCategory(string category) { categories.Add(category); return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
@@ -181,13 +184,13 @@ namespace Android.Content
             => "Intent { " + string.Join(" ", new[] { Action == null ? null : "act=" + Action, categories.Count == 0 ? null : "cat=[" + string.Join(",", categories) + "]",
                 Data == null ? null : "dat=" + Data, Component == null ? null : "cmp=" + Component.PackageName + "/" + Component.ClassName }.Where(s => s != null)) + " }";
 
-        sealed class ParcelableArray : Java.Lang.Object
+        internal sealed class ParcelableArray : Java.Lang.Object
         {
-            readonly IParcelable[] items;
+            public ParcelableArray(IParcelable[] items) { Items = items; }
 
-            public ParcelableArray(IParcelable[] items) { this.items = items; }
+            public IParcelable[] Items { get; }
 
-            public override string ToString() => "[" + string.Join(", ", items.Select(i => i.ToString())) + "]";
+            public override string ToString() => "[" + string.Join(", ", Items.Select(i => i.ToString())) + "]";
         }
     }
 
@@ -350,6 +353,7 @@ namespace Android.Content.PM
     public class ResolveInfo : Java.Lang.Object
     {
         public ActivityInfo ActivityInfo { get; set; }
+        public string NonLocalizedLabel { get; set; }
     }
 
     public class LabeledIntent : Intent
@@ -369,27 +373,52 @@ namespace Android.Content.PM
     }
 
     /// <summary>
-    /// The device's packages: this app and the system's home launcher, which answers the home
-    /// intent unless the app has been made the preferred home. Component states are kept.
+    /// The device's packages: this app and the system's home launcher. The home intent goes to the
+    /// home activity chosen with "Always" while it stays enabled, else to the only one enabled, else
+    /// to the system's chooser (package "android"). Component states and the preferred home are
+    /// kept with the install (a file in its data folder).
     /// </summary>
     public class PackageManager : Java.Lang.Object
     {
         public const string SystemLauncher = "com.android.launcher3";
+        public const string Chooser = "android";
 
-        readonly Dictionary<string, ComponentEnabledState> components = new Dictionary<string, ComponentEnabledState>();
         readonly PackageInfo package;
-        string preferredHome;
+        readonly Func<IEnumerable<Type>> activities;
+        readonly string file;
+        readonly Settings settings;
 
-        internal PackageManager(PackageInfo package) { this.package = package; }
+        internal PackageManager(PackageInfo package, Func<IEnumerable<Type>> activities, string file)
+        {
+            this.package = package;
+            this.activities = activities;
+            this.file = file;
+            settings = File.Exists(file) ? JsonSerializer.Deserialize<Settings>(File.ReadAllText(file)) : new Settings();
+        }
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
             => packageName == package.PackageName ? package : throw new NameNotFoundException(packageName);
 
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags)
-            => intent.Categories.Contains(Intent.CategoryHome) ? Home(preferredHome ?? SystemLauncher) : null;
+        {
+            if (!intent.Categories.Contains(Intent.CategoryHome))
+                return null;
+            var homes = QueryIntentActivities(intent, flags);
+            return homes.FirstOrDefault(h => h.ActivityInfo.PackageName + "/" + h.ActivityInfo.Name == settings.PreferredHome)
+                ?? (homes.Count == 1 ? homes[0] : Home(Chooser, Chooser, null));
+        }
 
+        /// <summary>The home activities: the system's launcher and this app's enabled ones.</summary>
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
-            => intent.Categories.Contains(Intent.CategoryHome) ? new List<ResolveInfo> { Home(SystemLauncher) } : new List<ResolveInfo>();
+        {
+            if (!intent.Categories.Contains(Intent.CategoryHome))
+                return new List<ResolveInfo>();
+            var own = activities().Where(t => t.GetCustomAttributes<IntentFilterAttribute>(false).Any(f => f.Categories?.Contains(Intent.CategoryHome) == true))
+                .Where(t => GetComponentEnabledSetting(new ComponentName(package.PackageName, ActivityThread.JavaName(t))) is var state
+                    && (state == ComponentEnabledState.Enabled || (state == ComponentEnabledState.Default && t.GetCustomAttribute<ActivityAttribute>(false).Enabled)))
+                .Select(t => Home(package.PackageName, ActivityThread.JavaName(t), t.GetCustomAttribute<ActivityAttribute>(false).Label));
+            return new[] { Home(SystemLauncher, SystemLauncher + ".Launcher", "Launcher3") }.Concat(own).ToList();
+        }
 
         /// <summary>No longer does anything on Android (since API 8).</summary>
         public void AddPackageToPreferred(string packageName) { }
@@ -399,20 +428,33 @@ namespace Android.Content.PM
 
         public void ClearPackagePreferredActivities(string packageName)
         {
-            if (preferredHome == packageName)
-                preferredHome = null;
+            if (settings.PreferredHome?.StartsWith(packageName + "/") == true)
+                Save(() => settings.PreferredHome = null);
         }
+
+        /// <summary>The home activity the user chose with "Always" in the chooser.</summary>
+        public void SetPreferredHome(ActivityInfo home) => Save(() => settings.PreferredHome = home.PackageName + "/" + home.Name);
 
         public ComponentEnabledState GetComponentEnabledSetting(ComponentName componentName)
-            => components.TryGetValue(componentName.ToString(), out var state) ? state : ComponentEnabledState.Default;
+            => settings.Components.TryGetValue(componentName.ToString(), out var state) ? state : ComponentEnabledState.Default;
 
         public void SetComponentEnabledSetting(ComponentName componentName, ComponentEnabledState newState, ComponentEnableOption flags)
+            => Save(() => settings.Components[componentName.ToString()] = newState);
+
+        void Save(Action change)
         {
-            components[componentName.ToString()] = newState;
+            change();
+            File.WriteAllText(file, JsonSerializer.Serialize(settings));
         }
 
-        static ResolveInfo Home(string packageName)
-            => new ResolveInfo { ActivityInfo = new ActivityInfo { PackageName = packageName, Name = packageName + ".Launcher", ApplicationInfo = new ApplicationInfo { PackageName = packageName } } };
+        static ResolveInfo Home(string packageName, string name, string label)
+            => new ResolveInfo { NonLocalizedLabel = label, ActivityInfo = new ActivityInfo { PackageName = packageName, Name = name, ApplicationInfo = new ApplicationInfo { PackageName = packageName } } };
+
+        sealed class Settings
+        {
+            public Dictionary<string, ComponentEnabledState> Components { get; set; } = new Dictionary<string, ComponentEnabledState>();
+            public string PreferredHome { get; set; }
+        }
 
         public class NameNotFoundException : Android.Util.AndroidException
         {

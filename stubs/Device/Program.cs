@@ -20,7 +20,7 @@ if (!string.IsNullOrEmpty(api))
 var screen = Console.Out;
 var device = new VirtualDevice(idiom, Environment.GetEnvironmentVariable("EVRINIA_DATA"));
 screen.WriteLine("Android device (" + idiom + "), the app's data in " + device.DataFolder + ", its log in logcat.txt there");
-screen.WriteLine("commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, quit");
+screen.WriteLine("commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, airplane on|off, quit");
 
 var lines = new BlockingCollection<string>();
 new Thread(() =>

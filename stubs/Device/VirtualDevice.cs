@@ -39,7 +39,6 @@ namespace AndroidStandIn
         StreamWriter logcat;
         List<Shown> shown = new List<Shown>();
         int startedActivitiesShown;
-        bool foreground;
 
         /// <summary>
         /// The app's requests to servers count as work under way, so the device waits for them
@@ -69,7 +68,8 @@ namespace AndroidStandIn
 
         public ActivityThread Thread { get; private set; }
 
-        public Activity Activity { get; private set; }
+        /// <summary>The app's activity in front, else the last one still running.</summary>
+        public Activity Activity => Thread.Front ?? Thread.Activities.LastOrDefault();
 
         /// <summary>The elements numbered on the screen last shown.</summary>
         public IReadOnlyList<Shown> Elements => shown;
@@ -89,14 +89,7 @@ namespace AndroidStandIn
             StartFromLauncher();
         }
 
-        void StartFromLauncher()
-        {
-            Activity = Thread.NewActivity(Thread.LauncherIntent());
-            Thread.Instrumentation.CallActivityOnCreate(Activity, null);
-            Thread.Instrumentation.CallActivityOnStart(Activity);
-            Thread.Instrumentation.CallActivityOnResume(Activity);
-            foreground = true;
-        }
+        void StartFromLauncher() => Thread.Launch(Thread.LauncherIntent());
 
         /// <summary>
         /// Runs the main thread until nothing has happened on it for a moment and no request to a
@@ -124,7 +117,7 @@ namespace AndroidStandIn
 
         /// <summary>
         /// Runs a command line as the device program reads it, and returns what the device then
-        /// shows. Commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show.
+        /// shows. Commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, airplane on|off.
         /// </summary>
         public string Run(string line)
         {
@@ -147,7 +140,11 @@ namespace AndroidStandIn
                     said = null;
                     break;
                 case "show": said = null; break;
-                default: return "commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, quit\n";
+                case "airplane":
+                    Plugin.Connectivity.CrossConnectivity.Current.AirplaneMode = words.Length > 1 && words[1] == "on";
+                    said = "airplane mode " + (Plugin.Connectivity.CrossConnectivity.Current.AirplaneMode ? "on" : "off");
+                    break;
+                default: return "commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, airplane on|off, quit\n";
             }
             if (words[0] != "wait" && words[0] != "show")
                 Settle();
@@ -192,28 +189,22 @@ namespace AndroidStandIn
             return Closed() ? "the app has closed (home screen); resume opens it again" : null;
         }
 
-        /// <summary>An activity that has finished is taken off the screen and destroyed.</summary>
+        /// <summary>An activity that has finished leaves the screen to the home screen.</summary>
         bool Closed()
         {
-            if (!foreground || !Activity.IsFinishing)
+            if (!Running() || !Thread.Front.IsFinishing)
                 return false;
-            Thread.Instrumentation.CallActivityOnPause(Activity);
-            Thread.Instrumentation.CallActivityOnStop(Activity);
-            Thread.Instrumentation.CallActivityOnDestroy(Activity);
-            Thread.Activities.Remove(Activity);
-            foreground = false;
-            return true;
+            Thread.PressHome();
+            return !Running();
         }
 
-        /// <summary>The home key: the app goes to the background.</summary>
+        /// <summary>The home key: the home screen comes to the front (the app, if it is the home app).</summary>
         public string Pause()
         {
             if (!Running())
                 return "the app is not in front";
-            Thread.Instrumentation.CallActivityOnPause(Activity);
-            Thread.Instrumentation.CallActivityOnStop(Activity);
-            foreground = false;
-            return "the app is in the background";
+            Thread.PressHome();
+            return Running() ? "the app is the home screen" : "the app is in the background";
         }
 
         /// <summary>Back to the app from the recent apps (or, once it has closed, from its icon).</summary>
@@ -221,21 +212,16 @@ namespace AndroidStandIn
         {
             if (!Thread.IsAlive)
                 return "the app's process has ended";
-            if (!Thread.Activities.Contains(Activity))
-            {
-                StartFromLauncher();
-                return null;
-            }
             if (Running())
                 return "the app is already in front";
-            Thread.Instrumentation.CallActivityOnRestart(Activity);
-            Thread.Instrumentation.CallActivityOnStart(Activity);
-            Thread.Instrumentation.CallActivityOnResume(Activity);
-            foreground = true;
+            if (Activity == null)
+                StartFromLauncher();
+            else
+                Thread.BringToFront(Activity);
             return null;
         }
 
-        bool Running() => Thread.IsAlive && foreground;
+        bool Running() => Thread.IsAlive && Thread.Front != null;
 
         Shown Find(int number) => number >= 1 && number <= shown.Count ? shown[number - 1] : null;
 
@@ -264,6 +250,11 @@ namespace AndroidStandIn
                 text.AppendLine("-- dialog: " + dialog.Title);
                 if (!string.IsNullOrEmpty(dialog.Message))
                     text.AppendLine("   " + dialog.Message);
+                for (var i = 0; i < dialog.Items.Count; i++)
+                {
+                    var which = i;
+                    Add(text, "   ", "item", dialog.Items[i] + (dialog.CheckedItem == i ? "  (checked)" : ""), null, () => dialog.ClickItem(which));
+                }
                 foreach (var which in new[] { DialogButtonType.Negative, DialogButtonType.Positive })
                 {
                     var button = dialog.GetButton((int)which);

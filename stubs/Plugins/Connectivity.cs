@@ -1,5 +1,5 @@
 // Stand-in for Xam.Plugin.Connectivity (Plugin.Connectivity, not served): this machine's network
-// state, read from System.Net.NetworkInformation.
+// state, read from System.Net.NetworkInformation, unless the device is in airplane mode.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +19,21 @@ namespace Plugin.Connectivity
     {
         EventHandler<ConnectivityChangedEventArgs> connectivityChanged;
         bool lastConnected;
+        bool airplaneMode;
+
+        /// <summary>
+        /// The device's airplane mode (switched by the device program): while it is on, no network
+        /// is up.
+        /// </summary>
+        public bool AirplaneMode
+        {
+            get => airplaneMode;
+            set
+            {
+                airplaneMode = value;
+                OnNetworkAddressChanged(this, EventArgs.Empty);
+            }
+        }
 
         /// <summary>
         /// True when a network interface other than loopback is up.
@@ -72,9 +87,9 @@ namespace Plugin.Connectivity
             handlers?.Invoke(this, new ConnectivityChangedEventArgs());
         }
 
-        static IEnumerable<NetworkInterface> UpInterfaces()
+        IEnumerable<NetworkInterface> UpInterfaces()
         {
-            return NetworkInterface.GetAllNetworkInterfaces()
+            return NetworkInterface.GetAllNetworkInterfaces().Where(i => !airplaneMode)
                 .Where(i => i.OperationalStatus == OperationalStatus.Up && i.NetworkInterfaceType != NetworkInterfaceType.Loopback);
         }
     }
