@@ -147,6 +147,29 @@ namespace EvriNia.Tests
         }
 
         [Fact]
+        public void ANumberWhoseAccountIsPaidIsWelcomedInsteadOfCharged()
+        {
+            var number = api.NewNumber();
+            api.State.SendOtp("0039" + number);
+            api.State.CheckOtp("0039" + number, api.SmsCode("0039" + number));
+            api.State.MarkPaid(api.State.AccountIdOf("0039" + number));
+            using (var device = AppSteps.Started("phone"))
+            {
+                device.PassDisclaimer("phone");
+                device.On("HomePrevMobilePage");
+                device.TapOn("close.png");
+                device.TapOn("DIVENTIAMO AMICI");
+                device.TapOn("Abbonamento mensile");
+                device.TypeInto("numero di telefono", number);
+                device.TapOn("Avanti");
+                device.TypeInto("Inserisci il codice", api.SmsCode("0039" + number));
+                device.TapOn("Abbonati");
+
+                device.On("WelcomeMobilePage");
+            }
+        }
+
+        [Fact]
         public void TheParentalGateWantsTheResultAndGivesANewOperationAfterThreeWrongOnes()
         {
             using (var device = Identified("phone", out _))
@@ -261,29 +284,30 @@ namespace EvriNia.Tests
             }
         }
 
-        [Fact]
-        public void OfflineInKidLauncherModeTheParentsPinTurnsTheLauncherOffAndQuits()
+        /// <summary>
+        /// The kid launcher turned on (on the phone from the guide), then the app started again in
+        /// airplane mode: the offline overlay offers to leave the launcher; leaving ends the app.
+        /// </summary>
+        private void LeaveKidLauncherOffline(string idiom, System.Action<VirtualDevice> leave)
         {
             string data;
-            using (var device = InParentArea("tablet", out _))
+            using (var device = InParentArea(idiom, out _))
             {
+                if (idiom == "phone")
+                    device.TapOn("Guida");
                 device.TapOn("Attiva la modalità bambino");
-                ChooseKidLauncher(device, "tablet");
+                ChooseKidLauncher(device, idiom);
                 data = device.DataFolder;
             }
             CrossConnectivity.Current.AirplaneMode = true;
             try
             {
-                using (var device = new VirtualDevice("tablet", data))
+                using (var device = new VirtualDevice(idiom, data))
                 {
                     device.Launch();
-                    Assert.Contains("label: Sei offline!", device.On("ExtendedSplashPage"));
+                    Assert.Contains("label: Sei offline!", device.On(Page("ExtendedSplash", idiom)));
                     device.TapOn("DISABILITA SICUREZZA");
-                    device.TypeInto("Inserisci il tuo PIN", "4321");
-                    device.TapOn("CONFERMA");
-                    Assert.Contains("label: Pin Errato", device.Show());
-                    device.TypeInto("Inserisci il tuo PIN", "1234");
-                    device.TapOn("CONFERMA");
+                    leave(device);
 
                     Assert.Equal("(the app's process has ended)\n", device.Show());
                     Assert.Equal("com.android.launcher3", Home(device));
@@ -297,35 +321,26 @@ namespace EvriNia.Tests
         }
 
         [Fact]
+        public void OfflineInKidLauncherModeTheParentsPinTurnsTheLauncherOffAndQuits()
+        {
+            LeaveKidLauncherOffline("tablet", device =>
+            {
+                device.TypeInto("Inserisci il tuo PIN", "4321");
+                device.TapOn("CONFERMA");
+                Assert.Contains("label: Pin Errato", device.Show());
+                device.TypeInto("Inserisci il tuo PIN", "1234");
+                device.TapOn("CONFERMA");
+            });
+        }
+
+        [Fact]
         public void OfflineInKidLauncherModeAForgottenPinGivesWayToTheParentalGate()
         {
-            string data;
-            using (var device = InParentArea("phone", out _))
+            LeaveKidLauncherOffline("phone", device =>
             {
-                device.TapOn("Guida");
-                device.TapOn("Attiva la modalità bambino");
-                ChooseKidLauncher(device, "phone");
-                data = device.DataFolder;
-            }
-            CrossConnectivity.Current.AirplaneMode = true;
-            try
-            {
-                using (var device = new VirtualDevice("phone", data))
-                {
-                    device.Launch();
-                    device.On("ExtendedSplashMobilePage");
-                    device.TapOn("DISABILITA SICUREZZA");
-                    device.TapOn("PIN DIMENTICATO?");
-                    PassGate(device);
-
-                    Assert.Equal("(the app's process has ended)\n", device.Show());
-                    Assert.Equal("com.android.launcher3", Home(device));
-                }
-            }
-            finally
-            {
-                CrossConnectivity.Current.AirplaneMode = false;
-            }
+                device.TapOn("PIN DIMENTICATO?");
+                PassGate(device);
+            });
         }
     }
 }
