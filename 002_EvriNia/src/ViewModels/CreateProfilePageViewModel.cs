@@ -1836,7 +1836,7 @@ namespace EvriNia.ViewModels
                     ModelPofile.Dob = DOB.ToUniversalTime().ToString("o");
                     // Any Gender other than "F", including an empty one, is reported as "bambino".
                     // For example, "F" with age group "4-6" gives "bambina + 4-6 anni".
-                    string bambinoType = (ModelPofile.Gender.Equals("F") ? "bambina" : "bambino") + " + " + ModelPofile.Agegroup + " anni";
+                    string bambinoType = (ModelPofile.Gender == "F" ? "bambina" : "bambino") + " + " + ModelPofile.Agegroup + " anni";
                     ADBMobileService.TrackAction(Constants.IMPOSTAZIONIPROFILO, new Dictionary<string, object> { { "smartkid.setting", bambinoType } }, AppContext);
                     AzureService.SendActivityReport("Profile-Creation-SetBirthdate", null, ActivityAction.STOP);
 
