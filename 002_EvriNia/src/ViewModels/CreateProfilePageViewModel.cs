@@ -1950,7 +1950,7 @@ namespace EvriNia.ViewModels
                     }
                     else
                     {
-                        int? currentprofileId = AppContext.Profiles.FirstOrDefault(i => i.ID == AppContext.ProfileId).ID;
+                        int? currentprofileId = AppContext.Profiles.FirstOrDefault(i => i.ID == AppContext.ProfileId)?.ID;
                         int? selectedTabID = profile.ID;
 
                         // The refresh flags are raised only when the profile being edited is the
