@@ -250,7 +250,8 @@ namespace EvriNia.Views
                 var imageRecognizer = new TapGestureRecognizer()
                 {
                     NumberOfTapsRequired = 1,
-                    Command = item.ContentTileSelected
+                    Command = item.ContentTileSelected,
+                    CommandParameter = item.ProfileId.ToString()
                 };
                 image.GestureRecognizers.Add(imageRecognizer);
                 box.Children.Add(image);
