@@ -102,9 +102,9 @@ namespace EvriNia.ViewModels
             }
             else
             {
-                // On other devices the parameter is ignored and the id is sent as its decimal
-                // string, so subscribers always receive a parsable number here.
-                BaseViewModel.eventAggregator.GetEvent<EvriNia.ViewModels.PubSubsEvents.RecommendContentEvent>().Publish(this.ProfileId.ToString());
+                // On tablets the grid's renderer runs the first item's command for every tile,
+                // with the tapped profile's id as the parameter, so the parameter is published.
+                BaseViewModel.eventAggregator.GetEvent<EvriNia.ViewModels.PubSubsEvents.RecommendContentEvent>().Publish(obj);
             }
         }
 
