@@ -1,0 +1,497 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using AndroidStandIn;
+using ContentApi;
+using EvriNia.Controls;
+using Xamarin.Forms;
+using Xunit;
+
+namespace EvriNia.Tests
+{
+    /// <summary>
+    /// The child profiles and the parent area (jobs J9-J20): the profile picker, creating,
+    /// editing and deleting a profile with its photo and daily time limit, the parent PIN and its
+    /// recovery, and the weekly usage report.
+    /// </summary>
+    [Collection("app")]
+    public class ProfileJobsTests
+    {
+        private readonly ContentApiFixture api;
+
+        public ProfileJobsTests(ContentApiFixture api) => this.api = api;
+
+        /// <summary>
+        /// A fresh install identified by the number on the home overlay; an account the server
+        /// already holds (with a PIN and profiles made on another device) when one is given.
+        /// </summary>
+        private VirtualDevice Identified(string idiom, out string account, string number = null)
+        {
+            // The tablet home opens the identification overlay once a process, and the tests
+            // launch the app many times in one process: each launch is a new process here.
+            typeof(EvriNia.Views.HomePrevPage).GetField("isWifiAuthShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            var device = AppSteps.Started(idiom);
+            device.PassDisclaimer(idiom);
+            device.On(idiom == "phone" ? "HomePrevMobilePage" : "HomePrevPage");
+            account = device.Identify(api, number);
+            return device;
+        }
+
+        /// <summary>
+        /// An account made on the server before this device identifies, as another device of the
+        /// family would have left it: its number, with the PIN and the profiles given.
+        /// </summary>
+        private string AccountElsewhere(string pin, params string[] names)
+        {
+            var number = api.NewNumber();
+            var msisdn = "0039" + number;
+            api.State.SendOtp(msisdn);
+            var account = (string)api.State.CheckOtp(msisdn, api.SmsCode(msisdn))["id"];
+            api.State.SetPin(account, pin);
+            foreach (var name in names)
+            {
+                api.State.AddProfile(account, new ProfileQuery(name, "", 4, null, null, null, null, "", false, null, false));
+            }
+            return number;
+        }
+
+        private JsonObject Profile(string account, string name)
+            => api.State.GetAccount(account)["profiles"].AsArray().OfType<JsonObject>().SingleOrDefault(p => (string)p["name"] == name);
+
+        private static T OnScreen<T>(VirtualDevice device) where T : Element
+        {
+            var page = ((NavigationPage)Application.Current.MainPage).CurrentPage;
+            return ((IElementController)page).Descendants().OfType<T>().First();
+        }
+
+        /// <summary>
+        /// The time-limit dial is drawn by CircularSeekBarRenderer: a drag there writes the new
+        /// progress into the control, as done here.
+        /// </summary>
+        private static void TurnDial(VirtualDevice device, int hours)
+        {
+            ((IElementController)OnScreen<CircularSeekBar>(device)).SetValueFromRenderer(CircularSeekBar.CircularSeekProgressProperty, hours);
+            device.Settle();
+        }
+
+        /// <summary>
+        /// The tablet parent area's profile grid is drawn by UserProfileGridViewRenderer: a tap on
+        /// a tile runs the first item's ContentTileSelected with the tapped profile's id (the
+        /// view's Tag), as done here.
+        /// </summary>
+        private static string TapProfileTile(VirtualDevice device, string name)
+        {
+            var tiles = OnScreen<UserProfileGridView>(device).ItemsSource.ToArray();
+            tiles[0].ContentTileSelected.Execute(tiles.Single(t => t.ProfileName == name).ProfileId.ToString());
+            return device.On("ProfileUsagePage");
+        }
+
+        /// <summary>Parent area from the profile picker, for an account that has a PIN.</summary>
+        private static string EnterParentArea(VirtualDevice device, string idiom, string pin)
+        {
+            var phone = idiom == "phone";
+            device.TapOn("DefaultProfile.png");
+            device.On(phone ? "WhoAreYouProfileMobilePage" : "WhoAreYouProfilePage");
+            device.TapOn("parents.png");
+            device.On(phone ? "LoginMobilePage" : "LoginPage");
+            device.TypeInto("PIN", pin);
+            return device.On(phone ? "ProfileManageMobilePage" : "ProfileManagePage");
+        }
+
+        // J9
+        [Fact]
+        public void TheChildChosenInThePickerIsTheOneHomeGreets()
+        {
+            using (var device = Identified("tablet", out _))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("Bimbo", "item");
+
+                Assert.Contains("label: Bimbo", device.On("HomePrevPage"));
+            }
+        }
+
+        // J10
+        [Fact]
+        public void AChildProfileMadeOnThePhoneIsPostedWithItsLimitThenASiblingIsOffered()
+        {
+            using (var device = Identified("phone", out var account))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("addWhite.png");
+                device.On("CreateProfileMobilePage");
+                device.TypeInto("Nome", "giulia");
+                device.TypeInto("GG/MM/AAAA", "3/4/2019");
+                device.TapOn("BAMBINA");
+                device.TapOn("4-6");
+                device.TapOn("Avanti");
+                Assert.Contains("label: 4", device.On("SetTimeLimitMobilePage"));
+                device.TapOn("Fatto");
+
+                Assert.Contains("Vuoi creare un profilo anche per un fratellino", device.On("CreateSiblingProfileMobilePage"));
+                var giulia = Profile(account, "Giulia");
+                Assert.Equal(("4-6", "F", "2019-04-03", 4), ((string)giulia["agegroup"], (string)giulia["Gender"], (string)giulia["dob"], (int)giulia["dailyplaytime"]));
+            }
+        }
+
+        // J10: the name and birth-date checks, before anything is posted
+        [Fact]
+        public void ANewProfileNeedsANewNameOfThreeLettersAndABirthDateOfTheLastEightyYears()
+        {
+            using (var device = Identified("tablet", out var account))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("Aggiungi nuovo");
+                device.On("CreateProfilePage");
+
+                Assert.Contains("Per favore, specifica il nome del bambino!", device.TapOn("Avanti"));
+                device.TypeInto("NOME", "   ");
+                Assert.Contains("Per favore, specifica il nome del bambino!", device.TapOn("Avanti"));
+                device.TypeInto("NOME", "Al");
+                Assert.Contains("Il nome deve avere una lunghezza minima di 3 caratteri!", device.TapOn("Avanti"));
+                device.TypeInto("NOME", "bimbo");
+                Assert.Contains("Hai già creato un profilo con questo nome", device.TapOn("Avanti"));
+                device.TypeInto("NOME", "Anna");
+                device.TypeInto("GG/MM/AAAA", "1/1/2099");
+                Assert.Contains("Data non valida", device.TapOn("Avanti"));
+                device.TypeInto("GG/MM/AAAA", "1/1/1900");
+                Assert.Contains("Data non valida", device.TapOn("Avanti"));
+
+                Assert.Contains("> CreateProfilePage", device.Show());
+                Assert.Null(Profile(account, "Anna"));
+            }
+        }
+
+        // J11
+        [Fact]
+        public void WithoutACameraTheCaptureIsCancelledAndTheProfileKeepsItsPicture()
+        {
+            using (var device = Identified("tablet", out _))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("Aggiungi nuovo");
+                device.On("CreateProfilePage");
+                device.TypeInto("NOME", "Anna");
+
+                var after = device.TapOn("iconphoto.png");
+
+                Assert.Contains("image: DefaultImage", after);
+                Assert.Contains("image: iconphoto.png", after);
+                Assert.Empty(Directory.GetFiles(device.DataFolder, "*.jpg", SearchOption.AllDirectories));
+                device.TapOn("Avanti");
+                device.On("SetTimeLimitPage");
+                device.TapOn("Fatto");
+                device.On("CreateSiblingProfilePage");
+                device.TapOn("No, grazie");
+                Assert.Contains("item: Whoprofile02.png | Anna", device.On("WhoAreYouProfilePage"));
+            }
+        }
+
+        // J12
+        [Fact]
+        public void TheDailyLimitIsSetOnTheDialWhenCreatingAndChangedInTheParentArea()
+        {
+            using (var device = Identified("phone", out var account))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("addWhite.png");
+                device.On("CreateProfileMobilePage");
+                device.TypeInto("Nome", "Giulia");
+                device.TapOn("Avanti");
+                device.On("SetTimeLimitMobilePage");
+                TurnDial(device, 6);
+                device.TapOn("Fatto");
+                device.On("CreateSiblingProfileMobilePage");
+                Assert.Equal(6, (int)Profile(account, "Giulia")["dailyplaytime"]);
+
+                device.TapOn("No, grazie");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("parents.png");
+                device.On("PinRegisterationMobilePage");
+                device.TypeInto("PIN", "1234");
+                device.TapOn("Salva");
+                device.On("ProfileManageMobilePage");
+                device.TapOn("Giulia");
+                Assert.Contains("label: 6", device.On("ProfileUsageMobilePage"));
+                TurnDial(device, 2);
+                Assert.Contains("Le modifiche al profilo verranno salvate", device.Run("back"));
+                device.TapOn("SI");
+
+                device.On("ProfileManageMobilePage");
+                Assert.Equal(2, (int)Profile(account, "Giulia")["dailyplaytime"]);
+            }
+        }
+
+        // J12: a limit of nought hours is no limit to post; "no" on the popup keeps the old one
+        [Fact]
+        public void TheDialAtNoughtPostsNothingAndAChangeTurnedDownIsNotSaved()
+        {
+            using (var device = Identified("tablet", out var account, AccountElsewhere("1234")))
+            {
+                EnterParentArea(device, "tablet", "1234");
+                TapProfileTile(device, "Bimbo");
+                TurnDial(device, 3);
+                device.Run("back");
+                device.TapOn("NO");
+                device.On("ProfileManagePage");
+                Assert.Equal(24, (int)Profile(account, "Bimbo")["dailyplaytime"]);
+
+                device.TapOn("Aggiungi nuovo");
+                device.On("CreateProfilePage");
+                device.TypeInto("NOME", "Anna");
+                device.TapOn("Avanti");
+                device.On("SetTimeLimitPage");
+                TurnDial(device, 0);
+                device.TapOn("Fatto");
+
+                Assert.Contains("> SetTimeLimitPage", device.Show());
+                Assert.Null(Profile(account, "Anna"));
+            }
+        }
+
+        // J13
+        [Fact]
+        public void YesToASiblingOpensANewProfileAndNoLeadsToThePicker()
+        {
+            using (var device = Identified("tablet", out _))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("Aggiungi nuovo");
+                device.On("CreateProfilePage");
+                device.TypeInto("NOME", "Anna");
+                device.TapOn("Avanti");
+                device.On("SetTimeLimitPage");
+                device.TapOn("Fatto");
+                device.On("CreateSiblingProfilePage");
+
+                device.TapOn("Sì");
+                Assert.Contains("entry: \"\" (NOME)", device.On("CreateProfilePage"));
+                device.TypeInto("NOME", "Luca");
+                device.TapOn("Avanti");
+                device.On("SetTimeLimitPage");
+                device.TapOn("Fatto");
+                device.On("CreateSiblingProfilePage");
+                device.TapOn("No, grazie");
+
+                var picker = device.On("WhoAreYouProfilePage");
+                Assert.Contains("| Anna", picker);
+                Assert.Contains("| Luca", picker);
+                Assert.DoesNotContain("Bimbo", picker);
+            }
+        }
+
+        // J14
+        [Fact]
+        public void TheRightPinOpensTheParentArea()
+        {
+            using (var device = Identified("phone", out _, AccountElsewhere("2468")))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("parents.png");
+                device.On("LoginMobilePage");
+                device.TypeInto("PIN", "2468");
+
+                Assert.Contains("label: Area dei grandi", device.On("ProfileManageMobilePage"));
+            }
+        }
+
+        // J14: the PIN checks, then the server counting the wrong ones down to a lock
+        [Fact]
+        public void APinMustBeFourDigitsAndTheServerLocksTheLoginAfterThreeWrongOnes()
+        {
+            using (var device = Identified("tablet", out _, AccountElsewhere("2468")))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("parents.png");
+                device.On("LoginPage");
+
+                Assert.Contains("label: Inserisci il PIN\n", device.TapOn("Entra"));
+                Assert.Contains("PIN non valido , dovrebbe essere di 4 cifre", device.TypeInto("PIN", "12"));
+                Assert.Contains("PIN deve essere numerico", device.TypeInto("PIN", "12a4"));
+                Assert.Contains("Pin non valido", device.TypeInto("PIN", "1111"));
+                Assert.Contains("Pin non valido", device.TypeInto("PIN", "2222"));
+                var locked = device.TypeInto("PIN", "3333");
+
+                Assert.Contains("OPS! Hai sbagliato il pin", locked);
+                Assert.Contains("Attendi", locked);
+                Assert.Contains("nothing happens (disabled)", device.TapOn("Entra"));
+            }
+        }
+
+        // J15
+        [Fact]
+        public void TheFirstVisitCreatesTheParentPinAndTheParentAreaChangesIt()
+        {
+            using (var device = Identified("phone", out var account))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("parents.png");
+                device.On("PinRegisterationMobilePage");
+                device.TypeInto("PIN", "1234");
+                device.TapOn("Salva");
+                device.On("ProfileManageMobilePage");
+                Assert.True((bool)api.State.VerifyPin(account, "1234")["valid"]);
+
+                device.TapOn("Modifica PIN");
+                Assert.Contains("Modifica il tuo PIN", device.On("PinRegisterationMobilePage"));
+                device.TypeInto("PIN", "4321");
+                device.TapOn("Salva");
+
+                device.On("ProfileManageMobilePage");
+                Assert.True((bool)api.State.VerifyPin(account, "4321")["valid"]);
+            }
+        }
+
+        // J15: what a new PIN must be
+        [Fact]
+        public void ANewPinMustBeGivenAsFourDigits()
+        {
+            using (var device = Identified("tablet", out var account))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfilePage");
+                device.TapOn("parents.png");
+                device.On("PinRegisterationPage");
+
+                Assert.Contains("label: Inserisci il PIN\n", device.TapOn("Salva"));
+                device.TypeInto("PIN", "123");
+                Assert.Contains("PIN non valido , dovrebbe essere di 4 cifre", device.TapOn("Salva"));
+                device.TypeInto("PIN", "12a4");
+                Assert.Contains("PIN deve essere numerico", device.TapOn("Salva"));
+
+                Assert.False((bool)api.State.GetAccount(account)["haspin"]);
+            }
+        }
+
+        // J16
+        [Fact]
+        public void AForgottenPinIsSentBySms()
+        {
+            var number = AccountElsewhere("8642");
+            using (var device = Identified("phone", out _, number))
+            {
+                device.TapOn("DefaultProfile.png");
+                device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("parents.png");
+                device.On("LoginMobilePage");
+
+                Assert.Contains("il codice PIN via SMS", device.TapOn("Hai dimenticato il PIN?"));
+                Assert.Contains("8642", api.State.LastSms("0039" + number));
+            }
+        }
+
+        // J17
+        [Fact]
+        public void TheParentAreaListsTheChildrenAndLocksAgainWhenTheAppGoesAway()
+        {
+            using (var device = Identified("phone", out _, AccountElsewhere("1357", "Giulia", "Marco")))
+            {
+                var area = EnterParentArea(device, "phone", "1357");
+                Assert.Contains("label: Giulia", area);
+                Assert.Contains("label: Marco", area);
+                Assert.DoesNotContain("Bimbo", area);
+
+                device.Pause();
+                device.Resume();
+
+                Assert.Contains("> WhoAreYouProfileMobilePage", device.On("WhoAreYouProfileMobilePage"));
+            }
+        }
+
+        // J18
+        [Fact]
+        public void TheWeeklyReportShowsTheServersUsageWeekByWeek()
+        {
+            var number = AccountElsewhere("1357");
+            using (var device = Identified("tablet", out var account, number))
+            {
+                // An hour and five minutes of a video, as the player posts it (J23).
+                api.State.Track(account, 1001, (int)Profile(account, "Bimbo")["id"], 3900);
+                EnterParentArea(device, "tablet", "1357");
+
+                var week = TapProfileTile(device, "Bimbo");
+                Assert.Matches("item: video \\|.*01:05 ore", week);
+                Assert.Matches("item: audio \\|.*N/A", week);
+
+                var before = device.TapOn("prevnext.png");
+                Assert.Matches("item: video \\|[^\\n]*N/A", before);
+                Assert.DoesNotContain("01:05", before);
+                device.TapOn("next.png");
+                var thisWeek = System.Text.RegularExpressions.Regex.Match(week, "dal ../.. al ../..").Value;
+                Assert.Contains(thisWeek, device.TapOn("next.png"));
+            }
+        }
+
+        // J19
+        [Fact]
+        public void AnEditedProfileIsSavedWhenTheParentConfirms()
+        {
+            using (var device = Identified("phone", out var account, AccountElsewhere("1357", "Giulia", "Marco")))
+            {
+                EnterParentArea(device, "phone", "1357");
+                device.TapOn("Giulia");
+                device.On("ProfileUsageMobilePage");
+                device.TapOn("MODIFICA");
+                Assert.Contains("entry: \"Giulia\"", device.On("CreateProfileMobilePage"));
+                device.TypeInto("Nome", "Marta");
+                device.TypeInto("GG/MM/AAAA", "1/2/2020");
+                device.TapOn("BAMBINA");
+
+                Assert.Contains("Le modifiche al profilo verranno salvate", device.Run("back"));
+                device.TapOn("SI");
+
+                device.On("ProfileUsageMobilePage");
+                var marta = Profile(account, "Marta");
+                Assert.Equal(("F", "2020-02-01"), ((string)marta["Gender"], (string)marta["dob"]));
+                Assert.Null(Profile(account, "Giulia"));
+            }
+        }
+
+        // J19: another child's name is refused; with nothing changed, no confirmation is asked
+        [Fact]
+        public void AnEditCannotTakeAnotherChildsNameAndAnUnchangedProfileJustCloses()
+        {
+            using (var device = Identified("tablet", out var account, AccountElsewhere("1357", "Giulia", "Marco")))
+            {
+                EnterParentArea(device, "tablet", "1357");
+                TapProfileTile(device, "Marco");
+                device.TapOn("MODIFICA PROFILO");
+                device.On("CreateProfilePage");
+
+                device.TypeInto("NOME", "giulia");
+                Assert.Contains("Hai già creato un profilo con questo nome", device.TapOn("back.png"));
+                device.TypeInto("NOME", "Marco");
+                device.TapOn("back.png");
+
+                Assert.Contains("label: MARCO", device.On("ProfileUsagePage"));
+                Assert.NotNull(Profile(account, "Marco"));
+            }
+        }
+
+        // J20
+        [Fact]
+        public void ADeletedProfileLeavesTheServerAndTheMainOneCannotBeDeleted()
+        {
+            using (var device = Identified("tablet", out var account, AccountElsewhere("1357", "Giulia")))
+            {
+                EnterParentArea(device, "tablet", "1357");
+                TapProfileTile(device, "Giulia");
+                device.TapOn("ELIMINA PROFILO");
+
+                device.On("ProfileManagePage");
+                Assert.Null(Profile(account, "Giulia"));
+                Assert.DoesNotContain("ELIMINA", TapProfileTile(device, "Bimbo"));
+            }
+        }
+    }
+}
