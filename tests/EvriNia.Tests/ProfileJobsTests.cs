@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
 using AndroidStandIn;
 using ContentApi;
@@ -59,6 +60,9 @@ namespace EvriNia.Tests
         private JsonObject Profile(string account, string name)
             => api.State.GetAccount(account)["profiles"].AsArray().OfType<JsonObject>().SingleOrDefault(p => (string)p["name"] == name);
 
+        /// <summary>The week the usage report shows.</summary>
+        private static string Week(string screen) => Regex.Match(screen, "dal ../.. al ../..").Value;
+
         private static T OnScreen<T>(VirtualDevice device) where T : Element
         {
             var page = ((NavigationPage)Application.Current.MainPage).CurrentPage;
@@ -87,16 +91,53 @@ namespace EvriNia.Tests
             return device.On("ProfileUsagePage");
         }
 
+        /// <summary>The page's name on the idiom: "XMobilePage" on a phone, "XPage" on a tablet.</summary>
+        private static string Page(string idiom, string name) => name + (idiom == "phone" ? "MobilePage" : "Page");
+
+        /// <summary>The profile picker, from the picture on the home page.</summary>
+        private static string OpenPicker(VirtualDevice device, string idiom)
+        {
+            device.TapOn("DefaultProfile.png");
+            return device.On(Page(idiom, "WhoAreYouProfile"));
+        }
+
+        /// <summary>The parent area's door from the picker: the PIN login, or the PIN's creation.</summary>
+        private static string ParentDoor(VirtualDevice device, string idiom, string door)
+        {
+            OpenPicker(device, idiom);
+            device.TapOn("parents.png");
+            return device.On(Page(idiom, door));
+        }
+
         /// <summary>Parent area from the profile picker, for an account that has a PIN.</summary>
         private static string EnterParentArea(VirtualDevice device, string idiom, string pin)
         {
-            var phone = idiom == "phone";
-            device.TapOn("DefaultProfile.png");
-            device.On(phone ? "WhoAreYouProfileMobilePage" : "WhoAreYouProfilePage");
-            device.TapOn("parents.png");
-            device.On(phone ? "LoginMobilePage" : "LoginPage");
+            ParentDoor(device, idiom, "Login");
             device.TypeInto("PIN", pin);
-            return device.On(phone ? "ProfileManageMobilePage" : "ProfileManagePage");
+            return device.On(Page(idiom, "ProfileManage"));
+        }
+
+        /// <summary>A new profile's page, from the picker's "add".</summary>
+        private static string OpenCreation(VirtualDevice device, string idiom)
+        {
+            OpenPicker(device, idiom);
+            device.TapOn(idiom == "phone" ? "addWhite.png" : "Aggiungi nuovo");
+            return device.On(Page(idiom, "CreateProfile"));
+        }
+
+        /// <summary>On a new profile's page: the name, then on to the time limit.</summary>
+        private static string GoOnWithName(VirtualDevice device, string idiom, string name)
+        {
+            device.TypeInto(idiom == "phone" ? "Nome" : "NOME", name);
+            device.TapOn("Avanti");
+            return device.On(Page(idiom, "SetTimeLimit"));
+        }
+
+        /// <summary>The time limit done: the sibling question.</summary>
+        private static string Done(VirtualDevice device, string idiom)
+        {
+            device.TapOn("Fatto");
+            return device.On(Page(idiom, "CreateSiblingProfile"));
         }
 
         // J9
@@ -105,8 +146,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out _))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
+                OpenPicker(device, "tablet");
                 device.TapOn("Bimbo", "item");
 
                 Assert.Contains("label: Bimbo", device.On("HomePrevPage"));
@@ -119,19 +159,13 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("phone", out var account))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfileMobilePage");
-                device.TapOn("addWhite.png");
-                device.On("CreateProfileMobilePage");
-                device.TypeInto("Nome", "giulia");
+                OpenCreation(device, "phone");
                 device.TypeInto("GG/MM/AAAA", "3/4/2019");
                 device.TapOn("BAMBINA");
                 device.TapOn("4-6");
-                device.TapOn("Avanti");
-                Assert.Contains("label: 4", device.On("SetTimeLimitMobilePage"));
-                device.TapOn("Fatto");
+                Assert.Contains("label: 4", GoOnWithName(device, "phone", "giulia"));
 
-                Assert.Contains("Vuoi creare un profilo anche per un fratellino", device.On("CreateSiblingProfileMobilePage"));
+                Assert.Contains("Vuoi creare un profilo anche per un fratellino", Done(device, "phone"));
                 var giulia = Profile(account, "Giulia");
                 Assert.Equal(("4-6", "F", "2019-04-03", 4), ((string)giulia["agegroup"], (string)giulia["Gender"], (string)giulia["dob"], (int)giulia["dailyplaytime"]));
             }
@@ -143,10 +177,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out var account))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
-                device.TapOn("Aggiungi nuovo");
-                device.On("CreateProfilePage");
+                OpenCreation(device, "tablet");
 
                 Assert.Contains("Per favore, specifica il nome del bambino!", device.TapOn("Avanti"));
                 device.TypeInto("NOME", "   ");
@@ -172,21 +203,15 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out _))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
-                device.TapOn("Aggiungi nuovo");
-                device.On("CreateProfilePage");
-                device.TypeInto("NOME", "Anna");
+                OpenCreation(device, "tablet");
 
                 var after = device.TapOn("iconphoto.png");
 
                 Assert.Contains("image: DefaultImage", after);
                 Assert.Contains("image: iconphoto.png", after);
                 Assert.Empty(Directory.GetFiles(device.DataFolder, "*.jpg", SearchOption.AllDirectories));
-                device.TapOn("Avanti");
-                device.On("SetTimeLimitPage");
-                device.TapOn("Fatto");
-                device.On("CreateSiblingProfilePage");
+                GoOnWithName(device, "tablet", "Anna");
+                Done(device, "tablet");
                 device.TapOn("No, grazie");
                 Assert.Contains("item: Whoprofile02.png | Anna", device.On("WhoAreYouProfilePage"));
             }
@@ -198,16 +223,10 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("phone", out var account))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfileMobilePage");
-                device.TapOn("addWhite.png");
-                device.On("CreateProfileMobilePage");
-                device.TypeInto("Nome", "Giulia");
-                device.TapOn("Avanti");
-                device.On("SetTimeLimitMobilePage");
+                OpenCreation(device, "phone");
+                GoOnWithName(device, "phone", "Giulia");
                 TurnDial(device, 6);
-                device.TapOn("Fatto");
-                device.On("CreateSiblingProfileMobilePage");
+                Done(device, "phone");
                 Assert.Equal(6, (int)Profile(account, "Giulia")["dailyplaytime"]);
 
                 device.TapOn("No, grazie");
@@ -244,9 +263,7 @@ namespace EvriNia.Tests
 
                 device.TapOn("Aggiungi nuovo");
                 device.On("CreateProfilePage");
-                device.TypeInto("NOME", "Anna");
-                device.TapOn("Avanti");
-                device.On("SetTimeLimitPage");
+                GoOnWithName(device, "tablet", "Anna");
                 TurnDial(device, 0);
                 device.TapOn("Fatto");
 
@@ -261,23 +278,14 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out _))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
-                device.TapOn("Aggiungi nuovo");
-                device.On("CreateProfilePage");
-                device.TypeInto("NOME", "Anna");
-                device.TapOn("Avanti");
-                device.On("SetTimeLimitPage");
-                device.TapOn("Fatto");
-                device.On("CreateSiblingProfilePage");
+                OpenCreation(device, "tablet");
+                GoOnWithName(device, "tablet", "Anna");
+                Done(device, "tablet");
 
                 device.TapOn("Sì");
                 Assert.Contains("entry: \"\" (NOME)", device.On("CreateProfilePage"));
-                device.TypeInto("NOME", "Luca");
-                device.TapOn("Avanti");
-                device.On("SetTimeLimitPage");
-                device.TapOn("Fatto");
-                device.On("CreateSiblingProfilePage");
+                GoOnWithName(device, "tablet", "Luca");
+                Done(device, "tablet");
                 device.TapOn("No, grazie");
 
                 var picker = device.On("WhoAreYouProfilePage");
@@ -293,13 +301,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("phone", out _, AccountElsewhere("2468")))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfileMobilePage");
-                device.TapOn("parents.png");
-                device.On("LoginMobilePage");
-                device.TypeInto("PIN", "2468");
-
-                Assert.Contains("label: Area dei grandi", device.On("ProfileManageMobilePage"));
+                Assert.Contains("label: Area dei grandi", EnterParentArea(device, "phone", "2468"));
             }
         }
 
@@ -309,10 +311,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out _, AccountElsewhere("2468")))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
-                device.TapOn("parents.png");
-                device.On("LoginPage");
+                ParentDoor(device, "tablet", "Login");
 
                 Assert.Contains("label: Inserisci il PIN\n", device.TapOn("Entra"));
                 Assert.Contains("PIN non valido , dovrebbe essere di 4 cifre", device.TypeInto("PIN", "12"));
@@ -333,10 +332,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("phone", out var account))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfileMobilePage");
-                device.TapOn("parents.png");
-                device.On("PinRegisterationMobilePage");
+                ParentDoor(device, "phone", "PinRegisteration");
                 device.TypeInto("PIN", "1234");
                 device.TapOn("Salva");
                 device.On("ProfileManageMobilePage");
@@ -358,10 +354,7 @@ namespace EvriNia.Tests
         {
             using (var device = Identified("tablet", out var account))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfilePage");
-                device.TapOn("parents.png");
-                device.On("PinRegisterationPage");
+                ParentDoor(device, "tablet", "PinRegisteration");
 
                 Assert.Contains("label: Inserisci il PIN\n", device.TapOn("Salva"));
                 device.TypeInto("PIN", "123");
@@ -380,10 +373,7 @@ namespace EvriNia.Tests
             var number = AccountElsewhere("8642");
             using (var device = Identified("phone", out _, number))
             {
-                device.TapOn("DefaultProfile.png");
-                device.On("WhoAreYouProfileMobilePage");
-                device.TapOn("parents.png");
-                device.On("LoginMobilePage");
+                ParentDoor(device, "phone", "Login");
 
                 Assert.Contains("il codice PIN via SMS", device.TapOn("Hai dimenticato il PIN?"));
                 Assert.Contains("8642", api.State.LastSms("0039" + number));
@@ -412,8 +402,7 @@ namespace EvriNia.Tests
         [Fact]
         public void TheWeeklyReportShowsTheServersUsageWeekByWeek()
         {
-            var number = AccountElsewhere("1357");
-            using (var device = Identified("tablet", out var account, number))
+            using (var device = Identified("tablet", out var account, AccountElsewhere("1357")))
             {
                 // An hour and five minutes of a video, as the player posts it (J23).
                 api.State.Track(account, 1001, (int)Profile(account, "Bimbo")["id"], 3900);
@@ -423,12 +412,15 @@ namespace EvriNia.Tests
                 Assert.Matches("item: video \\|.*01:05 ore", week);
                 Assert.Matches("item: audio \\|.*N/A", week);
 
-                var before = device.TapOn("prevnext.png");
-                Assert.Matches("item: video \\|[^\\n]*N/A", before);
-                Assert.DoesNotContain("01:05", before);
+                var weekBefore = device.TapOn("prevnext.png");
+                Assert.Matches("item: video \\|[^\\n]*N/A", weekBefore);
+                Assert.DoesNotContain("01:05", weekBefore);
+                // Two weeks back is as far as the report goes, and it goes no further than this week.
+                var twoBack = Week(device.TapOn("prevnext.png"));
+                Assert.Equal(twoBack, Week(device.TapOn("prevnext.png")));
                 device.TapOn("next.png");
-                var thisWeek = System.Text.RegularExpressions.Regex.Match(week, "dal ../.. al ../..").Value;
-                Assert.Contains(thisWeek, device.TapOn("next.png"));
+                Assert.Contains("01:05 ore", device.TapOn("next.png"));
+                Assert.Equal(Week(week), Week(device.TapOn("next.png")));
             }
         }
 
