@@ -275,6 +275,16 @@ namespace AndroidStandIn
             return text.ToString();
         }
 
+        /// <summary>
+        /// The first element of this type (by its name) on the page on top: what a native renderer
+        /// draws and acts on, for the parts the device follows through the code.
+        /// </summary>
+        public Element OnScreen(string typeName)
+        {
+            var pages = Showing(Application.Current);
+            return pages.Count == 0 ? null : ((IElementController)pages[pages.Count - 1]).Descendants().FirstOrDefault(e => e.GetType().Name == typeName);
+        }
+
         static List<Page> Showing(Application application)
         {
             var pages = new List<Page>();

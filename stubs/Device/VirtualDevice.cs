@@ -46,9 +46,16 @@ namespace AndroidStandIn
             }
         }
 
-        /// <summary>A type of the app's process (the app's own or the platform's), e.g. to play a host's part.</summary>
-        public Type TypeOf(string fullName)
-            => process.Assemblies.Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+        /// <summary>
+        /// A type of the app's process (the app's own or the platform's), e.g. to play a host's part;
+        /// from the named assembly, loaded into the process if it isn't yet.
+        /// </summary>
+        public Type TypeOf(string fullName, string assembly = null)
+            => assembly != null ? process.LoadFromAssemblyName(new AssemblyName(assembly)).GetType(fullName)
+                : process.Assemblies.Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+
+        /// <summary>The first element of this type (by its name) on the page on top, in the app's process.</summary>
+        public dynamic OnScreen(string typeName) => device.OnScreen(typeName);
 
         public void Launch() => device.Launch();
 

@@ -1,12 +1,10 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
 using AndroidStandIn;
 using ContentApi;
-using EvriNia.Controls;
-using Xamarin.Forms;
 using Xunit;
 
 namespace EvriNia.Tests
@@ -29,9 +27,6 @@ namespace EvriNia.Tests
         /// </summary>
         private VirtualDevice Identified(string idiom, out string account, string number = null)
         {
-            // The tablet home opens the identification overlay once a process, and the tests
-            // launch the app many times in one process: each launch is a new process here.
-            typeof(EvriNia.Views.HomePrevPage).GetField("isWifiAuthShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             var device = AppSteps.Started(idiom);
             device.PassDisclaimer(idiom);
             device.On(idiom == "phone" ? "HomePrevMobilePage" : "HomePrevPage");
@@ -63,19 +58,13 @@ namespace EvriNia.Tests
         /// <summary>The week the usage report shows.</summary>
         private static string Week(string screen) => Regex.Match(screen, "dal ../.. al ../..").Value;
 
-        private static T OnScreen<T>(VirtualDevice device) where T : Element
-        {
-            var page = ((NavigationPage)Application.Current.MainPage).CurrentPage;
-            return ((IElementController)page).Descendants().OfType<T>().First();
-        }
-
         /// <summary>
         /// The time-limit dial is drawn by CircularSeekBarRenderer: a drag there writes the new
         /// progress into the control, as done here.
         /// </summary>
         private static void TurnDial(VirtualDevice device, int hours)
         {
-            ((IElementController)OnScreen<CircularSeekBar>(device)).SetValueFromRenderer(CircularSeekBar.CircularSeekProgressProperty, hours);
+            device.OnScreen("CircularSeekBar").CircularSeekProgress = hours;
             device.Settle();
         }
 
@@ -86,7 +75,7 @@ namespace EvriNia.Tests
         /// </summary>
         private static string TapProfileTile(VirtualDevice device, string name)
         {
-            var tiles = OnScreen<UserProfileGridView>(device).ItemsSource.ToArray();
+            var tiles = ((IEnumerable<object>)device.OnScreen("UserProfileGridView").ItemsSource).Cast<dynamic>().ToList();
             tiles[0].ContentTileSelected.Execute(tiles.Single(t => t.ProfileName == name).ProfileId.ToString());
             return device.On("ProfileUsagePage");
         }

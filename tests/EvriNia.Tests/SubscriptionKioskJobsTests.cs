@@ -1,9 +1,8 @@
+using System;
 using System.Text.RegularExpressions;
 using Android.Content;
-using Android.Preferences;
 using AndroidStandIn;
 using EvriNia.ViewModels;
-using Plugin.Connectivity;
 using Xunit;
 
 namespace EvriNia.Tests
@@ -77,8 +76,13 @@ namespace EvriNia.Tests
             device.On(Page("Welcome", idiom));
         }
 
+        /// <summary>The package the device's home key opens, as its package manager resolves it.</summary>
         private static string Home(VirtualDevice device)
-            => device.Thread.PackageManager.ResolveActivity(new Intent(Intent.ActionMain).AddCategory(Intent.CategoryHome), 0).ActivityInfo.PackageName;
+        {
+            dynamic home = Activator.CreateInstance(device.TypeOf("Android.Content.Intent"), Intent.ActionMain);
+            home.AddCategory(Intent.CategoryHome);
+            return device.Thread.PackageManager.ResolveActivity(home, 0).ActivityInfo.PackageName;
+        }
 
         private static string Answer(VirtualDevice device, string text)
             => device.Run("type " + device.Element("\"", "entry").Number + " " + text);
@@ -299,24 +303,19 @@ namespace EvriNia.Tests
                 ChooseKidLauncher(device, idiom);
                 data = device.DataFolder;
             }
-            CrossConnectivity.Current.AirplaneMode = true;
-            try
+            using (var device = new VirtualDevice(idiom, data))
             {
-                using (var device = new VirtualDevice(idiom, data))
-                {
-                    device.Launch();
-                    Assert.Contains("label: Sei offline!", device.On(Page("ExtendedSplash", idiom)));
-                    device.TapOn("DISABILITA SICUREZZA");
-                    leave(device);
+                // The device is in airplane mode when the app starts again.
+                ((dynamic)device.TypeOf("Plugin.Connectivity.CrossConnectivity", "Plugins").GetProperty("Current").GetValue(null)).AirplaneMode = true;
+                device.Launch();
+                Assert.Contains("label: Sei offline!", device.On(Page("ExtendedSplash", idiom)));
+                device.TapOn("DISABILITA SICUREZZA");
+                leave(device);
 
-                    Assert.Equal("(the app's process has ended)\n", device.Show());
-                    Assert.Equal("com.android.launcher3", Home(device));
-                    Assert.False(PreferenceManager.GetDefaultSharedPreferences(device.Thread.Application).GetBoolean("pref_kiosk_mode", true));
-                }
-            }
-            finally
-            {
-                CrossConnectivity.Current.AirplaneMode = false;
+                Assert.Equal("(the app's process has ended)\n", device.Show());
+                Assert.Equal("com.android.launcher3", Home(device));
+                var preferences = device.TypeOf("Android.Preferences.PreferenceManager").GetMethod("GetDefaultSharedPreferences").Invoke(null, new object[] { device.Thread.Application });
+                Assert.False((bool)device.TypeOf("Android.Content.ISharedPreferences").GetMethod("GetBoolean").Invoke(preferences, new object[] { "pref_kiosk_mode", true }));
             }
         }
 
@@ -339,7 +338,9 @@ namespace EvriNia.Tests
             LeaveKidLauncherOffline("phone", device =>
             {
                 device.TapOn("PIN DIMENTICATO?");
-                PassGate(device);
+                // Offline the server's labels never came, so the gate's button shows no text.
+                Answer(device, Result(device).ToString());
+                device.TapOn("[]", "button");
             });
         }
     }
