@@ -351,12 +351,13 @@ namespace AndroidStandIn
             var type = element.GetType();
             items = type.GetProperty("ItemsSource")?.GetValue(element) as IEnumerable;
             template = type.GetProperty("ItemTemplate")?.GetValue(element) as DataTemplate;
-            return items != null && template != null;
+            return items != null;
         }
 
         /// <summary>
         /// Each item shown as its template builds it with the item as binding context: one numbered
-        /// line with the item's texts, then the buttons and fields inside it.
+        /// line with the item's texts, then the buttons and fields inside it. An item a native
+        /// renderer draws (no template, or one that shows nothing) is told by its binding context.
         /// </summary>
         void WalkItems(Element control, IEnumerable items, DataTemplate template, StringBuilder text, string indent)
         {
@@ -364,13 +365,28 @@ namespace AndroidStandIn
             var index = 0;
             foreach (var item in items.Cast<object>().ToList())
             {
+                if (template == null)
+                {
+                    Add(text, indent, "item", Told(item), null, null);
+                    continue;
+                }
                 if (!views.TryGetValue(item, out var view))
                     views[item] = view = Build(control, item, template);
                 var words = new List<string>();
                 Summary(view, words);
-                Add(text, indent, "item", words.Count > 0 ? string.Join(" | ", words) : item.ToString(), view, ItemTap(control, item, index++, view));
+                Add(text, indent, "item", words.Count > 0 ? string.Join(" | ", words) : Told(item), view, ItemTap(control, item, index++, view));
                 WalkInner(view, text, indent + "    ");
             }
+        }
+
+        /// <summary>An item's title (or name), else its ids, from its own text properties.</summary>
+        static string Told(object item)
+        {
+            var texts = item.GetType().GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0)
+                .Select(p => (p.Name, Value: p.GetValue(item) as string)).Where(p => !string.IsNullOrEmpty(p.Value)).ToList();
+            var title = texts.FirstOrDefault(p => p.Name == "Title" || p.Name == "Name").Value;
+            var ids = texts.Where(p => p.Name.EndsWith("ID")).Select(p => p.Name + " " + p.Value).ToList();
+            return title ?? (ids.Count > 0 ? string.Join(", ", ids) : item.ToString());
         }
 
         /// <summary>The texts and images an item shows.</summary>
