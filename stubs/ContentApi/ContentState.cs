@@ -498,10 +498,10 @@ namespace ContentApi
         }
 
         /// <summary>
-        /// Series and contents whose title or description hold every word of q, of the age group
-        /// a (an id or a name of the filter's target audiences), inside one of the categories c
-        /// ("1|4"). Sort s: 1 or none by title, 2 newest first, 3 most watched first; "DESC"
-        /// reverses it.
+        /// Contents that play (videos, audio, games) whose title or description hold every word of
+        /// q, of the age group a (an id or a name of the filter's target audiences), inside one of
+        /// the categories c ("1|4"). Sort s: 1 or none by title, 2 newest first, 3 most watched
+        /// first; "DESC" reverses it.
         /// </summary>
         public JsonObject Search(string aid, string q, int profileId, string a, string c, int? s, string o, int? take, int? skip, string abr, string baseUrl)
         {
@@ -511,7 +511,7 @@ namespace ContentApi
                 var age = string.IsNullOrEmpty(a) ? null
                     : Seed.Filter["targetAudience"].AsArray().Where(t => t["id"].ToString() == a).Select(t => (string)t["name"]).FirstOrDefault() ?? a;
                 var categories = (c ?? "").Split('|', StringSplitOptions.RemoveEmptyEntries).Select(x => int.TryParse(x, out var n) ? n : -1).ToList();
-                var hits = Seed.Items.Values.Where(i => i.Kind != "category"
+                var hits = Seed.Items.Values.Where(i => !i.IsNode
                     && words.All(w => (i.Title + " " + i.Description).ToLowerInvariant().Contains(w))
                     && (age == null || i.Age == age)
                     && (categories.Count == 0 || Seed.Ancestors(i.Id).Any(categories.Contains)));
