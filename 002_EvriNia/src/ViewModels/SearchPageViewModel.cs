@@ -1020,7 +1020,7 @@ namespace EvriNia.ViewModels
                 DefaultsortOrderList = new ObservableCollection<DefaultsortOrder>();
 
 
-                filterContent = BaseViewModel.AppContext.filterContent;
+                filterContent = BaseViewModel.AppContext.filterContent ?? await Service.Filter.GetAsync();
 
                 AzureService.SendBackendEvent(Constants.SEARCH, "Filter", filterContent.Resultcode, filterContent.Message);
 
