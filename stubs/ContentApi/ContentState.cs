@@ -52,6 +52,17 @@ namespace ContentApi
             }
         }
 
+        /// <summary>
+        /// The rating (1 to 3) a profile of the account gave a content, or null.
+        /// </summary>
+        public int? RatingOf(string accountId, int profileId, int contentId)
+        {
+            lock (gate)
+            {
+                return accounts[accountId].Ratings.TryGetValue((profileId, contentId), out var rating) ? rating : null;
+            }
+        }
+
         public string AccountIdOf(string msisdn)
         {
             lock (gate)
