@@ -64,6 +64,122 @@ namespace EvriNia.Tests
             }
         }
 
+        [Fact]
+        public void J21_ACategoryListsItsContentsAndAPaidOneAsksForTheSubscription()
+        {
+            using (var device = Identified("phone", out _))
+            {
+                TapTile(device, 4);
+                Assert.Contains("label: Giochi", device.On("CategoryDetailMobilePage"));
+                Assert.Equal(new[] { 1201, 1202 }, Tiles(device));
+
+                TapTile(device, 1202);
+                device.On("InAppSubscriptionMobilePage");
+                device.TapOn("close.png");
+                device.On("CategoryDetailMobilePage");
+                TapTile(device, 1201);
+                Assert.Contains("/pages/gioco-memoria", device.On("WebViewerPage"));
+            }
+        }
+
+        [Fact]
+        public void J22_ASeriesShowsItsEpisodesAndWhatElseToWatchWhichNeedsTheSubscription()
+        {
+            using (var device = Identified("tablet", out _))
+            {
+                TapTile(device, 101);
+                var series = device.On("ContentDetailPage");
+                Assert.Contains("label: Lino il lupacchiotto", series);
+                Assert.Contains("item: Lino e il bosco nuovo", series);
+                Assert.Contains("item: Lino e la festa d'autunno", series);
+                Assert.Contains("item: FirstImageID 1011, SecondImageID 1101", series);
+
+                // What 004's cover flow adapters do on a tap: the first item's command with the
+                // tapped item's id.
+                var page = ViewModel<ContentDetailPageViewModel>();
+                page.RecommendedList.First().ContentTileSelected.Execute("1011");
+                device.On("InAppSubscriptionPage");
+                device.TapOn("close.png");
+                device.On("ContentDetailPage");
+                page.Imagelist.First().ContentCoverflowSelected.Execute("1002");
+                device.On("InAppSubscriptionPage");
+                device.TapOn("close.png");
+                device.On("ContentDetailPage");
+                page.Imagelist.First().ContentCoverflowSelected.Execute("1001");
+                device.On("MediaPlayerPage");
+            }
+        }
+
+        [Fact]
+        public void J23_AVideoResumesFromItsBookmarkAndItsRatingAndPlayTimeReachTheServer()
+        {
+            using (var device = Identified("tablet", out var account))
+            {
+                var profile = Choose(device, "tablet", account);
+                TapTile(device, 1020);
+                device.On("MediaPlayerPage");
+                var player = ViewModel<MediaPlayerPageViewModel>();
+                var usage = (EvriNia.Utilities.IUsageTracking)((Prism.Unity.PrismApplication)Application.Current).Container.Resolve(typeof(EvriNia.Utilities.IUsageTracking), null);
+
+                // What 004's SecurePlayerRenderer and MediaSliderControlRenderer do while a video
+                // plays: the play time starts, the length is known, and at the close the position
+                // (42 s) is the bookmark.
+                usage.InitializeStartTime();
+                player.TotalMediaLenght = 180;
+                device.Wait(2);
+                device.TapOn("PauseButton.png");
+                device.TapOn("goodon.png");
+                player.CurrentSeekPosition = 42000;
+                var sent = player.SendBookmark();
+                device.Settle();
+                Assert.True(sent.IsCompletedSuccessfully && sent.Result);
+                device.TapOn("close.png");
+                device.On("HomePrevPage");
+
+                Assert.Equal(42000, (int)api.State.GetBookmark(account, 1020, profile)["bookmark"]);
+                Assert.Equal(Constants.GoodRating, api.State.RatingOf(account, profile, 1020));
+                var today = DateTime.Now.ToString("yyyy-MM-dd");
+                Assert.True((long)api.State.Report(account, profile, today, today)["UsageData"][0]["totaleUsage"] >= 2);
+
+                TapTile(device, 1020);
+                device.On("MediaPlayerPage");
+                Assert.Equal(42000, ViewModel<MediaPlayerPageViewModel>().BookmarkValue);
+            }
+        }
+
+        [Fact]
+        public void J23_ABookmarkNearTheStartOrTheEndIsSentAsZeroAndAPaidNextEpisodeAsksForTheSubscription()
+        {
+            using (var device = Identified("tablet", out var account))
+            {
+                var profile = Choose(device, "tablet", account);
+                TapTile(device, 101);
+                device.On("ContentDetailPage");
+                ViewModel<ContentDetailPageViewModel>().Imagelist.First().ContentCoverflowSelected.Execute("1001");
+                device.On("MediaPlayerPage");
+
+                // The renderer's bookmark at the close of a 3-minute video: positions in ms, kept
+                // only from 10 s to 30 s before the end.
+                var player = ViewModel<MediaPlayerPageViewModel>();
+                player.TotalMediaLenght = 180;
+                foreach (var (position, kept) in new[] { (9000, 0), (60000, 60000), (151000, 0) })
+                {
+                    player.CurrentSeekPosition = position;
+                    _ = player.SendBookmark();
+                    device.Settle();
+                    Assert.Equal(kept, (int)api.State.GetBookmark(account, 1001, profile)["bookmark"]);
+                }
+
+                // Rated, the tablet player offers the next episode (the series' paid second one).
+                device.TapOn("PauseButton.png");
+                device.TapOn("goodon.png");
+                device.TapOn("NextVideoPlayButton.png");
+                var shown = device.Show();
+                Assert.Contains("label: Lino impara a nuotare", shown);
+                Assert.Contains("[SubscriptionPage]", shown);
+            }
+        }
+
         // ---- Steps ----
 
         static string Page(string idiom, string name) => name + (idiom == "phone" ? "MobilePage" : "Page");
@@ -82,9 +198,26 @@ namespace EvriNia.Tests
             return device;
         }
 
+        /// <summary>
+        /// Who is watching: the profile picture on the home opens the picker, where the user taps
+        /// the account's first profile. Gives its id.
+        /// </summary>
+        int Choose(VirtualDevice device, string idiom, string account)
+        {
+            var profile = api.State.GetAccount(account)["profiles"][0];
+            device.TapOn("DefaultProfile.png");
+            device.On(Page(idiom, "WhoAreYouProfile"));
+            device.TapOn((string)profile["name"]);
+            device.On(Page(idiom, "HomePrev"));
+            return (int)profile["id"];
+        }
+
         /// <summary>The ids of the home or category tiles, two a tile, in the grid's order.</summary>
         static int[] Tiles(VirtualDevice device)
             => Grid(device).Cast<ContentTileViewModel>().SelectMany(t => new[] { t.UpID, t.DownID }).Where(id => id != "").Select(int.Parse).ToArray();
+
+        /// <summary>The view model of the page on top.</summary>
+        static T ViewModel<T>() => (T)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
 
         static IEnumerable Grid(VirtualDevice device)
         {
