@@ -408,6 +408,10 @@ namespace Android.App
             Directory.CreateDirectory(Path.Combine(dataFolder, "cache"));
             Environment.SetEnvironmentVariable("HOME", FilesDir);
             Environment.SetEnvironmentVariable("TMPDIR", Path.Combine(dataFolder, "cache"));
+            // The Personal folder is files/ (HOME), as on Mono.Android; .NET reads it from the XDG
+            // user dirs under HOME.
+            Directory.CreateDirectory(Path.Combine(FilesDir, ".config"));
+            File.WriteAllText(Path.Combine(FilesDir, ".config", "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + FilesDir + "\"\n");
             resources = new Resources(display, new Configuration { FontScale = 1 });
             Orient(ScreenOrientation.Unspecified);
 
