@@ -392,7 +392,7 @@ namespace EvriNia.ViewModels
 
         private void NavigationForSleep(string obj)
         {
-            NavigateToPage("SleepPage", new NavigationParameters() {
+            NavigateToPage(Constants.SLEEP_PAGE, new NavigationParameters() {
                 { Constants.PREVIOUSPAGE,Constants.HOMEPREV_PAGE}
             });
         }
