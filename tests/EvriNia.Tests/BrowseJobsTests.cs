@@ -180,6 +180,126 @@ namespace EvriNia.Tests
             }
         }
 
+        [Fact]
+        public void J24_AGameOpensInTheWebViewerAndItsPlayTimeIsPostedWhenTheAppSleepsAndWhenItIsLeft()
+        {
+            using (var device = Identified("phone", out var account))
+            {
+                var profile = Choose(device, "phone", account);
+                TapTile(device, 1201);
+                Assert.Contains("web page: " + api.Server.Urls.First() + "/pages/gioco-memoria", device.On("WebViewerPage"));
+                var today = DateTime.Now.ToString("yyyy-MM-dd");
+                long Played() => (long?)api.State.Report(account, profile, today, today)["UsageData"].AsArray().FirstOrDefault(u => (string)u["name"] == "giochi")?["totaleUsage"] ?? 0;
+
+                device.Wait(2);
+                device.Pause();
+                device.Settle();
+                Assert.InRange(Played(), 2, 3);
+                // The time in the background is not play time.
+                device.Wait(5);
+                device.Resume();
+                device.Wait(1);
+                device.Back();
+                device.On("HomePrevMobilePage");
+                Assert.InRange(Played(), 3, 6);
+            }
+        }
+
+        [Fact]
+        public void J25_SearchShowsWhatWasWatchedThenTheResultsWhichOpenInThePlayer()
+        {
+            using (var device = Subscribed("phone", out var account, out var profile))
+            {
+                // Listened to earlier (the server's history of the profile).
+                api.State.Track(account, 1101, profile, 30);
+                device.TapOn("search.png");
+                var search = device.On("SearchMobilePage");
+                Assert.Contains("label: ULTIMI VISTI", search);
+                Assert.Contains("/media/luna.jpg", search);
+
+                search = device.TypeInto("Cerca", "lino");
+                Assert.Contains("label: Risultati", search);
+                Assert.Equal(new[] { "lino-1", "lino-3", "lino-2" }, device.Elements.Where(e => e.Words.Contains("/media/lino-")).Select(e => e.Words.Split("/media/")[1].Split('.')[0]));
+                Assert.Contains("item: Lino  (tap)", search);
+                device.TapOn("/media/lino-1.jpg");
+                device.On("MediaPlayerMobilePage");
+                Assert.Equal("Lino e il bosco nuovo", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+            }
+        }
+
+        [Fact]
+        public void J25_SearchWantsThreeLettersSaysWhenNothingIsFoundAndBringsMoreResultsAPageAtATime()
+        {
+            var pageSize = Constants.PAGE_SIZE;
+            try
+            {
+                using (var device = Subscribed("tablet", out _, out _))
+                {
+                    device.TapOn("search.png");
+                    device.On("SearchPage");
+                    Assert.Contains("label: Inserisci almeno 3 caratteri", device.TypeInto("Cerca", "li"));
+                    Assert.Contains("label: Nessun contenuto trovato", device.TypeInto("Cerca", "zebra"));
+
+                    Constants.PAGE_SIZE = 2;
+                    device.TypeInto("Cerca", "lino");
+                    var results = ViewModel<SearchPageViewModel>().SearchResultList;
+                    Assert.Equal(new[] { "1001", "1003" }, results.SelectMany(r => new[] { r.UpImageID, r.DownImageID }).Where(id => id != null));
+                    // What 004's ContentSearchGridViewRenderer does when the last result shows,
+                    // then on a tap: the first item's GetPagedContent, SelectedSearchContent.
+                    _ = results.First().GetPagedContent();
+                    device.Settle();
+                    Assert.Equal(new[] { "1001", "1003", "1002" }, results.SelectMany(r => new[] { r.UpImageID, r.DownImageID }).Where(id => id != null));
+                    results.First().SelectedSearchContent.Execute("1002");
+                    device.On("MediaPlayerPage");
+                    Assert.Equal("Lino impara a nuotare", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                }
+            }
+            finally
+            {
+                Constants.PAGE_SIZE = pageSize;
+            }
+        }
+
+        [Fact]
+        public void J29_WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingAndLeadsToThePicker()
+        {
+            string folder;
+            int profile;
+            using (var first = Identified("phone", out var account))
+            {
+                profile = Choose(first, "phone", account);
+                folder = first.DataFolder;
+                // In the parent area the profile's time a day was set to one hour.
+                api.State.ChangeProfile(account, profile, new ContentApi.ProfileQuery(null, null, 1, null, null, null, null, null, null, null, null));
+            }
+            using (var device = AppSteps.Started("phone", folder))
+            {
+                device.On("TermsAndConditionsMobilePage");
+                device.TapOn("Accetto");
+                device.On("PrivacyMobilePage");
+                device.TapOn("Ho capito");
+                device.On("HomePrevMobilePage");
+                TapTile(device, 4);
+                device.On("CategoryDetailMobilePage");
+
+                // SleepUtil, started on resuming, checks the day's use at once (then adds a
+                // minute every minute). An hour used yesterday counts for nothing today.
+                UsedToday(device, profile, TimeSpan.FromHours(1), DateTime.Now.AddDays(-1));
+                device.Pause();
+                device.Resume();
+                device.Settle();
+                device.On("CategoryDetailMobilePage");
+                UsedToday(device, profile, TimeSpan.FromHours(1));
+                device.Pause();
+                device.Resume();
+                var sleep = device.On("SleepMobilePage");
+                Assert.Contains("label: mi sveglierò", sleep);
+
+                device.TapOn("PlaceholderTile.png");
+                device.On("WhoAreYouProfileMobilePage");
+            }
+        }
+
         // ---- Steps ----
 
         static string Page(string idiom, string name) => name + (idiom == "phone" ? "MobilePage" : "Page");
@@ -211,6 +331,34 @@ namespace EvriNia.Tests
             device.On(Page(idiom, "HomePrev"));
             return (int)profile["id"];
         }
+
+        /// <summary>
+        /// An identified account that the test marks paid, with the app started again so that the
+        /// start reads the account: past the welcome, on the home page with the profile chosen.
+        /// </summary>
+        VirtualDevice Subscribed(string idiom, out string account, out int profile)
+        {
+            string folder;
+            using (var first = Identified(idiom, out account))
+            {
+                folder = first.DataFolder;
+            }
+            api.State.MarkPaid(account);
+            var device = AppSteps.Started(idiom, folder);
+            device.On(Page(idiom, "Welcome"));
+            device.TapOn("Più tardi");
+            device.On(Page(idiom, "HomePrev"));
+            profile = Choose(device, idiom, account);
+            return device;
+        }
+
+        /// <summary>The profile's use of the app today as the app keeps it (SleepUtil's file in the Personal folder).</summary>
+        static void UsedToday(VirtualDevice device, int profile, TimeSpan used, DateTime? at = null)
+            => System.IO.File.WriteAllText(System.IO.Path.Combine(device.DataFolder, "files", "UsesTimeData.json"),
+                Newtonsoft.Json.JsonConvert.SerializeObject(new System.Collections.Generic.Dictionary<string, EvriNia.Utilities.UsageDetails>
+                {
+                    [profile.ToString()] = new EvriNia.Utilities.UsageDetails { UsageTime = used, LastUpdatedTime = at ?? DateTime.Now }
+                }));
 
         /// <summary>The ids of the home or category tiles, two a tile, in the grid's order.</summary>
         static int[] Tiles(VirtualDevice device)
