@@ -111,6 +111,26 @@ namespace EvriNia.Tests
         }
 
         [Fact]
+        public void J22_ASubscribedProfileOpensPaidEpisodesAndWhatElseToWatch()
+        {
+            using (var device = Subscribed("tablet", out _, out _))
+            {
+                TapTile(device, 101);
+                device.On("ContentDetailPage");
+                var page = ViewModel<ContentDetailPageViewModel>();
+                page.RecommendedList.First().ContentTileSelected.Execute("1011");
+                device.On("MediaPlayerPage");
+                Assert.Equal("Stella va sulla Luna", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                device.Back();
+                device.On("ContentDetailPage");
+                page.Imagelist.First().ContentCoverflowSelected.Execute("1002");
+                var player = device.On("MediaPlayerPage");
+                Assert.Equal("Lino impara a nuotare", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                Assert.DoesNotContain("[SubscriptionPage]", player);
+            }
+        }
+
+        [Fact]
         public void J23_AVideoResumesFromItsBookmarkAndItsRatingAndPlayTimeReachTheServer()
         {
             using (var device = Identified("tablet", out var account))
@@ -138,8 +158,7 @@ namespace EvriNia.Tests
 
                 Assert.Equal(42000, (int)api.State.GetBookmark(account, 1020, profile)["bookmark"]);
                 Assert.Equal(Constants.GoodRating, api.State.RatingOf(account, profile, 1020));
-                var today = DateTime.Now.ToString("yyyy-MM-dd");
-                Assert.True((long)api.State.Report(account, profile, today, today)["UsageData"][0]["totaleUsage"] >= 2);
+                Assert.True(Played(account, profile, "video") >= 2);
 
                 TapTile(device, 1020);
                 device.On("MediaPlayerPage");
@@ -188,20 +207,18 @@ namespace EvriNia.Tests
                 var profile = Choose(device, "phone", account);
                 TapTile(device, 1201);
                 Assert.Contains("web page: " + api.Server.Urls.First() + "/pages/gioco-memoria", device.On("WebViewerPage"));
-                var today = DateTime.Now.ToString("yyyy-MM-dd");
-                long Played() => (long?)api.State.Report(account, profile, today, today)["UsageData"].AsArray().FirstOrDefault(u => (string)u["name"] == "giochi")?["totaleUsage"] ?? 0;
 
                 device.Wait(2);
                 device.Pause();
                 device.Settle();
-                Assert.InRange(Played(), 2, 3);
+                Assert.InRange(Played(account, profile, "giochi"), 2, 3);
                 // The time in the background is not play time.
                 device.Wait(5);
                 device.Resume();
                 device.Wait(1);
                 device.Back();
                 device.On("HomePrevMobilePage");
-                Assert.InRange(Played(), 3, 6);
+                Assert.InRange(Played(account, profile, "giochi"), 3, 6);
             }
         }
 
@@ -217,6 +234,8 @@ namespace EvriNia.Tests
                 Assert.Contains("label: ULTIMI VISTI", search);
                 Assert.Contains("/media/luna.jpg", search);
 
+                // The words the server suggests for what is typed, once the field has the focus.
+                device.TypeInto("Cerca", "li");
                 search = device.TypeInto("Cerca", "lino");
                 Assert.Contains("label: Risultati", search);
                 Assert.Equal(new[] { "lino-1", "lino-3", "lino-2" }, device.Elements.Where(e => e.Words.Contains("/media/lino-")).Select(e => e.Words.Split("/media/")[1].Split('.')[0]));
@@ -350,6 +369,13 @@ namespace EvriNia.Tests
             device.On(Page(idiom, "HomePrev"));
             profile = Choose(device, idiom, account);
             return device;
+        }
+
+        /// <summary>The seconds of a kind ("video", "audio", "giochi") the server holds for the profile today.</summary>
+        long Played(string account, int profile, string kind)
+        {
+            var today = DateTime.Now.ToString("yyyy-MM-dd");
+            return (long?)api.State.Report(account, profile, today, today)["UsageData"].AsArray().FirstOrDefault(u => (string)u["name"] == kind)?["totaleUsage"] ?? 0;
         }
 
         /// <summary>The profile's use of the app today as the app keeps it (SleepUtil's file in the Personal folder).</summary>
