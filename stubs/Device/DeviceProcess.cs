@@ -285,6 +285,16 @@ namespace AndroidStandIn
             return pages.Count == 0 ? null : ((IElementController)pages[pages.Count - 1]).Descendants().FirstOrDefault(e => e.GetType().Name == typeName);
         }
 
+        /// <summary>The view model of the page on top.</summary>
+        public object PageModel
+        {
+            get
+            {
+                var pages = Showing(Application.Current);
+                return pages.Count == 0 ? null : pages[pages.Count - 1].BindingContext;
+            }
+        }
+
         static List<Page> Showing(Application application)
         {
             var pages = new List<Page>();

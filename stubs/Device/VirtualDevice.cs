@@ -57,6 +57,16 @@ namespace AndroidStandIn
         /// <summary>The first element of this type (by its name) on the page on top, in the app's process.</summary>
         public dynamic OnScreen(string typeName) => device.OnScreen(typeName);
 
+        /// <summary>The view model of the page on top, in the app's process.</summary>
+        public dynamic PageModel => device.PageModel;
+
+        /// <summary>The running application (Xamarin.Forms' Application.Current) of the app's process.</summary>
+        public dynamic App => TypeOf("Xamarin.Forms.Application", "Xamarin.Forms.Core").GetProperty("Current").GetValue(null);
+
+        /// <summary>Sets a static field of the app's process (e.g. a setting the app reads at start).</summary>
+        public void SetStatic(string type, string assembly, string field, object value)
+            => TypeOf(type, assembly).GetField(field).SetValue(null, value);
+
         public void Launch() => device.Launch();
 
         public bool Settle(double maxSeconds = 20, int quietMillis = 500) => device.Settle(maxSeconds, quietMillis);

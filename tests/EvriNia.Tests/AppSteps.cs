@@ -11,9 +11,10 @@ namespace EvriNia.Tests
     public static class AppSteps
     {
         /// <summary>A device with the app launched and settled on its first screen.</summary>
-        public static VirtualDevice Started(string idiom = "tablet", string dataFolder = null)
+        public static VirtualDevice Started(string idiom = "tablet", string dataFolder = null, Action<VirtualDevice> beforeLaunch = null)
         {
             var device = new VirtualDevice(idiom, dataFolder);
+            beforeLaunch?.Invoke(device);
             device.Launch();
             device.WaitFor(screen => !screen.Contains("ExtendedSplash"));
             device.Settle();

@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using AndroidStandIn;
-using EvriNia.ViewModels;
-using Xamarin.Forms;
 using Xunit;
 
 namespace EvriNia.Tests
@@ -37,30 +34,21 @@ namespace EvriNia.Tests
         [Fact]
         public void J8_HomeTilesComeAPageAtATimeAsTheGridReachesItsEndAndAPaidTileAsksForTheSubscription()
         {
-            var pageSize = Constants.PAGE_SIZE;
-            Constants.PAGE_SIZE = 6;
-            try
+            using (var device = Identified("tablet", out _, d => d.SetStatic("EvriNia.ViewModels.Constants", "EvriNia", "PAGE_SIZE", 6)))
             {
-                using (var device = Identified("tablet", out _))
-                {
-                    Assert.Equal(api.State.Seed.Home.Take(6), Tiles(device));
+                Assert.Equal(api.State.Seed.Home.Take(6), Tiles(device));
 
-                    // What 004's GridViewScrollListener does when the last tile shows: the first
-                    // item's GetPagedContent.
-                    _ = Grid(device).Cast<ContentTileViewModel>().First().GetPagedContent();
-                    device.Settle();
-                    Assert.Equal(api.State.Seed.Home, Tiles(device));
-                    _ = Grid(device).Cast<ContentTileViewModel>().First().GetPagedContent();
-                    device.Settle();
-                    Assert.Equal(api.State.Seed.Home, Tiles(device));
+                // What 004's GridViewScrollListener does when the last tile shows: the first
+                // item's GetPagedContent.
+                _ = Grid(device).First().GetPagedContent();
+                device.Settle();
+                Assert.Equal(api.State.Seed.Home, Tiles(device));
+                _ = Grid(device).First().GetPagedContent();
+                device.Settle();
+                Assert.Equal(api.State.Seed.Home, Tiles(device));
 
-                    TapTile(device, 1202);
-                    device.On("InAppSubscriptionPage");
-                }
-            }
-            finally
-            {
-                Constants.PAGE_SIZE = pageSize;
+                TapTile(device, 1202);
+                device.On("InAppSubscriptionPage");
             }
         }
 
@@ -96,16 +84,16 @@ namespace EvriNia.Tests
 
                 // What 004's cover flow adapters do on a tap: the first item's command with the
                 // tapped item's id.
-                var page = ViewModel<ContentDetailPageViewModel>();
-                page.RecommendedList.First().ContentTileSelected.Execute("1011");
+                var page = device.PageModel;
+                page.RecommendedList[0].ContentTileSelected.Execute("1011");
                 device.On("InAppSubscriptionPage");
                 device.TapOn("close.png");
                 device.On("ContentDetailPage");
-                page.Imagelist.First().ContentCoverflowSelected.Execute("1002");
+                page.Imagelist[0].ContentCoverflowSelected.Execute("1002");
                 device.On("InAppSubscriptionPage");
                 device.TapOn("close.png");
                 device.On("ContentDetailPage");
-                page.Imagelist.First().ContentCoverflowSelected.Execute("1001");
+                page.Imagelist[0].ContentCoverflowSelected.Execute("1001");
                 device.On("MediaPlayerPage");
             }
         }
@@ -117,15 +105,15 @@ namespace EvriNia.Tests
             {
                 TapTile(device, 101);
                 device.On("ContentDetailPage");
-                var page = ViewModel<ContentDetailPageViewModel>();
-                page.RecommendedList.First().ContentTileSelected.Execute("1011");
+                var page = device.PageModel;
+                page.RecommendedList[0].ContentTileSelected.Execute("1011");
                 device.On("MediaPlayerPage");
-                Assert.Equal("Stella va sulla Luna", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                Assert.Equal("Stella va sulla Luna", (string)device.PageModel.TxtEpisodeTitle);
                 device.Back();
                 device.On("ContentDetailPage");
-                page.Imagelist.First().ContentCoverflowSelected.Execute("1002");
+                page.Imagelist[0].ContentCoverflowSelected.Execute("1002");
                 var player = device.On("MediaPlayerPage");
-                Assert.Equal("Lino impara a nuotare", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                Assert.Equal("Lino impara a nuotare", (string)device.PageModel.TxtEpisodeTitle);
                 Assert.DoesNotContain("[SubscriptionPage]", player);
             }
         }
@@ -138,8 +126,8 @@ namespace EvriNia.Tests
                 var profile = Choose(device, "tablet", account);
                 TapTile(device, 1020);
                 device.On("MediaPlayerPage");
-                var player = ViewModel<MediaPlayerPageViewModel>();
-                var usage = (EvriNia.Utilities.IUsageTracking)((Prism.Unity.PrismApplication)Application.Current).Container.Resolve(typeof(EvriNia.Utilities.IUsageTracking), null);
+                var player = device.PageModel;
+                var usage = device.App._utilTracking;
 
                 // What 004's SecurePlayerRenderer and MediaSliderControlRenderer do while a video
                 // plays: the play time starts, the length is known, and at the close the position
@@ -152,17 +140,17 @@ namespace EvriNia.Tests
                 player.CurrentSeekPosition = 42000;
                 var sent = player.SendBookmark();
                 device.Settle();
-                Assert.True(sent.IsCompletedSuccessfully && sent.Result);
+                Assert.True((bool)sent.IsCompletedSuccessfully && (bool)sent.Result);
                 device.TapOn("close.png");
                 device.On("HomePrevPage");
 
                 Assert.Equal(42000, (int)api.State.GetBookmark(account, 1020, profile)["bookmark"]);
-                Assert.Equal(Constants.GoodRating, api.State.RatingOf(account, profile, 1020));
+                Assert.Equal(EvriNia.ViewModels.Constants.GoodRating, api.State.RatingOf(account, profile, 1020));
                 Assert.True(Played(account, profile, "video") >= 2);
 
                 TapTile(device, 1020);
                 device.On("MediaPlayerPage");
-                Assert.Equal(42000, ViewModel<MediaPlayerPageViewModel>().BookmarkValue);
+                Assert.Equal(42000, (int)device.PageModel.BookmarkValue);
             }
         }
 
@@ -174,12 +162,12 @@ namespace EvriNia.Tests
                 var profile = Choose(device, "tablet", account);
                 TapTile(device, 101);
                 device.On("ContentDetailPage");
-                ViewModel<ContentDetailPageViewModel>().Imagelist.First().ContentCoverflowSelected.Execute("1001");
+                device.PageModel.Imagelist[0].ContentCoverflowSelected.Execute("1001");
                 device.On("MediaPlayerPage");
 
                 // The renderer's bookmark at the close of a 3-minute video: positions in ms, kept
                 // only from 10 s to 30 s before the end.
-                var player = ViewModel<MediaPlayerPageViewModel>();
+                var player = device.PageModel;
                 player.TotalMediaLenght = 180;
                 foreach (var (position, kept) in new[] { (9000, 0), (60000, 60000), (151000, 0) })
                 {
@@ -242,40 +230,32 @@ namespace EvriNia.Tests
                 Assert.Contains("item: Lino  (tap)", search);
                 device.TapOn("/media/lino-1.jpg");
                 device.On("MediaPlayerMobilePage");
-                Assert.Equal("Lino e il bosco nuovo", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
+                Assert.Equal("Lino e il bosco nuovo", (string)device.PageModel.TxtEpisodeTitle);
             }
         }
 
         [Fact]
         public void J25_SearchWantsThreeLettersSaysWhenNothingIsFoundAndBringsMoreResultsAPageAtATime()
         {
-            var pageSize = Constants.PAGE_SIZE;
-            try
+            using (var device = Subscribed("tablet", out _, out _))
             {
-                using (var device = Subscribed("tablet", out _, out _))
-                {
-                    device.TapOn("search.png");
-                    device.On("SearchPage");
-                    Assert.Contains("label: Inserisci almeno 3 caratteri", device.TypeInto("Cerca", "li"));
-                    Assert.Contains("label: Nessun contenuto trovato", device.TypeInto("Cerca", "zebra"));
+                device.TapOn("search.png");
+                device.On("SearchPage");
+                Assert.Contains("label: Inserisci almeno 3 caratteri", device.TypeInto("Cerca", "li"));
+                Assert.Contains("label: Nessun contenuto trovato", device.TypeInto("Cerca", "zebra"));
 
-                    Constants.PAGE_SIZE = 2;
-                    device.TypeInto("Cerca", "lino");
-                    var results = ViewModel<SearchPageViewModel>().SearchResultList;
-                    Assert.Equal(new[] { "1001", "1003" }, results.SelectMany(r => new[] { r.UpImageID, r.DownImageID }).Where(id => id != null));
-                    // What 004's ContentSearchGridViewRenderer does when the last result shows,
-                    // then on a tap: the first item's GetPagedContent, SelectedSearchContent.
-                    _ = results.First().GetPagedContent();
-                    device.Settle();
-                    Assert.Equal(new[] { "1001", "1003", "1002" }, results.SelectMany(r => new[] { r.UpImageID, r.DownImageID }).Where(id => id != null));
-                    results.First().SelectedSearchContent.Execute("1002");
-                    device.On("MediaPlayerPage");
-                    Assert.Equal("Lino impara a nuotare", ViewModel<MediaPlayerPageViewModel>().TxtEpisodeTitle);
-                }
-            }
-            finally
-            {
-                Constants.PAGE_SIZE = pageSize;
+                device.SetStatic("EvriNia.ViewModels.Constants", "EvriNia", "PAGE_SIZE", 2);
+                device.TypeInto("Cerca", "lino");
+                var results = device.PageModel.SearchResultList;
+                Assert.Equal(new[] { "1001", "1003" }, (string[])Ids(results));
+                // What 004's ContentSearchGridViewRenderer does when the last result shows,
+                // then on a tap: the first item's GetPagedContent, SelectedSearchContent.
+                _ = results[0].GetPagedContent();
+                device.Settle();
+                Assert.Equal(new[] { "1001", "1003", "1002" }, (string[])Ids(results));
+                results[0].SelectedSearchContent.Execute("1002");
+                device.On("MediaPlayerPage");
+                Assert.Equal("Lino impara a nuotare", (string)device.PageModel.TxtEpisodeTitle);
             }
         }
 
@@ -324,12 +304,9 @@ namespace EvriNia.Tests
         static string Page(string idiom, string name) => name + (idiom == "phone" ? "MobilePage" : "Page");
 
         /// <summary>A fresh install past the disclaimer, identified by number and SMS code, on the home page.</summary>
-        VirtualDevice Identified(string idiom, out string account)
+        VirtualDevice Identified(string idiom, out string account, Action<VirtualDevice> beforeLaunch = null)
         {
-            // The tablet home opens the identification overlay once a process, and the tests
-            // launch the app many times in one process: each launch is a new process here.
-            typeof(EvriNia.Views.HomePrevPage).GetField("isWifiAuthShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            var device = AppSteps.Started(idiom);
+            var device = AppSteps.Started(idiom, null, beforeLaunch);
             device.PassDisclaimer(idiom);
             device.On(Page(idiom, "HomePrev"));
             account = device.Identify(api);
@@ -388,16 +365,18 @@ namespace EvriNia.Tests
 
         /// <summary>The ids of the home or category tiles, two a tile, in the grid's order.</summary>
         static int[] Tiles(VirtualDevice device)
-            => Grid(device).Cast<ContentTileViewModel>().SelectMany(t => new[] { t.UpID, t.DownID }).Where(id => id != "").Select(int.Parse).ToArray();
+            => Grid(device).SelectMany(t => new[] { (string)t.UpID, (string)t.DownID }).Where(id => id != "").Select(int.Parse).ToArray();
 
-        /// <summary>The view model of the page on top.</summary>
-        static T ViewModel<T>() => (T)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
+        /// <summary>The content ids of the search results, two a row.</summary>
+        static string[] Ids(dynamic results)
+            => ((IEnumerable)results).Cast<dynamic>().SelectMany(r => new[] { (string)r.UpImageID, (string)r.DownImageID }).Where(id => id != null).ToArray();
 
-        static IEnumerable Grid(VirtualDevice device)
+        /// <summary>The home or category grid's tiles (ContentTileViewModel, in the app's process).</summary>
+        static dynamic[] Grid(VirtualDevice device)
         {
             device.Show();
-            var tile = device.Elements.First(e => e.Element?.BindingContext is ContentTileViewModel).Element;
-            return (IEnumerable)tile.Parent.GetType().GetProperty("ItemsSource").GetValue(tile.Parent);
+            var tile = device.Elements.First(e => e.Element?.BindingContext?.GetType().Name == "ContentTileViewModel").Element;
+            return ((IEnumerable)tile.Parent.ItemsSource).Cast<dynamic>().ToArray();
         }
 
         /// <summary>
@@ -406,7 +385,7 @@ namespace EvriNia.Tests
         /// </summary>
         static void TapTile(VirtualDevice device, int id)
         {
-            Grid(device).Cast<ContentTileViewModel>().First().ContentTileSelected.Execute(id.ToString());
+            Grid(device).First().ContentTileSelected.Execute(id.ToString());
             device.Settle();
         }
     }
