@@ -66,5 +66,9 @@ namespace EvriNia.Tests
             device.Settle();
             return device.Show();
         }
+
+        /// <summary>The device's airplane mode (what the app's connectivity plugin sees), also before the app starts.</summary>
+        public static void Airplane(this VirtualDevice device, bool on)
+            => ((dynamic)device.TypeOf("Plugin.Connectivity.CrossConnectivity", "Plugins").GetProperty("Current").GetValue(null)).AirplaneMode = on;
     }
 }

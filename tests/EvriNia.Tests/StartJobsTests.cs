@@ -291,5 +291,22 @@ namespace EvriNia.Tests
         private string Welcome(string label) => (string)api.State.Labels()["LabelsPage"]["WelcomePageLabels"][label];
 
         private static string TelecomHost() => EvriNia.DAL.TelecomVASAPI.ConstantsTelecomVASAPI.myIp + ":" + EvriNia.DAL.TelecomVASAPI.ConstantsTelecomVASAPI.myPort;
+
+        // J34
+        [Fact]
+        public void OfflineTheSplashWaitsForTheNetworkAndThenGoesOn()
+        {
+            using (var device = new VirtualDevice("tablet"))
+            {
+                device.Airplane(true);
+                device.Launch();
+                Assert.Contains("label: Sei offline!", device.On("ExtendedSplashPage"));
+
+                device.Airplane(false);
+
+                // The splash tries again every 5 seconds.
+                device.On("DisclaimerPage");
+            }
+        }
     }
 }

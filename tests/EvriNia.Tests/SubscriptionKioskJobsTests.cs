@@ -306,7 +306,7 @@ namespace EvriNia.Tests
             using (var device = new VirtualDevice(idiom, data))
             {
                 // The device is in airplane mode when the app starts again.
-                ((dynamic)device.TypeOf("Plugin.Connectivity.CrossConnectivity", "Plugins").GetProperty("Current").GetValue(null)).AirplaneMode = true;
+                device.Airplane(true);
                 device.Launch();
                 Assert.Contains("label: Sei offline!", device.On(Page("ExtendedSplash", idiom)));
                 device.TapOn("DISABILITA SICUREZZA");
