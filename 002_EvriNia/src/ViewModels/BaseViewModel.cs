@@ -84,6 +84,19 @@ namespace EvriNia.ViewModels
         public virtual void OnNavigatedTo(NavigationParameters parameters)
         { }
 
+        /// <summary>
+        /// The parent area's door from the given page: the PIN login when the account has a PIN,
+        /// otherwise the PIN's creation. Gives the page id of the door, for the change-page event.
+        /// </summary>
+        protected string NavigateToParentDoor(string previousPage)
+        {
+            NavigateToPage(AppContext.Haspin ? Constants.LOGIN_PAGE : Constants.PINREGISTRATION_PAGE, new NavigationParameters
+            {
+                { Constants.PREVIOUSPAGE, previousPage }
+            });
+            return AppContext.Haspin ? Constants.LOGIN : Constants.PINREGISTER;
+        }
+
         public void NavigateToPage(string page, NavigationParameters parameter = null)
         {
             _navigationService.Navigate(page, parameter);

@@ -158,22 +158,7 @@ namespace EvriNia.ViewModels
             if (!eventFired)
             {
                 eventFired = true;
-                if (AppContext.Haspin)
-                {
-                    NavigateToPage(Constants.LOGIN_PAGE, new NavigationParameters
-                    {
-                        { Constants.PREVIOUSPAGE, Constants.SLEEP_PAGE }
-                    });
-                    SendChangePage(Constants.LOGIN);
-                }
-                else
-                {
-                    NavigateToPage(Constants.PINREGISTRATION_PAGE, new NavigationParameters
-                    {
-                        { Constants.PREVIOUSPAGE, Constants.SLEEP_PAGE }
-                    });
-                    SendChangePage(Constants.PINREGISTER);
-                }
+                SendChangePage(NavigateToParentDoor(Constants.SLEEP_PAGE));
             }
         }
 

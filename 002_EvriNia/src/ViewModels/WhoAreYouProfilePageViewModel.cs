@@ -183,22 +183,7 @@ namespace EvriNia.ViewModels
             if (!EventFired)
             {
                 EventFired = true;
-                if (AppContext.Haspin)
-                {
-                    NavigateToPage(Constants.LOGIN_PAGE, new NavigationParameters
-                    {
-                        { Constants.PREVIOUSPAGE, Constants.WHOAREYOUPROFILE_PAGE }
-                    });
-                    SendChangePage(Constants.LOGIN);
-                }
-                else
-                {
-                    NavigateToPage(Constants.PINREGISTRATION_PAGE, new NavigationParameters
-                    {
-                        { Constants.PREVIOUSPAGE, Constants.WHOAREYOUPROFILE_PAGE }
-                    });
-                    SendChangePage(Constants.PINREGISTER);
-                }
+                SendChangePage(NavigateToParentDoor(Constants.WHOAREYOUPROFILE_PAGE));
             }
         }
 
