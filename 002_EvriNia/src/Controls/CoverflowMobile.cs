@@ -1,31 +1,10 @@
-using System.Collections;
-using Xamarin.Forms;
-
 namespace EvriNia.Controls
 {
     /// <summary>
-    /// Vertical cover flow of the episode images (phone); SelectedItem is the index of the page shown.
+    /// Vertical cover flow of the episode images (phone): the tablet cover flow's items and selected
+    /// page, drawn by its own renderer.
     /// </summary>
-    public class CoverflowMobile : View
+    public class CoverflowMobile : Coverflow
     {
-        public static readonly BindableProperty ItemsSourceProperty =
-            BindableProperty.Create("ItemsSource", typeof(IEnumerable), typeof(CoverflowMobile), null,
-            BindingMode.OneWay);
-
-        public static readonly BindableProperty SelectedItemProperty =
-            BindableProperty.Create("SelectedItem", typeof(int), typeof(CoverflowMobile), 0,
-            BindingMode.OneWay);
-
-        public IEnumerable ItemsSource
-        {
-            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
-            set { SetValue(ItemsSourceProperty, value); }
-        }
-
-        public int SelectedItem
-        {
-            get { return (int)GetValue(SelectedItemProperty); }
-            set { SetValue(SelectedItemProperty, value); }
-        }
     }
 }
