@@ -688,6 +688,23 @@ namespace Android.App
         Type FindType(string javaName)
             => javaName == null ? null : PackageTypes().FirstOrDefault(t => JavaName(t) == javaName);
 
+        /// <summary>
+        /// The package's resources as its R class (the Resource class of the launcher activity's
+        /// assembly) numbers them: id to type ("layout", "drawable", "id", ...) and name, and back.
+        /// </summary>
+        internal IReadOnlyDictionary<int, (string Type, string Name)> ResourceTable
+            => resourceTable ?? (resourceTable = FindType(launcherActivity).Assembly.GetTypes()
+                .Where(t => t.Name == "Resource" && t.DeclaringType == null)
+                .SelectMany(r => r.GetNestedTypes()).SelectMany(kind => kind.GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.IsLiteral && f.FieldType == typeof(int)).Select(f => ((int)f.GetRawConstantValue(), (kind.Name.ToLowerInvariant(), f.Name))))
+                .GroupBy(e => e.Item1).ToDictionary(g => g.Key, g => g.First().Item2));
+
+        IReadOnlyDictionary<int, (string Type, string Name)> resourceTable;
+
+        /// <summary>A resource's file as the package ships it: Resources/type/name.xml.</summary>
+        internal string ResourceFile(int id)
+            => ResourceTable.TryGetValue(id, out var entry) ? Path.Combine(packageFolder, "Resources", entry.Type, entry.Name + ".xml") : null;
+
         IEnumerable<Type> PackageTypes()
             => Directory.GetFiles(packageFolder, "*.dll").Where(ReferencesAndroid).SelectMany(file => Assembly.Load(AssemblyName.GetAssemblyName(file)).GetTypes());
 

@@ -504,6 +504,18 @@ namespace Android.Content.Res
 
         public Configuration Configuration { get; private set; }
 
+        /// <summary>The name the package gives a resource; null for one it doesn't have (the system's).</summary>
+        public string GetResourceEntryName(int resid)
+            => Android.App.ActivityThread.Current.ResourceTable.TryGetValue(resid, out var entry) ? entry.Name : null;
+
+        public int GetIdentifier(string name, string defType, string defPackage)
+            => Android.App.ActivityThread.Current.ResourceTable.FirstOrDefault(e => e.Value == (defType, name)).Key;
+
+        public class NotFoundException : Android.Util.AndroidException
+        {
+            public NotFoundException(string name) : base(name) { }
+        }
+
         public void UpdateConfiguration(Configuration config, DisplayMetrics metrics)
         {
             Configuration = config;

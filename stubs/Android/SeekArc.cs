@@ -1,5 +1,6 @@
 // Stand-in for the SeekArc Android control (SeekArc.Droid; not served): a circular seek bar. Plain: it
-// draws nothing; setting its progress tells the ProgressChanged handlers, as the control does.
+// draws nothing; its progress changes when the app sets it or a finger drags the arc, and either way the
+// ProgressChanged handlers are told (from the user or not), as the control tells them.
 using System;
 using Android.Content;
 
@@ -7,9 +8,14 @@ namespace SeekArc.Droid
 {
     public class SeekArcProgressChangedEventArgs : EventArgs
     {
-        public SeekArcProgressChangedEventArgs(int progress) { Progress = progress; }
+        public SeekArcProgressChangedEventArgs(int progress, bool fromUser)
+        {
+            Progress = progress;
+            FromUser = fromUser;
+        }
 
         public int Progress { get; }
+        public bool FromUser { get; }
     }
 
     public class SeekArc : Android.Views.View
@@ -29,11 +35,16 @@ namespace SeekArc.Droid
         public int Progress
         {
             get => progress;
-            set
-            {
-                progress = Math.Max(0, Math.Min(Max, value));
-                ProgressChanged?.Invoke(this, new SeekArcProgressChangedEventArgs(progress));
-            }
+            set => Change(value, false);
+        }
+
+        /// <summary>A finger drags the arc to this progress.</summary>
+        public void DragTo(int value) => Change(value, true);
+
+        void Change(int value, bool fromUser)
+        {
+            progress = Math.Max(0, Math.Min(Max, value));
+            ProgressChanged?.Invoke(this, new SeekArcProgressChangedEventArgs(progress, fromUser));
         }
     }
 }

@@ -1,9 +1,11 @@
 // Stand-in for the Android Support library's bindings (not served): Android.Support.V7.Widget (RecyclerView,
 // its adapter, view holder, decorations, scroll listener and LinearLayoutManager), Android.Support.V4.View
 // (ViewPager's page listeners and transformer, PagerAdapter), Android.Support.V4.Content (ContextCompat)
-// and Android.Support.Design.Widget (TextInputLayout). Plain: nothing is laid out or drawn, so a list has
-// no visible item and a pager shows no page; what the app sets (adapter, layout manager, listeners,
-// current item, hint) is kept.
+// and Android.Support.Design.Widget (TextInputLayout). Plain: nothing is drawn and the screen has no size,
+// so a layout pass (posted to the main thread, as Android lays out on its next frame) shows every item: a
+// list binds a view holder for each of its adapter's items, a pager instantiates its pages within the
+// offscreen limit and transforms them; what the app sets (adapter, layout manager, listeners, current
+// item, hint) is kept.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -22,8 +24,10 @@ namespace Android.Support.V7.Widget
 
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
+        readonly List<ViewHolder> holders = new List<ViewHolder>();
         LayoutManager layout;
         Adapter adapter;
+        bool layoutPosted;
 
         public RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
@@ -45,7 +49,13 @@ namespace Android.Support.V7.Widget
 
         public LayoutManager GetLayoutManager() => layout;
 
-        public void SetAdapter(Adapter adapter) { this.adapter = adapter; }
+        public void SetAdapter(Adapter adapter)
+        {
+            this.adapter = adapter;
+            adapter.RecyclerView = this;
+            holders.Clear();
+            RequestItemsLayout();
+        }
 
         public Adapter GetAdapter() => adapter;
 
@@ -55,13 +65,68 @@ namespace Android.Support.V7.Widget
 
         public void AddItemDecoration(ItemDecoration decor) { decorations.Add(decor); }
 
-        /// <summary>Nothing is laid out, so nothing is scrolled.</summary>
+        /// <summary>Nothing is drawn, so nothing is scrolled off the screen.</summary>
         public int ComputeVerticalScrollOffset() => 0;
 
         public int ComputeHorizontalScrollOffset() => 0;
 
+        /// <summary>
+        /// A finger's scroll to that item: the scroll listeners are told how far, along the layout
+        /// manager's orientation.
+        /// </summary>
+        public void SmoothScrollToPosition(int position)
+        {
+            var distance = Math.Max(1, position) * 100;
+            var horizontal = (layout as LinearLayoutManager)?.Orientation == LinearLayoutManager.Horizontal;
+            foreach (var listener in scrollListeners.ToArray())
+                listener.OnScrolled(this, horizontal ? distance : 0, horizontal ? 0 : distance);
+        }
+
+        void RequestItemsLayout()
+        {
+            if (layoutPosted)
+                return;
+            layoutPosted = true;
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(LayOutItems);
+        }
+
+        /// <summary>
+        /// Every item shows: each position has a holder of its view type (one is created when it
+        /// has none of that type) bound to it. A change in the items shown is told to the scroll
+        /// listeners as a scroll of (0, 0), as Android does after a layout.
+        /// </summary>
+        void LayOutItems()
+        {
+            layoutPosted = false;
+            var before = holders.Count;
+            var count = adapter.ItemCount;
+            holders.RemoveRange(Math.Min(count, holders.Count), Math.Max(0, holders.Count - count));
+            for (var position = 0; position < count; position++)
+            {
+                var type = adapter.GetItemViewType(position);
+                if (position == holders.Count || holders[position].ItemViewType != type)
+                {
+                    var holder = adapter.OnCreateViewHolder(this, type);
+                    holder.ItemViewType = type;
+                    if (position == holders.Count)
+                        holders.Add(holder);
+                    else
+                        holders[position] = holder;
+                }
+                adapter.OnBindViewHolder(holders[position], position);
+            }
+            RemoveAllViews();
+            foreach (var holder in holders)
+                AddView(holder.ItemView);
+            if (count != before)
+                foreach (var listener in scrollListeners.ToArray())
+                    listener.OnScrolled(this, 0, 0);
+        }
+
         public abstract class Adapter : Java.Lang.Object
         {
+            internal RecyclerView RecyclerView { get; set; }
+
             public abstract int ItemCount { get; }
 
             public virtual int GetItemViewType(int position) => 0;
@@ -70,7 +135,7 @@ namespace Android.Support.V7.Widget
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
 
-            public void NotifyDataSetChanged() { }
+            public void NotifyDataSetChanged() { RecyclerView?.RequestItemsLayout(); }
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -78,6 +143,8 @@ namespace Android.Support.V7.Widget
             protected ViewHolder(View itemView) { ItemView = itemView; }
 
             public View ItemView { get; }
+
+            public int ItemViewType { get; internal set; }
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
@@ -117,8 +184,8 @@ namespace Android.Support.V7.Widget
 
         public bool SmoothScrollbarEnabled { get; set; } = true;
 
-        /// <summary>No item is laid out on this device.</summary>
-        public int FindFirstVisibleItemPosition() => RecyclerView.NoPosition;
+        /// <summary>Every item shows, from the first.</summary>
+        public int FindFirstVisibleItemPosition() => RecyclerView.ChildCount > 0 ? 0 : RecyclerView.NoPosition;
     }
 }
 
@@ -127,18 +194,84 @@ namespace Android.Support.V4.View
     public partial class ViewPager
     {
         readonly List<IOnPageChangeListener> pageChangeListeners = new List<IOnPageChangeListener>();
+        readonly SortedDictionary<int, Java.Lang.Object> pages = new SortedDictionary<int, Java.Lang.Object>();
+        PagerAdapter adapter;
+        int offscreenPageLimit = 1, currentItem;
+        bool populatePosted;
 
         public ViewPager(Context context, IAttributeSet attrs) : base(context) { }
 
-        public PagerAdapter Adapter { get; set; }
+        /// <summary>A new adapter's pages replace the old one's at the next layout.</summary>
+        public PagerAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                foreach (var page in pages)
+                    adapter.DestroyItem(this, page.Key, page.Value);
+                pages.Clear();
+                adapter = value;
+                RequestPopulate();
+            }
+        }
 
-        public int OffscreenPageLimit { get; set; } = 1;
+        public int OffscreenPageLimit
+        {
+            get => offscreenPageLimit;
+            set { offscreenPageLimit = Math.Max(1, value); RequestPopulate(); }
+        }
 
         public IPageTransformer PageTransformer { get; private set; }
 
-        public int CurrentItem { get; set; }
+        public int CurrentItem
+        {
+            get => currentItem;
+            set => SetCurrentItem(value, true);
+        }
 
-        public void SetCurrentItem(int item, bool smoothScroll) { CurrentItem = item; }
+        /// <summary>The page is selected (the page listeners are told) and the pages around it shown.</summary>
+        public void SetCurrentItem(int item, bool smoothScroll)
+        {
+            item = Math.Max(0, Math.Min(item, (adapter?.Count ?? 1) - 1));
+            if (item == currentItem)
+                return;
+            currentItem = item;
+            foreach (var listener in pageChangeListeners.ToArray())
+                listener.OnPageSelected(item);
+            RequestPopulate();
+        }
+
+        void RequestPopulate()
+        {
+            if (populatePosted || adapter == null)
+                return;
+            populatePosted = true;
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(Populate);
+        }
+
+        /// <summary>
+        /// The pages within the offscreen limit of the current one are instantiated (the others
+        /// destroyed), and the transformer places each by its distance from the current page.
+        /// </summary>
+        void Populate()
+        {
+            populatePosted = false;
+            for (var position = 0; position < adapter.Count; position++)
+            {
+                var near = Math.Abs(position - currentItem) <= offscreenPageLimit;
+                if (near && !pages.ContainsKey(position))
+                    pages[position] = adapter.InstantiateItem(this, position);
+                else if (!near && pages.Remove(position, out var page))
+                    adapter.DestroyItem(this, position, page);
+            }
+            for (var i = 0; PageTransformer != null && i < ChildCount; i++)
+            {
+                var view = GetChildAt(i);
+                foreach (var page in pages)
+                    if (adapter.IsViewFromObject(view, page.Value))
+                        PageTransformer.TransformPage(view, page.Key - currentItem);
+            }
+        }
 
         public void SetPageTransformer(bool reverseDrawingOrder, IPageTransformer transformer) { PageTransformer = transformer; }
 

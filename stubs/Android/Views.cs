@@ -92,6 +92,8 @@ namespace Android.Views
         public void ScrollTo(int x, int y) { ScrollY = y; }
         public void RequestLayout() { }
 
+        public bool HasOnClickListeners => Click != null;
+
         public bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
@@ -163,6 +165,12 @@ namespace Android.Widget
     public partial class ImageView : Android.Views.View
     {
         public ImageView(Context context) : base(context) { }
+
+        /// <summary>
+        /// The stand-in's record of the picture the app last gave the view (a URL, a file, a
+        /// resource's name, "(bitmap)"), which the device names since it draws nothing.
+        /// </summary>
+        public string Picture { get; set; }
     }
 }
 

@@ -1,10 +1,11 @@
 // Stand-in for the Android platform (Mono.Android): the rest of Android.Views, Android.Widget,
 // Android.Text, Android.Util and Android.Content.Res that the Android head's renderers, adapters and cover
 // flow use. Plain: a view draws nothing and has no size; it keeps what is set on it (text, tag,
-// visibility, transforms, padding, background), a view group keeps its children, and a layout inflates to
-// an empty frame (the package ships no layout files).
+// visibility, transforms, padding, background, picture), a view group keeps its children, and a layout
+// inflates from the XML file the package ships for it (Resources/type/name.xml) to its views and ids.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -190,6 +191,7 @@ namespace Android.Views
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         protected virtual void OnFinishInflate() { }
+        internal void FinishInflate() => OnFinishInflate();
         protected virtual void OnDraw(Canvas canvas) { }
         protected virtual void DispatchDraw(Canvas canvas) { }
     }
@@ -239,9 +241,14 @@ namespace Android.Views
         }
     }
 
-    /// <summary>Inflates a layout to an empty frame: the package ships no layout files.</summary>
+    /// <summary>
+    /// Inflates a layout from its XML file in the package: each element is a view of its class
+    /// (android.widget's or android.view's by the short name, else the full name), with the id its
+    /// android:id names, holding its child elements' views.
+    /// </summary>
     public class LayoutInflater : Java.Lang.Object
     {
+        static readonly System.Xml.Linq.XNamespace android = "http://schemas.android.com/apk/res/android";
         readonly Context context;
 
         LayoutInflater(Context context) { this.context = context; }
@@ -252,11 +259,38 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = new Android.Widget.FrameLayout(context);
+            var file = Android.App.ActivityThread.Current.ResourceFile(resource);
+            if (file == null || !System.IO.File.Exists(file))
+                throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + resource.ToString("x"));
+            var view = Create(System.Xml.Linq.XDocument.Load(file).Root);
             if (attachToRoot)
                 root.AddView(view);
             return view;
         }
+
+        View Create(System.Xml.Linq.XElement element)
+        {
+            var name = element.Name.LocalName;
+            var type = name.Contains('.')
+                ? System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(View).Assembly).Assemblies.Select(a => a.GetType(name)).FirstOrDefault(t => t != null)
+                : typeof(View).Assembly.GetType("Android.Widget." + name) ?? typeof(View).Assembly.GetType("Android.Views." + name);
+            if (type == null)
+                throw new InflateException("Error inflating class " + name);
+            var withAttributes = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
+            var view = (View)(withAttributes != null ? withAttributes.Invoke(new object[] { context, null }) : Activator.CreateInstance(type, context));
+            var id = ((string)element.Attribute(android + "id"))?.Split('/').Last();
+            if (id != null)
+                view.Id = context.Resources.GetIdentifier(id, "id", null);
+            foreach (var child in element.Elements())
+                ((ViewGroup)view).AddView(Create(child));
+            view.FinishInflate();
+            return view;
+        }
+    }
+
+    public class InflateException : Exception
+    {
+        public InflateException(string message) : base(message) { }
     }
 
     public interface ISurfaceHolderCallback : IJavaObject
@@ -377,9 +411,17 @@ namespace Android.Widget
     {
         public Drawable Drawable { get; private set; }
 
-        public void SetImageResource(int resId) { Drawable = new Drawable(); }
+        public void SetImageResource(int resId)
+        {
+            Drawable = new Drawable();
+            Picture = Context.Resources.GetResourceEntryName(resId);
+        }
 
-        public void SetImageBitmap(Bitmap bm) { Drawable = new BitmapDrawable { Bitmap = bm }; }
+        public void SetImageBitmap(Bitmap bm)
+        {
+            Drawable = new BitmapDrawable { Bitmap = bm };
+            Picture = "(bitmap)";
+        }
     }
 
     /// <summary>A seek bar; a user's drag (none on this device) would raise ProgressChanged.</summary>

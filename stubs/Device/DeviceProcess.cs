@@ -3,7 +3,8 @@
 // Assets/) with a data folder of its own, starts the app's process and launches its launcher activity as
 // the home screen's launcher does, runs the app's
 // main thread (the main looper), and shows the screen as text: the pages on top, any dialog, and the
-// visible elements numbered in order, which the commands then act on as a finger would.
+// visible elements numbered in order (under a control drawn by its renderer, the native views the
+// renderer made), which the commands then act on as a finger would.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +20,9 @@ using Android.OS;
 using Android.Util;
 using Android.Views;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Application = Xamarin.Forms.Application;
+using AView = Android.Views.View;
 using Button = Xamarin.Forms.Button;
 using Switch = Xamarin.Forms.Switch;
 using View = Xamarin.Forms.View;
@@ -125,7 +128,8 @@ namespace AndroidStandIn
 
         /// <summary>
         /// Runs a command line as the device program reads it, and returns what the device then
-        /// shows. Commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, airplane on|off.
+        /// shows. Commands: tap N, type N TEXT, scroll N, drag N VALUE, back, pause, resume, wait SECONDS,
+        /// show, airplane on|off, push TITLE|TEXT|key=value|...
         /// </summary>
         public string Run(string line)
         {
@@ -133,13 +137,16 @@ namespace AndroidStandIn
             if (words.Length == 0)
                 return "";
             int number = 0;
-            if ((words[0] == "tap" || words[0] == "type") && (words.Length < 2 || !int.TryParse(words[1], out number)))
+            if ((words[0] == "tap" || words[0] == "type" || words[0] == "scroll" || words[0] == "drag") && (words.Length < 2 || !int.TryParse(words[1], out number)))
                 return "which number?\n";
             string said;
             switch (words[0])
             {
                 case "tap": said = Tap(number); break;
                 case "type": said = Type(number, words.Length > 2 ? words[2] : ""); break;
+                case "scroll": said = Scroll(number); break;
+                case "drag": said = Drag(number, words.Length > 2 && int.TryParse(words[2], out var value) ? value : (int?)null); break;
+                case "push": said = Push(line.Trim().Substring(4).Trim()); break;
                 case "back": said = Back(); break;
                 case "pause": said = Pause(); break;
                 case "resume": said = Resume(); break;
@@ -152,7 +159,7 @@ namespace AndroidStandIn
                     Plugin.Connectivity.CrossConnectivity.Current.AirplaneMode = words.Length > 1 && words[1] == "on";
                     said = "airplane mode " + (Plugin.Connectivity.CrossConnectivity.Current.AirplaneMode ? "on" : "off");
                     break;
-                default: return "commands: tap N, type N TEXT, back, pause, resume, wait SECONDS, show, airplane on|off, quit\n";
+                default: return "commands: tap N, type N TEXT, scroll N, drag N VALUE, back, pause, resume, wait SECONDS, show, airplane on|off, push TITLE|TEXT|key=value|..., quit\n";
             }
             if (words[0] != "wait" && words[0] != "show")
                 Settle();
@@ -179,6 +186,38 @@ namespace AndroidStandIn
                 return "no text field " + number;
             element.Type(text);
             return null;
+        }
+
+        /// <summary>A finger scrolls the native list holding the element to its end.</summary>
+        public string Scroll(int number)
+        {
+            var view = Find(number)?.Native;
+            while (view != null && !(view is Android.Support.V7.Widget.RecyclerView))
+                view = view.Parent as AView;
+            if (!(view is Android.Support.V7.Widget.RecyclerView list))
+                return "nothing to scroll";
+            list.SmoothScrollToPosition(list.ChildCount - 1);
+            return null;
+        }
+
+        /// <summary>A finger drags the element (a native arc) to the value.</summary>
+        public string Drag(int number, int? value)
+        {
+            if (!(Find(number)?.Native is SeekArc.Droid.SeekArc arc))
+                return "nothing to drag";
+            if (value == null)
+                return "to which value?";
+            arc.DragTo(value.Value);
+            return null;
+        }
+
+        /// <summary>A push message (title|text|key=value|...) as the push service hands it to the app.</summary>
+        public string Push(string message)
+        {
+            var parts = message.Split('|');
+            Microsoft.AppCenter.Push.Push.Deliver(parts[0], parts.Length > 1 ? parts[1] : "",
+                parts.Skip(2).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : ""));
+            return "push message delivered";
         }
 
         /// <summary>The back key, pressed and released.</summary>
@@ -312,6 +351,12 @@ namespace AndroidStandIn
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
+            if (element is VisualElement drawn && Platform.GetRenderer(drawn) is IVisualElementRenderer renderer)
+            {
+                text.AppendLine(indent + "[" + element.GetType().Name + "]");
+                WalkNative(renderer.View, text, indent + "  ");
+                return;
+            }
             switch (element)
             {
                 case Label label:
@@ -363,6 +408,33 @@ namespace AndroidStandIn
             }
             foreach (var child in children)
                 Walk(child, text, indent, inItem);
+        }
+
+        /// <summary>
+        /// The native views a renderer made, as a UI dump gives them: each that shows something
+        /// (its id's name, its text, picture or progress) or takes a tap (a click listener), and
+        /// a list's or a pager's children as its items.
+        /// </summary>
+        void WalkNative(AView view, StringBuilder text, string indent)
+        {
+            if (view.Visibility != ViewStates.Visible)
+                return;
+            var id = view.Id == 0 ? null : view.Context.Resources.GetResourceEntryName(view.Id);
+            var said = view is SeekArc.Droid.SeekArc arc ? arc.Progress + " of " + arc.Max
+                : view is Android.Widget.TextView label ? label.Text : (view as Android.Widget.ImageView)?.Picture;
+            var kind = view is SeekArc.Droid.SeekArc ? "arc" : view is Android.Widget.Button ? "button" : view is Android.Widget.TextView ? "text"
+                : view is Android.Widget.ImageView ? "image" : "view";
+            if (!string.IsNullOrEmpty(said) || view.HasOnClickListeners || kind == "arc")
+                Add(text, indent, kind, string.Join(" ", new[] { id == null ? null : "#" + id, said }.Where(w => !string.IsNullOrEmpty(w))), null, view.HasOnClickListeners ? () => view.PerformClick() : (Action)null, native: view);
+            if (!(view is ViewGroup group))
+                return;
+            var items = group is Android.Support.V7.Widget.RecyclerView || group is Android.Support.V4.View.ViewPager;
+            for (var i = 0; i < group.ChildCount; i++)
+            {
+                if (items)
+                    text.AppendLine(indent + "   item " + (i + 1));
+                WalkNative(group.GetChildAt(i), text, indent + (items ? "  " : ""));
+            }
         }
 
         static bool ItemsOf(Element element, out IEnumerable items, out DataTemplate template)
@@ -502,9 +574,9 @@ namespace AndroidStandIn
             ((IElementController)element).SetValueFromRenderer(key, true);
         }
 
-        void Add(StringBuilder text, string indent, string kind, string words, Element element, Action tap, Action<string> type = null)
+        void Add(StringBuilder text, string indent, string kind, string words, Element element, Action tap, Action<string> type = null, AView native = null)
         {
-            var mark = tap != null && type == null && kind != "button" && kind != "switch" && kind != "checkbox" ? "  (tap)" : "";
+            var mark = tap != null && type == null && (native != null || kind != "button" && kind != "switch" && kind != "checkbox") ? "  (tap)" : "";
             if (element is VisualElement visual && !visual.IsEnabled)
                 mark = "  (disabled)";
             if (element != null && Thread.Dialogs.Count > 0)
@@ -513,7 +585,7 @@ namespace AndroidStandIn
                 text.AppendLine(indent + " . " + kind + ": " + words);
                 return;
             }
-            shown.Add(new Shown(shown.Count + 1, kind, words, element, tap, type));
+            shown.Add(new Shown(shown.Count + 1, kind, words, element, tap, type) { Native = native });
             text.AppendLine(indent + (shown.Count).ToString().PadLeft(2) + " " + kind + ": " + words + mark);
         }
 
@@ -560,6 +632,8 @@ namespace AndroidStandIn
             public Element Element { get; }
             public Action Tap { get; }
             public Action<string> Type { get; }
+            /// <summary>The native view, for one a renderer made.</summary>
+            public AView Native { get; init; }
         }
     }
 }

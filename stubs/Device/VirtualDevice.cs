@@ -41,7 +41,7 @@ namespace AndroidStandIn
             {
                 var elements = new List<Shown>();
                 foreach (var e in device.Elements)
-                    elements.Add(new Shown(e.Number, e.Kind, e.Words, e.Element, e.Tap, e.Type));
+                    elements.Add(new Shown(e.Number, e.Kind, e.Words, e.Element, e.Tap, e.Type) { Native = e.Native });
                 return elements;
             }
         }
@@ -114,6 +114,8 @@ namespace AndroidStandIn
             public dynamic Element { get; }
             public Action Tap { get; }
             public Action<string> Type { get; }
+            /// <summary>The native view a renderer made (a type of the app's process), if it is one.</summary>
+            public dynamic Native { get; init; }
         }
 
         /// <summary>

@@ -33,6 +33,18 @@ namespace EvriNia.Tests
         public static string TapOn(this VirtualDevice device, string words, string kind = null)
             => device.Run("tap " + device.Element(words, kind).Number);
 
+        /// <summary>
+        /// Taps the native view a renderer tagged with this content or profile id (the tile's
+        /// button or picture), so that the renderer's own click handler runs.
+        /// </summary>
+        public static string TapTagged(this VirtualDevice device, string id)
+        {
+            device.Show();
+            var found = device.Elements.FirstOrDefault(e => e.Tap != null && e.Native != null && ((string)e.Native.Tag?.ToString() ?? "").Split(',')[0] == id);
+            Assert.True(found != null, "no view tagged " + id + " on the screen:\n" + device.Show());
+            return device.Run("tap " + found.Number);
+        }
+
         /// <summary>Types into the field showing these words (its text or placeholder).</summary>
         public static string TypeInto(this VirtualDevice device, string words, string text)
             => device.Run("type " + device.Element(words, "entry").Number + " " + text);

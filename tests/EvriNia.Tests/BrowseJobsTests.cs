@@ -38,13 +38,10 @@ namespace EvriNia.Tests
             {
                 Assert.Equal(api.State.Seed.Home.Take(6), Tiles(device));
 
-                // What 004's GridViewScrollListener does when the last tile shows: the first
-                // item's GetPagedContent.
-                _ = Grid(device).First().GetPagedContent();
-                device.Settle();
+                // Scrolled to its end, the grid's scroll listener asks for the next page.
+                device.Run("scroll " + device.Element("#Tap_upBTN").Number);
                 Assert.Equal(api.State.Seed.Home, Tiles(device));
-                _ = Grid(device).First().GetPagedContent();
-                device.Settle();
+                device.Run("scroll " + device.Element("#Tap_upBTN").Number);
                 Assert.Equal(api.State.Seed.Home, Tiles(device));
 
                 TapTile(device, 1202);
@@ -78,22 +75,19 @@ namespace EvriNia.Tests
                 TapTile(device, 101);
                 var series = device.On("ContentDetailPage");
                 Assert.Contains("label: Lino il lupacchiotto", series);
-                Assert.Contains("item: Lino e il bosco nuovo", series);
-                Assert.Contains("item: Lino e la festa d'autunno", series);
-                Assert.Contains("item: FirstImageID 1011, SecondImageID 1101", series);
+                Assert.Contains("text: #EpisodeTextView Lino e il bosco nuovo", series);
+                Assert.Contains("/media/lino-3.jpg", series);
+                Assert.Contains("/media/stella-1.jpg", series);
 
-                // What 004's cover flow adapters do on a tap: the first item's command with the
-                // tapped item's id.
-                var page = device.PageModel;
-                page.RecommendedList[0].ContentTileSelected.Execute("1011");
+                device.TapTagged("1011");
                 device.On("InAppSubscriptionPage");
                 device.TapOn("close.png");
                 device.On("ContentDetailPage");
-                page.Imagelist[0].ContentCoverflowSelected.Execute("1002");
+                device.TapTagged("1002");
                 device.On("InAppSubscriptionPage");
                 device.TapOn("close.png");
                 device.On("ContentDetailPage");
-                page.Imagelist[0].ContentCoverflowSelected.Execute("1001");
+                device.TapTagged("1001");
                 device.On("MediaPlayerPage");
             }
         }
@@ -105,13 +99,12 @@ namespace EvriNia.Tests
             {
                 TapTile(device, 101);
                 device.On("ContentDetailPage");
-                var page = device.PageModel;
-                page.RecommendedList[0].ContentTileSelected.Execute("1011");
+                device.TapTagged("1011");
                 device.On("MediaPlayerPage");
                 Assert.Equal("Stella va sulla Luna", (string)device.PageModel.TxtEpisodeTitle);
                 device.Back();
                 device.On("ContentDetailPage");
-                page.Imagelist[0].ContentCoverflowSelected.Execute("1002");
+                device.TapTagged("1002");
                 var player = device.On("MediaPlayerPage");
                 Assert.Equal("Lino impara a nuotare", (string)device.PageModel.TxtEpisodeTitle);
                 Assert.DoesNotContain("[SubscriptionPage]", player);
@@ -162,7 +155,7 @@ namespace EvriNia.Tests
                 var profile = Choose(device, "tablet", account);
                 TapTile(device, 101);
                 device.On("ContentDetailPage");
-                device.PageModel.Imagelist[0].ContentCoverflowSelected.Execute("1001");
+                device.TapTagged("1001");
                 device.On("MediaPlayerPage");
 
                 // The renderer's bookmark at the close of a 3-minute video: positions in ms, kept
@@ -246,14 +239,10 @@ namespace EvriNia.Tests
 
                 device.SetStatic("EvriNia.ViewModels.Constants", "EvriNia", "PAGE_SIZE", 2);
                 device.TypeInto("Cerca", "lino");
-                var results = device.PageModel.SearchResultList;
-                Assert.Equal(new[] { "1001", "1003" }, (string[])Ids(results));
-                // What 004's ContentSearchGridViewRenderer does when the last result shows,
-                // then on a tap: the first item's GetPagedContent, SelectedSearchContent.
-                _ = results[0].GetPagedContent();
-                device.Settle();
-                Assert.Equal(new[] { "1001", "1003", "1002" }, (string[])Ids(results));
-                results[0].SelectedSearchContent.Execute("1002");
+                Assert.Equal(new[] { "1001", "1003" }, Tagged(device, "#btn"));
+                device.Run("scroll " + device.Element("#btnUpImageTile").Number);
+                Assert.Equal(new[] { "1001", "1003", "1002" }, Tagged(device, "#btn"));
+                device.TapTagged("1002");
                 device.On("MediaPlayerPage");
                 Assert.Equal("Lino impara a nuotare", (string)device.PageModel.TxtEpisodeTitle);
             }
@@ -364,29 +353,16 @@ namespace EvriNia.Tests
                 }));
 
         /// <summary>The ids of the home or category tiles, two a tile, in the grid's order.</summary>
-        static int[] Tiles(VirtualDevice device)
-            => Grid(device).SelectMany(t => new[] { (string)t.UpID, (string)t.DownID }).Where(id => id != "").Select(int.Parse).ToArray();
+        static int[] Tiles(VirtualDevice device) => Tagged(device, "#Tap_").Select(int.Parse).ToArray();
 
-        /// <summary>The content ids of the search results, two a row.</summary>
-        static string[] Ids(dynamic results)
-            => ((IEnumerable)results).Cast<dynamic>().SelectMany(r => new[] { (string)r.UpImageID, (string)r.DownImageID }).Where(id => id != null).ToArray();
-
-        /// <summary>The home or category grid's tiles (ContentTileViewModel, in the app's process).</summary>
-        static dynamic[] Grid(VirtualDevice device)
+        /// <summary>The ids the renderer tagged the tiles' tap buttons with (those whose id names start so), in order.</summary>
+        static string[] Tagged(VirtualDevice device, string views)
         {
             device.Show();
-            var tile = device.Elements.First(e => e.Element?.BindingContext?.GetType().Name == "ContentTileViewModel").Element;
-            return ((IEnumerable)tile.Parent.ItemsSource).Cast<dynamic>().ToArray();
+            return device.Elements.Where(e => e.Kind == "button" && e.Words.StartsWith(views)).Select(e => (string)e.Native.Tag?.ToString()).Where(id => !string.IsNullOrEmpty(id)).ToArray();
         }
 
-        /// <summary>
-        /// A tile tap, followed through the code: the grid is drawn by 004's ContentTileAdapter,
-        /// which runs the first item's ContentTileSelected with the tapped tile's content id.
-        /// </summary>
-        static void TapTile(VirtualDevice device, int id)
-        {
-            Grid(device).First().ContentTileSelected.Execute(id.ToString());
-            device.Settle();
-        }
+        /// <summary>A tap on the home or category tile of this content: on its button in the grid's renderer.</summary>
+        static void TapTile(VirtualDevice device, int id) => device.TapTagged(id.ToString());
     }
 }

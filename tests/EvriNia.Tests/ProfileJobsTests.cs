@@ -58,25 +58,17 @@ namespace EvriNia.Tests
         /// <summary>The week the usage report shows.</summary>
         private static string Week(string screen) => Regex.Match(screen, "dal ../.. al ../..").Value;
 
-        /// <summary>
-        /// The time-limit dial is drawn by CircularSeekBarRenderer: a drag there writes the new
-        /// progress into the control, as done here.
-        /// </summary>
+        /// <summary>A finger drags the time-limit dial (CircularSeekBarRenderer's arc) to the hours.</summary>
         private static void TurnDial(VirtualDevice device, int hours)
         {
-            device.OnScreen("CircularSeekBar").CircularSeekProgress = hours;
-            device.Settle();
+            device.Show();
+            device.Run("drag " + device.Elements.First(e => e.Kind == "arc").Number + " " + hours);
         }
 
-        /// <summary>
-        /// The tablet parent area's profile grid is drawn by UserProfileGridViewRenderer: a tap on
-        /// a tile runs the first item's ContentTileSelected with the tapped profile's id (the
-        /// view's Tag), as done here.
-        /// </summary>
+        /// <summary>A tap on a profile's name in the tablet parent area's list (UserProfileGridViewRenderer's).</summary>
         private static string TapProfileTile(VirtualDevice device, string name)
         {
-            var tiles = ((IEnumerable<object>)device.OnScreen("UserProfileGridView").ItemsSource).Cast<dynamic>().ToList();
-            tiles[0].ContentTileSelected.Execute(tiles.Single(t => t.ProfileName == name).ProfileId.ToString());
+            device.TapOn("#pageTitle " + name);
             return device.On("ProfileUsagePage");
         }
 

@@ -336,11 +336,10 @@ namespace EvriNia.Droid.CustomRenderers
         }
         public override async void OnScrolled(RecyclerView recyclerView, int dx, int dy)
         {
-            // On tablets the check runs when dy is positive; on phones it runs when dx is
-            // positive.
+            // The results scroll sideways on both: the check runs when dx is positive.
             if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
             {
-                if (dy > 0)
+                if (dx > 0)
                 {
                     await LoadMoreContent();
                 }

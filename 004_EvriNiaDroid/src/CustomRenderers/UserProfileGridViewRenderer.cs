@@ -16,6 +16,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(EvriNia.Controls.UserProfileGridView), typeof(EvriNia.Droid.CustomRenderers.UserProfileGridViewRenderer))]
 namespace EvriNia.Droid.CustomRenderers
 {
     /// <summary>

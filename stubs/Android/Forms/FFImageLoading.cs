@@ -1,7 +1,7 @@
 // Stand-in for FFImageLoading's Android parts (not served): the CachedImage renderer, ImageViewAsync, the
 // image service with its load requests (file, URL, compiled resource; placeholders, downsampling, retries,
 // transformations) and cache invalidation. Plain: there is no image codec on this device, so a request
-// loads nothing into its view and the caches stay empty.
+// loads no pixels: its view keeps the picture's path or URL; the caches stay empty.
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Widget;
@@ -38,7 +38,7 @@ namespace FFImageLoading.Work
         CompiledResource,
     }
 
-    /// <summary>A load request being built; Into loads nothing (no image codec here).</summary>
+    /// <summary>A load request being built; Into gives the view the picture's path (no image codec here).</summary>
     public class TaskParameter
     {
         internal TaskParameter(ImageSource source, string path)
@@ -56,7 +56,7 @@ namespace FFImageLoading.Work
         public TaskParameter LoadingPlaceholder(string path, ImageSource source = ImageSource.Filepath) => this;
         public TaskParameter ErrorPlaceholder(string path, ImageSource source = ImageSource.Filepath) => this;
 
-        public void Into(ImageViewAsync imageView) { }
+        public void Into(ImageViewAsync imageView) { imageView.Picture = Path; }
     }
 }
 

@@ -2,8 +2,8 @@
 // activity that runs a Xamarin.Forms Application. LoadApplication makes the app the current one and shows
 // its main page; the activity's lifecycle starts, sleeps and resumes it; back goes to the page on top.
 // The platform keeps the pages on screen laid out at the screen's size, sends them Appearing and
-// Disappearing as they come and go, shows DisplayAlert as an Android alert dialog, and loads what a web
-// view is given (drawing nothing).
+// Disappearing as they come and go, shows DisplayAlert as an Android alert dialog, loads what a web view
+// is given (drawing nothing), and gives each control of the app's own the renderer the app registers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,19 +96,22 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
+    public sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
     {
+        static readonly ConditionalWeakTable<VisualElement, IVisualElementRenderer> renderers = new ConditionalWeakTable<VisualElement, IVisualElementRenderer>();
+
         readonly Activity activity;
         readonly Application application;
         List<Page> shown = new List<Page>();
         Size shownSize;
         bool disposed;
 
-        public Platform(Activity activity, Application application)
+        internal Platform(Activity activity, Application application)
         {
             this.activity = activity;
             this.application = application;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, OnAlert);
+            application.DescendantAdded += OnDescendantAdded;
             Looper.MainLooper.Queue.AddIdleHandler(this);
             Update();
         }
@@ -132,6 +135,7 @@ namespace Xamarin.Forms.Platform.Android
         {
             disposed = true;
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            application.DescendantAdded -= OnDescendantAdded;
             base.Dispose(disposing);
         }
 
@@ -139,7 +143,7 @@ namespace Xamarin.Forms.Platform.Android
         /// The pages on screen, from the root (the top modal page or the main page) to the page
         /// showing inside it.
         /// </summary>
-        public static List<Page> Showing(Application application)
+        internal static List<Page> Showing(Application application)
         {
             var pages = new List<Page>();
             var modals = application.MainPage?.Navigation.ModalStack;
@@ -186,8 +190,55 @@ namespace Xamarin.Forms.Platform.Android
                 isPlatformEnabled.SetValue(visual, true);
             if (element is WebView web && web.Source != null && (!loadedSources.TryGetValue(web, out var loaded) || loaded != web.Source))
                 Load(web);
+            CreateRenderer(element);
             foreach (var child in ((IElementController)element).LogicalChildren)
                 Render(child);
+        }
+
+        /// <summary>
+        /// A control comes with its page (pushed, or made the main page) and gets its renderer
+        /// then, before the page's navigation goes on, as on Android.
+        /// </summary>
+        void OnDescendantAdded(object sender, ElementEventArgs e) => CreateRenderer(e.Element);
+
+        void CreateRenderer(Element element)
+        {
+            if (element is View control && DrawnByItsRenderer(control) && !renderers.TryGetValue(control, out _))
+                renderers.Add(control, CreateRendererWithContext(control, activity));
+        }
+
+        /// <summary>The renderer the platform made for the element, while the element lives.</summary>
+        public static IVisualElementRenderer GetRenderer(VisualElement element) => renderers.TryGetValue(element, out var renderer) ? renderer : null;
+
+        /// <summary>
+        /// The renderer the app registers for the element, made with the context (or, lacking such
+        /// a constructor, the Forms context) and given the element, inside two layouts as a view of a
+        /// page sits on Android.
+        /// </summary>
+        public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, global::Android.Content.Context context)
+        {
+            var type = Registrar.Registered.GetHandlerTypeForObject(element);
+            var renderer = (IVisualElementRenderer)(type.GetConstructor(new[] { typeof(global::Android.Content.Context) }) != null
+                ? Activator.CreateInstance(type, context) : Activator.CreateInstance(type));
+            var layout = new global::Android.Widget.FrameLayout(context);
+            new global::Android.Widget.FrameLayout(context).AddView(layout);
+            layout.AddView(renderer.View);
+            renderer.SetElement(element);
+            return renderer;
+        }
+
+        /// <summary>
+        /// A control of the app's own that Xamarin.Forms has nothing to draw with (a View, not one of
+        /// its controls or layouts) and that has a registered renderer, but for the player's: their
+        /// native libraries' Java side is not on this device.
+        /// </summary>
+        static bool DrawnByItsRenderer(View control)
+        {
+            var forms = control.GetType();
+            while (forms.Assembly != typeof(View).Assembly)
+                forms = forms.BaseType;
+            return forms == typeof(View) && !(control.GetType().Name is "SecurePlayer" or "MediaSliderControl")
+                && Registrar.Registered.GetHandlerTypeForObject(control) != null;
         }
 
         static readonly HttpClient http = new HttpClient();

@@ -3,8 +3,8 @@
 // TNativeView>, ViewRenderer, LabelRenderer, ButtonRenderer, EntryRenderer, PageRenderer), their
 // ElementChangedEventArgs<T>, PlatformEffect and the ToAndroid colour extensions. A renderer is a native
 // view group holding its element's native control; given an element, it follows the element's property
-// changes. This device draws no native view, so the platform creates no renderer; the bases are what the
-// Android head's renderers are written against.
+// changes. The platform creates the renderers of the app's own controls (see Platform); the bases are
+// what the Android head's renderers are written against.
 using System;
 using System.ComponentModel;
 using Android.Content;
@@ -36,9 +36,24 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    public abstract class VisualElementRenderer<TElement> : AViewGroup where TElement : VisualElement
+    public interface IVisualElementRenderer
+    {
+        VisualElement Element { get; }
+
+        AView View { get; }
+
+        void SetElement(VisualElement element);
+    }
+
+    public abstract class VisualElementRenderer<TElement> : AViewGroup, IVisualElementRenderer where TElement : VisualElement
     {
         protected VisualElementRenderer(Context context) : base(context) { }
+
+        VisualElement IVisualElementRenderer.Element => Element;
+
+        AView IVisualElementRenderer.View => this;
+
+        void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
 
         public TElement Element { get; private set; }
 
