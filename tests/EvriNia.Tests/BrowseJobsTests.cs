@@ -260,7 +260,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J29_WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingAndLeadsToThePicker()
+        public void J29_WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingOrStartingAndAgainFromThePicker()
         {
             string folder;
             int profile;
@@ -281,8 +281,8 @@ namespace EvriNia.Tests
                 TapTile(device, 4);
                 device.On("CategoryDetailMobilePage");
 
-                // SleepUtil, started on resuming, checks the day's use at once (then adds a
-                // minute every minute). An hour used yesterday counts for nothing today.
+                // SleepUtil, started on resuming and by the home, checks the day's use at once
+                // (then adds a minute every minute). An hour used yesterday counts for nothing today.
                 UsedToday(device, profile, TimeSpan.FromHours(1), DateTime.Now.AddDays(-1));
                 device.Pause();
                 device.Resume();
@@ -296,7 +296,11 @@ namespace EvriNia.Tests
 
                 device.TapOn("PlaceholderTile.png");
                 device.On("WhoAreYouProfileMobilePage");
+                device.TapOn("Bimbo", "item");
+                device.On("SleepMobilePage");
             }
+            using (var device = AppSteps.Started("phone", folder, d => UsedToday(d, profile, TimeSpan.FromHours(1))))
+                device.On("SleepMobilePage");
         }
 
         // ---- Steps ----

@@ -56,6 +56,7 @@ namespace EvriNia.ViewModels
         /// </summary>
         private readonly List<Content> catalogue = new List<Content>();
         private bool hasMorePages = true;
+        private readonly ISleepUtil sleepUtil;
         #endregion
 
         #region Properties
@@ -250,8 +251,9 @@ namespace EvriNia.ViewModels
         #endregion
 
         #region Constructor
-        public HomePrevPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService) : base(navigationService)
+        public HomePrevPageViewModel(INavigationService navigationService, ITelecomVASAPI telecomVASAPI, IVisualStudioAppCenterService azureService, ISleepUtil sleepUtil) : base(navigationService)
         {
+            this.sleepUtil = sleepUtil;
             Service = telecomVASAPI;
             AzureService = azureService;
             NavigateToProfileCommand = new DelegateCommand(NavigateToProfilePage);
@@ -724,6 +726,9 @@ namespace EvriNia.ViewModels
             if (Device.RuntimePlatform != Device.iOS)
             {
                 Subscribe();
+                // The child's usage clock runs from the home (after a cold start or a choice in
+                // the picker too); its start checks the day's limit at once.
+                sleepUtil.Start();
             }
         }
         #endregion
