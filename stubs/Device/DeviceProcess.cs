@@ -40,6 +40,7 @@ namespace AndroidStandIn
         StreamWriter logcat;
         List<Shown> shown = new List<Shown>();
         int startedActivitiesShown;
+        Activity homePressedFor;
 
         /// <summary>
         /// The app's requests to servers count as work under way, so the device waits for them
@@ -197,11 +198,15 @@ namespace AndroidStandIn
             return Closed() ? "the app has closed (home screen); resume opens it again" : null;
         }
 
-        /// <summary>An activity that has finished leaves the screen to the home screen.</summary>
+        /// <summary>
+        /// An activity that has finished leaves the screen to the home screen: one home press for
+        /// it (a home chooser then waits for the user).
+        /// </summary>
         bool Closed()
         {
-            if (!Running() || !Thread.Front.IsFinishing)
+            if (!Running() || !Thread.Front.IsFinishing || Thread.Front == homePressedFor)
                 return false;
+            homePressedFor = Thread.Front;
             Thread.PressHome();
             return !Running();
         }
