@@ -39,8 +39,9 @@ namespace EvriNia.ViewModels
         }
 
         /// <summary>
-        /// The tutorial comes first until it has been shown once; told it comes from this page, it
-        /// ends in the profile creation.
+        /// Until the tutorial has been shown once, the guide before it comes first: on Android its
+        /// way on to the tutorial is hidden, and its button leads to the PIN (login or creation)
+        /// and the parent area. Once it has been shown, the profile creation.
         /// </summary>
         private void CreateProfile()
         {
