@@ -643,7 +643,10 @@ namespace Android.App
             var home = homes[chosen].ActivityInfo;
             if (always)
                 PackageManager.SetPreferredHome(home);
-            Start(HomeIntent(home));
+            if (home.PackageName == PackageName)
+                Start(HomeIntent(home));
+            else
+                BringToFront(null);
         }
 
         static Intent HomeIntent(ActivityInfo home)
