@@ -584,7 +584,7 @@ namespace AndroidStandIn
             var mark = tap != null && type == null && (native != null || kind != "button" && kind != "switch" && kind != "checkbox") ? "  (tap)" : "";
             if (element is VisualElement visual && !visual.IsEnabled)
                 mark = "  (disabled)";
-            if (element != null && Thread.Dialogs.Count > 0)
+            if ((element != null || native != null) && Thread.Dialogs.Count > 0)
             {
                 // A dialog on top takes the touches: what is under it is shown without numbers.
                 text.AppendLine(indent + " . " + kind + ": " + words);
