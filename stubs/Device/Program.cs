@@ -11,7 +11,7 @@ var idiom = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("EVRI
 var screen = Console.Out;
 var device = new VirtualDevice(idiom, Environment.GetEnvironmentVariable("EVRINIA_DATA"));
 screen.WriteLine("Android device (" + idiom + "), the app's data in " + device.DataFolder + ", its log in logcat.txt there");
-screen.WriteLine("commands: tap N, type N TEXT, scroll N, drag N VALUE, back, pause, resume, wait SECONDS, show, airplane on|off, push TITLE|TEXT|key=value|..., quit");
+screen.Write(device.Run("help"));
 
 var lines = new BlockingCollection<string>();
 new Thread(() =>

@@ -38,8 +38,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public interface IVisualElementRenderer
     {
-        VisualElement Element { get; }
-
         AView View { get; }
 
         void SetElement(VisualElement element);
@@ -48,8 +46,6 @@ namespace Xamarin.Forms.Platform.Android
     public abstract class VisualElementRenderer<TElement> : AViewGroup, IVisualElementRenderer where TElement : VisualElement
     {
         protected VisualElementRenderer(Context context) : base(context) { }
-
-        VisualElement IVisualElementRenderer.Element => Element;
 
         AView IVisualElementRenderer.View => this;
 
