@@ -64,6 +64,14 @@ namespace EvriNia.Tests
                 device.On("CategoryDetailMobilePage");
                 TapTile(device, 1201);
                 Assert.Contains("/pages/gioco-memoria", device.On("WebViewerPage"));
+
+                // Back to the category, then by its back image to the home, whose tiles still open.
+                device.Back();
+                device.On("CategoryDetailMobilePage");
+                device.TapOn("back.png");
+                device.On("HomePrevMobilePage");
+                TapTile(device, 1);
+                Assert.Contains("label: Cartoni animati", device.On("CategoryDetailMobilePage"));
             }
         }
 

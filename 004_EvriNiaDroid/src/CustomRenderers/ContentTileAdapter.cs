@@ -351,9 +351,9 @@ namespace EvriNia.Droid.CustomRenderers
         }
 
         /// <summary>
-        /// Counts by enumerating the collection on every call.
+        /// Counts by enumerating the collection on every call; a null ItemsSource gives zero instead of throwing.
         /// </summary>
-        public override int ItemCount => contentTileView.Element.ItemsSource.Cast<ContentTileViewModel>().Count();
+        public override int ItemCount => contentTileView.Element.ItemsSource?.Cast<ContentTileViewModel>().Count() ?? 0;
 
     }
 
