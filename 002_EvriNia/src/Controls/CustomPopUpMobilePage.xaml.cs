@@ -12,10 +12,9 @@ namespace EvriNia.Controls
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(
             "Title", typeof(string), typeof(CustomPopUpMobilePage), " ", BindingMode.TwoWay, null, titleTextPropertyChanged, null, null, null);
         /// <summary>
-        /// Static, so every instance's property callbacks write into the view model of whichever
-        /// instance was constructed last.
+        /// Per instance, so each instance's property callbacks write into its own view model.
         /// </summary>
-        private static ViewModels.CustomPopUpViewModel _viewModel;
+        private ViewModels.CustomPopUpViewModel _viewModel;
         public string Title
         {
             set { SetValue(TitleProperty, value);}
@@ -25,7 +24,7 @@ namespace EvriNia.Controls
         {
             // Throws if Title is set to null. Callbacks fire only when the value differs from the
             // previous one, so assigning the " " default again does not reach the view model.
-            _viewModel.Title = newValue.ToString();
+            ((CustomPopUpMobilePage)bindable)._viewModel.Title = newValue.ToString();
         }
 
         public static readonly BindableProperty DescriptionProperty = BindableProperty.Create(
@@ -37,7 +36,7 @@ namespace EvriNia.Controls
         }
         private static void DescriptionTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.Description = newValue.ToString();
+            ((CustomPopUpMobilePage)bindable)._viewModel.Description = newValue.ToString();
         }
 
         public static readonly BindableProperty ActionPropertyOk = BindableProperty.Create(
@@ -51,7 +50,7 @@ namespace EvriNia.Controls
         {
             // Each change replaces the command with a new DelegateCommand. The confirm button's
             // Command binding picks it up through ActionOkCommand.
-            _viewModel.ActionOkCommand = new Prism.Commands.DelegateCommand((Action)newValue);
+            ((CustomPopUpMobilePage)bindable)._viewModel.ActionOkCommand = new Prism.Commands.DelegateCommand((Action)newValue);
         }
 
         public static readonly BindableProperty ActionPropertyCancel = BindableProperty.Create(
@@ -63,7 +62,7 @@ namespace EvriNia.Controls
         }
         private static void actionCancelPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ActionCancelCommand = new Prism.Commands.DelegateCommand((Action)newValue);
+            ((CustomPopUpMobilePage)bindable)._viewModel.ActionCancelCommand = new Prism.Commands.DelegateCommand((Action)newValue);
         }
 
         public static readonly BindableProperty HaveSecondButtonProperty = BindableProperty.Create(
@@ -75,7 +74,7 @@ namespace EvriNia.Controls
         }
         private static void haveSecondButtonPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.HaveSecondButton = (bool)newValue;
+            ((CustomPopUpMobilePage)bindable)._viewModel.HaveSecondButton = (bool)newValue;
         }
 
         public static readonly BindableProperty ActionTCProperty = BindableProperty.Create(
@@ -103,7 +102,7 @@ namespace EvriNia.Controls
         }
         private static void haaveTCPrivacyButtoPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.HaveTCPrivacyButton = (bool)newValue;
+            ((CustomPopUpMobilePage)bindable)._viewModel.HaveTCPrivacyButton = (bool)newValue;
         }
 
         public static readonly BindableProperty ButtonOkTitleProperty = BindableProperty.Create(
@@ -115,7 +114,7 @@ namespace EvriNia.Controls
         }
         private static void buttonOkTitlePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ButtonOkTitle = newValue.ToString();
+            ((CustomPopUpMobilePage)bindable)._viewModel.ButtonOkTitle = newValue.ToString();
         }
 
         public static readonly BindableProperty ButtonCancellTitleProperty = BindableProperty.Create(
@@ -127,7 +126,7 @@ namespace EvriNia.Controls
         }
         private static void buttonCancellTitlePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ButtonCancelTitle = newValue.ToString();
+            ((CustomPopUpMobilePage)bindable)._viewModel.ButtonCancelTitle = newValue.ToString();
         }
 
         public CustomPopUpMobilePage()
