@@ -12,12 +12,10 @@ namespace EvriNia.Controls
     public partial class CustomPopUpPage : ContentView
     {
         /// <summary>
-        /// Static, so every instance shares this field. The handlers below ignore the bindable
-        /// argument and always write to the view model of the most recently constructed popup, so
-        /// an earlier instance's own BindingContext stops receiving updates once a newer one is
-        /// created.
+        /// Held per instance. The handlers below use the bindable argument to write to the view
+        /// model of the popup whose property changed.
         /// </summary>
-        private static CustomPopUpViewModel _viewModel;
+        private CustomPopUpViewModel _viewModel;
         #region Properties
 
         /// <summary>
@@ -36,7 +34,7 @@ namespace EvriNia.Controls
         private static void titleTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // newValue must be non-null. Setting Title to null throws here.
-            _viewModel.Title = newValue.ToString();
+            ((CustomPopUpPage)bindable)._viewModel.Title = newValue.ToString();
         }
 
         public static readonly BindableProperty DescriptionProperty =
@@ -50,7 +48,7 @@ namespace EvriNia.Controls
 
         private static void DescriptionTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.Description = newValue.ToString();
+            ((CustomPopUpPage)bindable)._viewModel.Description = newValue.ToString();
         }
 
         public static readonly BindableProperty ActionPropertyOk =
@@ -65,7 +63,7 @@ namespace EvriNia.Controls
         private static void actionOkPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // The Confirm tap invokes CommandActionOk directly, not this command.
-            _viewModel.ActionOkCommand = new DelegateCommand((Action)newValue);
+            ((CustomPopUpPage)bindable)._viewModel.ActionOkCommand = new DelegateCommand((Action)newValue);
         }
 
         public static readonly BindableProperty ActionPropertyCancel =
@@ -79,7 +77,7 @@ namespace EvriNia.Controls
 
         private static void actionCancelPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ActionCancelCommand = new DelegateCommand((Action)newValue);
+            ((CustomPopUpPage)bindable)._viewModel.ActionCancelCommand = new DelegateCommand((Action)newValue);
         }
 
         public static readonly BindableProperty HaveSecondButtonProperty =
@@ -93,7 +91,7 @@ namespace EvriNia.Controls
 
         private static void haveSecondButtonPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.HaveSecondButton = (bool)newValue;
+            ((CustomPopUpPage)bindable)._viewModel.HaveSecondButton = (bool)newValue;
         }
 
         #region Added for Privacy
@@ -130,7 +128,7 @@ namespace EvriNia.Controls
 
         private static void haveTCPrivacyButtoPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.HaveTCPrivacyButton = (bool)newValue;
+            ((CustomPopUpPage)bindable)._viewModel.HaveTCPrivacyButton = (bool)newValue;
         }
         #endregion
 
@@ -145,7 +143,7 @@ namespace EvriNia.Controls
 
         private static void buttonOkTitlePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ButtonOkTitle = newValue.ToString();
+            ((CustomPopUpPage)bindable)._viewModel.ButtonOkTitle = newValue.ToString();
         }
 
         public static readonly BindableProperty ButtonCancellTitleProperty =
@@ -159,7 +157,7 @@ namespace EvriNia.Controls
 
         private static void buttonCancellTitlePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            _viewModel.ButtonCancelTitle = newValue.ToString();
+            ((CustomPopUpPage)bindable)._viewModel.ButtonCancelTitle = newValue.ToString();
         }
         #endregion
 
