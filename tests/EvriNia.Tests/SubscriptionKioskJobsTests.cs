@@ -183,6 +183,9 @@ namespace EvriNia.Tests
                 Assert.Contains("label: " + Constants.PARENTALGATE_ERROR_VOIDRESULT, device.Show());
                 Answer(device, "*");
                 Assert.Contains("label: " + Constants.PARENTALGATE_FORMAT_ERROR, device.Show());
+                // A letter typed over the digits is taken back.
+                Answer(device, "12");
+                Assert.Contains("entry: \"12\"", Answer(device, "a"));
                 var wrong = (Result(device) + 1).ToString();
                 for (var attempt = 1; attempt <= 2; attempt++)
                 {

@@ -22,14 +22,13 @@ namespace EvriNia.Controls
 			validateValue: null,
 			propertyChanged: titleTextPropertyChanged);
 		/// <summary>
-		/// The static property callbacks write through this field, so it holds the view model of
-		/// the most recently constructed gate.
+		/// The property callbacks write through this field of the gate whose property changed.
 		/// </summary>
-		private static ParentalGateViewModel _viewModel;
+		private ParentalGateViewModel _viewModel;
 
 		#endregion Fields
 		private static void titleTextPropertyChanged(BindableObject bindable, object oldValue, object newValue) {
-			_viewModel.Title = newValue.ToString();
+			((ParentalGate)bindable)._viewModel.Title = newValue.ToString();
 		}
 
 		public String Title {
@@ -44,7 +43,7 @@ namespace EvriNia.Controls
 		public static readonly BindableProperty ActionProperty =
 			BindableProperty.Create("CommandAction", typeof(Action), typeof(ParentalGate), null, BindingMode.OneWay, null, actionPropertyChanged);
 		private static void actionPropertyChanged(BindableObject bindable, object oldValue, object newValue) {
-			_viewModel.CommandAction = (Action)newValue;
+			((ParentalGate)bindable)._viewModel.CommandAction = (Action)newValue;
 		}
 
 		public Action CommandAction {
@@ -79,7 +78,7 @@ namespace EvriNia.Controls
 				{
 					// The character just typed, e.g. old "12", new "12a": 3 - (3 - 2) = 2, giving
 					// 'a'.
-					char chr = (this.resoultValue.Text[this.resoultValue.Text.Length - (newString.Length - oldString.Length)]);
+					char chr = (this.resoultValue.Text[Math.Min(this.resoultValue.Text.Length - 1, this.resoultValue.Text.Length - (newString.Length - oldString.Length))]);
 					// Restoring the old text raises TextChanged again; the old text already passed
 					// the check.
 					this.resoultValue.Text = e.OldTextValue;
