@@ -55,19 +55,19 @@ namespace EvriNia.Utilities
         }
 
         /// <summary>
-        /// On Android the first matching branch wins. Any width above 480 takes 70, and 480 or less
-        /// takes 67. On other platforms the value is 667 / 8.477 ≈ 78.7 for a height of 667.
+        /// On Android, widths above 750 take 76, above 540 take 73, above 480 take 70, and 480 or
+        /// less takes 67. On other platforms the value is 667 / 8.477 ≈ 78.7 for a height of 667.
         /// </summary>
         public static double SetCloseButtonLargeHeight()
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CloseButtonLargeHeight = 70;
+                if (App.ScreenWidth > 750)
+                    CloseButtonLargeHeight = 76;
                 else if (App.ScreenWidth > 540)
                     CloseButtonLargeHeight = 73;
-                else if (App.ScreenWidth > 750)
-                    CloseButtonLargeHeight = 76;
+                else if (App.ScreenWidth > 480)
+                    CloseButtonLargeHeight = 70;
                 else
                     CloseButtonLargeHeight = 67;
             }
@@ -83,12 +83,12 @@ namespace EvriNia.Utilities
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CloseButtonLargeWidth = 70;
+                if (App.ScreenWidth > 750)
+                    CloseButtonLargeWidth = 76;
                 else if (App.ScreenWidth > 540)
                     CloseButtonLargeWidth = 73;
-                else if (App.ScreenWidth > 750)
-                    CloseButtonLargeWidth = 76;
+                else if (App.ScreenWidth > 480)
+                    CloseButtonLargeWidth = 70;
                 else
                     CloseButtonLargeWidth = 67;
             }
@@ -184,12 +184,12 @@ namespace EvriNia.Utilities
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageLargeHeight = 110;
+                if (App.ScreenWidth > 750)
+                    CiaoImageLargeHeight = 116;
                 else if (App.ScreenWidth > 540)
                     CiaoImageLargeHeight = 113;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageLargeHeight = 116;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageLargeHeight = 110;
                 else
                     CiaoImageLargeHeight = 107;
             }
@@ -205,12 +205,12 @@ namespace EvriNia.Utilities
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageLargeWidth = 110;
+                if (App.ScreenWidth > 750)
+                    CiaoImageLargeWidth = 116;
                 else if (App.ScreenWidth > 540)
                     CiaoImageLargeWidth = 113;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageLargeWidth = 116;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageLargeWidth = 110;
                 else
                     CiaoImageLargeWidth = 107;
             }
@@ -240,18 +240,19 @@ namespace EvriNia.Utilities
             return CiaoImageLargeWidth;
         }
         /// <summary>
-        /// On iOS, 667 / 6.528 ≈ 102.2. On Android, any width above 480 takes 90.
+        /// On iOS, 667 / 6.528 ≈ 102.2. On Android, widths above 750 take 96, above 540 take 93,
+        /// above 480 take 90, and the rest take 87.
         /// </summary>
         public static double SetCiaoImageMediumHeight()
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageMediumHeight = 90;
+                if (App.ScreenWidth > 750)
+                    CiaoImageMediumHeight = 96;
                 else if (App.ScreenWidth > 540)
                     CiaoImageMediumHeight = 93;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageMediumHeight = 96;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageMediumHeight = 90;
                 else
                     CiaoImageMediumHeight = 87;
             }
@@ -267,12 +268,12 @@ namespace EvriNia.Utilities
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageMediumWidth = 90;
+                if (App.ScreenWidth > 750)
+                    CiaoImageMediumWidth = 96;
                 else if (App.ScreenWidth > 540)
                     CiaoImageMediumWidth = 93;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageMediumWidth = 96;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageMediumWidth = 90;
                 else
                     CiaoImageMediumWidth = 87;
             }
@@ -282,19 +283,20 @@ namespace EvriNia.Utilities
         }
 
         /// <summary>
-        /// On iOS, 667 / 7.376 ≈ 90.4. On Android, any width above 480 takes 80.
+        /// On iOS, 667 / 7.376 ≈ 90.4. On Android, widths above 750 take 86, above 540 take 83,
+        /// above 480 take 80, and the rest take 77.
         /// </summary>
         public static double SetCiaoImageSmallHeight()
         {
 
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageSmallHeight = 80;
+                if (App.ScreenWidth > 750)
+                    CiaoImageSmallHeight = 86;
                 else if (App.ScreenWidth > 540)
                     CiaoImageSmallHeight = 83;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageSmallHeight = 86;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageSmallHeight = 80;
                 else
                     CiaoImageSmallHeight = 77;
             }
@@ -310,12 +312,12 @@ namespace EvriNia.Utilities
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    CiaoImageSmallWidth = 80;
+                if (App.ScreenWidth > 750)
+                    CiaoImageSmallWidth = 86;
                 else if (App.ScreenWidth > 540)
                     CiaoImageSmallWidth = 83;
-                else if (App.ScreenWidth > 750)
-                    CiaoImageSmallWidth = 86;
+                else if (App.ScreenWidth > 480)
+                    CiaoImageSmallWidth = 80;
                 else
                     CiaoImageSmallWidth = 77;
             }
@@ -703,18 +705,19 @@ namespace EvriNia.Utilities
         }
 
         /// <summary>
-        /// On Android, any width above 480 takes 60. Every other platform gets a fixed 50.
+        /// On Android, widths above 750 take 66, above 540 take 63, above 480 take 60, and the rest
+        /// take 55. Every other platform gets a fixed 50.
         /// </summary>
         public static double SetMediaControlButtonSize()
         {
             if (Device.RuntimePlatform.Equals("Android"))
             {
-                if (App.ScreenWidth > 480)
-                    MediaControlButtonSize = 60;
+                if (App.ScreenWidth > 750)
+                    MediaControlButtonSize = 66;
                 else if (App.ScreenWidth > 540)
                     MediaControlButtonSize = 63;
-                else if (App.ScreenWidth > 750)
-                    MediaControlButtonSize = 66;
+                else if (App.ScreenWidth > 480)
+                    MediaControlButtonSize = 60;
                 else
                     MediaControlButtonSize = 55;
             }
