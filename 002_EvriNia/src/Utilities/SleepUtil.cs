@@ -81,7 +81,6 @@ namespace EvriNia.Utilities
                     {
                         if (cts.IsCancellationRequested)
                         {
-                            IsTimerRunning = false;
                             // Returning false from the callback ends Device.StartTimer.
                             return false;
                         }
@@ -136,13 +135,11 @@ namespace EvriNia.Utilities
                 {
                     if (keyValuePairs.ContainsKey(ProfileId))
                     {
-                        // When the active profile's last update is from an earlier day, the whole
-                        // stored file is deleted and every profile's entry is cleared, not just
-                        // this one.
+                        // When the active profile's last update is from an earlier day, only this
+                        // profile's entry is cleared.
                         if (keyValuePairs[ProfileId].LastUpdatedTime.Date != DateTime.Now.Date)
                         {
-                            saveAndLoadService.DeleteUsesTimeJsonAsync();
-                            keyValuePairs.Clear();
+                            keyValuePairs.Remove(ProfileId);
                         }
                     }
                 }
@@ -210,6 +207,7 @@ namespace EvriNia.Utilities
         public void Stop()
         {
             Interlocked.Exchange(ref cancellation, new CancellationTokenSource()).Cancel();
+            IsTimerRunning = false;
         }
 
         /// <summary>
