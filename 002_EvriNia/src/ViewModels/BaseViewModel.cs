@@ -117,9 +117,9 @@ namespace EvriNia.ViewModels
             {
                 IsOffLine = true;
                 await Task.Delay(5000);
-                // The retry is not awaited, so the returned task completes after the first failed
-                // check, before the action runs.
-                CheckConnection(actionToExecute);
+                // The retry is awaited, so the returned task completes only once the action has
+                // run.
+                await CheckConnection(actionToExecute);
             }
         }
 
