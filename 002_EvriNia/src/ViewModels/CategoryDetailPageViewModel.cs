@@ -1335,11 +1335,10 @@ namespace EvriNia.ViewModels
 
                         Cat.UpID = categoryModel.Category.Content[i].ID.ToString();
                         // Unlike the mobile path, Poster and PosterRectangle are read here without
-                        // an empty check. A null value throws, which ends the load through the
-                        // catch below.
-                        Cat.UpImage = (categoryModel.Category.Content[i].Poster).ToString();
+                        // an empty check. A null value leaves the image slot null.
+                        Cat.UpImage = (categoryModel.Category.Content[i].Poster)?.ToString();
 
-                        Cat.UpRectImage = (categoryModel.Category.Content[i].PosterRectangle).ToString();
+                        Cat.UpRectImage = (categoryModel.Category.Content[i].PosterRectangle)?.ToString();
 
                         Count++;
                     }
@@ -1347,8 +1346,8 @@ namespace EvriNia.ViewModels
                     {
 
                         Cat.DownID = categoryModel.Category.Content[i].ID.ToString();
-                        Cat.DownImage = (categoryModel.Category.Content[i].Poster).ToString();
-                        Cat.DownRectImage = (categoryModel.Category.Content[i].PosterRectangle).ToString();
+                        Cat.DownImage = (categoryModel.Category.Content[i].Poster)?.ToString();
+                        Cat.DownRectImage = (categoryModel.Category.Content[i].PosterRectangle)?.ToString();
 
                         Count = 0;
 
