@@ -842,11 +842,13 @@ namespace EvriNia.ViewModels
                     // the previous recommendation set.
                     if (catalogueItem.Reccomended == null)
                     {
+                        IsRunning = false;
                         return;
                     }
                     // Recommendation taps are resolved against this object, not catalogueItem, so
                     // it must be set before the rows are built.
                     this.RecommededcatalogueItem = catalogueItem;
+                    this.RecommendedList.Clear();
                     this.GetRecommendContent();
                     IsRunning = false;
                 }
