@@ -148,8 +148,7 @@ namespace EvriNia.ViewModels
             }
         }
         /// <summary>
-        /// The pageType argument is accepted but not stored. PageType keeps its default enum value
-        /// on this path.
+        /// The pageType argument is stored in PageType.
         /// </summary>
         public ContentTileMobileViewModel(string monsterno,
                     string firstMonster,
@@ -162,6 +161,7 @@ namespace EvriNia.ViewModels
         {
             // On a new instance every backing field is null. SetProperty compares values, so
             // passing null raises no notification for that property.
+            PageType = pageType;
             MonsterNo = monsterno;
             FirstMonster = firstMonster;
             SecondMonster = secondMonster;
