@@ -812,6 +812,19 @@ namespace EvriNia.ViewModels
         /// </summary>
         public override void OnNavigatedFrom(NavigationParameters parameters)
         {
+            // Removes the handlers Subscribe added on other platforms; OnNavigatedTo adds them again.
+            if (Device.RuntimePlatform != "iOS")
+            {
+                try
+                {
+                    eventAggregator.GetEvent<SleepPageSelectionEvent>().Unsubscribe(NavigationForSleep);
+                    Plugin.Connectivity.CrossConnectivity.Current.ConnectivityChanged -= Current_ConnectivityChanged;
+                }
+                catch (Exception ex)
+                {
+
+                }
+            }
             // Removes the handlers InitInAppService added on iOS. The service is the
             // DependencyService global instance, so a handler left attached would keep this view
             // model reachable from it.
