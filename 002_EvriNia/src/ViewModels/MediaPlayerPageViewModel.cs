@@ -895,9 +895,8 @@ namespace EvriNia.ViewModels
                                 if (AppContext.ProfileId != null)
                                 {
 
-                                    // .Result blocks the calling thread until the bookmark GET
-                                    // completes.
-                                    var result = Service.Bookmark.GetAsync((AppContext.Id).ToString(), Convert.ToInt32(cataloge.ID), Convert.ToInt32(AppContext.ProfileId)).Result;
+                                    // The bookmark GET is awaited before playback continues.
+                                    var result = await Service.Bookmark.GetAsync((AppContext.Id).ToString(), Convert.ToInt32(cataloge.ID), Convert.ToInt32(AppContext.ProfileId));
                                     if (result.Resultcode.Equals("OK"))
                                     {
                                         if (result.Bookmark != null)
@@ -962,7 +961,7 @@ namespace EvriNia.ViewModels
                                 // CheckPlayedContent waits 10 seconds and then sends the PLAY
                                 // event only if the same item is still loaded.
                                 if (cataloge.ID != null)
-                                    await CheckPlayedContent(cataloge.ID);
+                                    CheckPlayedContent(cataloge.ID);
                             }
                         }
                     }
@@ -1394,7 +1393,7 @@ namespace EvriNia.ViewModels
         /// Play the next media
         /// </summary>
         /// <param name="nextID"></param>
-        public void NextMediaPlay(int? nextID)
+        public async void NextMediaPlay(int? nextID)
         {
             try
             {
@@ -1437,7 +1436,7 @@ namespace EvriNia.ViewModels
                             if (AppContext.ProfileId != null)
                             {
 
-                                var result = Service.Bookmark.GetAsync((AppContext.Id).ToString(), Convert.ToInt32(cataloge.ID), Convert.ToInt32(AppContext.ProfileId)).Result;
+                                var result = await Service.Bookmark.GetAsync((AppContext.Id).ToString(), Convert.ToInt32(cataloge.ID), Convert.ToInt32(AppContext.ProfileId));
                                 if (result.Resultcode.Equals("OK"))
                                 {
                                     if (result.Bookmark != null)
