@@ -299,17 +299,17 @@ namespace EvriNia.ViewModels
         }
 
         /// <summary>
-        /// Synchronous, unlike Forward in the login page: the Put call blocks the caller until the
-        /// backend replies.
+        /// The Put call is awaited, as Forward in the login page awaits its call, so the UI thread
+        /// stays free until the backend replies.
         /// </summary>
-        public void CreatePin()
+        public async void CreatePin()
         {
             PINModelObj = new PINModel();
             try
             {
                 // EventFired is set only after a successful save and is cleared only by Subscribe,
                 // so later taps do nothing until Subscribe runs.
-                if (!EventFired)
+                if (!EventFired && !IsRunning)
                 {
                     if (!String.IsNullOrEmpty(TxtPinInput))
                     {
@@ -330,7 +330,7 @@ namespace EvriNia.ViewModels
                         if (!String.IsNullOrEmpty(TxtPinInput.ToString()) && isNumeric && TxtPinInput.Length == PINNumberLength)
                         {
                             IsRunning = true;
-                            PINModelObj = DataService.PIN.Put(AppContext.Id, TxtPinInput);
+                            PINModelObj = await DataService.PIN.PutAsync(AppContext.Id, TxtPinInput);
                               if (PINModelObj.Resultcode.Equals(Constants.RESULT_OK))
                               {
                                 EventFired = true;
@@ -364,6 +364,10 @@ namespace EvriNia.ViewModels
                                     {"EventType", Constants.PINMODIFICATION }
                                 }, ActivityType.EVENT);
 
+                            }
+                            else
+                            {
+                                DisplayErrorMessage(PINModelObj.Message);
                             }
                             // Sent for every backend reply, OK or not, after any navigation.
                             AzureService.SendBackendEvent(Constants.PINREGISTER, "PIN", 
