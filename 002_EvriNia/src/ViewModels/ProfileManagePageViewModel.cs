@@ -271,8 +271,8 @@ namespace EvriNia.ViewModels
 
             //populate profile list
             ExistingProfileList = new ObservableCollection<CustomProfileList>();
-            GetExistingProfiles();
             AzureService = azureService;
+            GetExistingProfiles();
             HeightRequest = 0;
             WidthRequest = 0;
             IsVisible = false;
@@ -578,18 +578,18 @@ namespace EvriNia.ViewModels
             }
         }
 
-        public void NavigateToLauncherStep()
+        public async void NavigateToLauncherStep()
         {
             try
             {
                 if (!EventFired)
                 {
                     EventFired = true;
-                    // GetConfiguration is started here without awaiting it, so the check below may
-                    // still read the configuration that was there before.
+                    // GetConfiguration is awaited here, so the check below reads the loaded
+                    // configuration.
                     if (AppContext.Configuration == null)
                     {
-                        GetConfiguration();
+                        await GetConfiguration();
                     }
                     NavigationParameters param = new NavigationParameters();
                     // Uses the launcher step URL when it is set and falls back to the compatible
@@ -607,6 +607,7 @@ namespace EvriNia.ViewModels
             }
             catch (Exception ex)
             {
+                EventFired = false;
             }
         }
 
