@@ -387,11 +387,14 @@ namespace EvriNia.Tests
             {
                 // An hour and five minutes of a video, as the player posts it (J23).
                 api.State.Track(account, 1001, (int)Profile(account, "Bimbo")["id"], 3900);
+                // A day, two hours and three minutes of games counts its day in the hours.
+                api.State.Track(account, 1201, (int)Profile(account, "Bimbo")["id"], 93780);
                 EnterParentArea(device, "tablet", "1357");
 
                 var week = TapProfileTile(device, "Bimbo");
                 Assert.Matches("item: video \\|.*01:05 ore", week);
                 Assert.Matches("item: audio \\|.*N/A", week);
+                Assert.Matches("item: giochi \\|.*26:03 ore", week);
 
                 var weekBefore = device.TapOn("prevnext.png");
                 Assert.Matches("item: video \\|[^\\n]*N/A", weekBefore);

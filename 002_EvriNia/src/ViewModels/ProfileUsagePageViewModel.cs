@@ -479,19 +479,18 @@ namespace EvriNia.ViewModels
                        // so either form counts.
                        weeklyUsageDetail.Name = report.UsageData[i].Name.ToString().ToLower();
                        // The Value calls assume the server always fills all three durations. A
-                       // missing one throws and ends up in the catch below, leaving Details
-                       // unchanged.
+                       // missing one throws and ends up in the catch below, which shows the
+                       // placeholder rows.
                        TimeSpan dayTime = TimeSpan.FromSeconds((double)report.UsageData[i].DayUsage.Value);
                        TimeSpan nightTime = TimeSpan.FromSeconds((double)report.UsageData[i].NightUsage.Value);
                        TimeSpan totalTime = TimeSpan.FromSeconds((double)report.UsageData[i].TotaleUsage.Value);
 
-                        // Only the Hours and Minutes parts of the TimeSpan are shown, and whole
-                        // days are dropped. For example, 93780 s is 1 day 2 h 3 min and displays
-                        // as "02:03 ore", not 26:03. The Math.Floor calls have no effect on these
-                        // integer parts.
-                        weeklyUsageDetail.DayUsage = Math.Floor(Convert.ToDouble(dayTime.Hours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(dayTime.Minutes)).ToString("00") + " ore";
-                        weeklyUsageDetail.NightUsage = Math.Floor(Convert.ToDouble(nightTime.Hours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(nightTime.Minutes)).ToString("00") + " ore";
-                        weeklyUsageDetail.TotaleUsage = Math.Floor(Convert.ToDouble(totalTime.Hours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(totalTime.Minutes)).ToString("00") + " ore";
+                        // The hours shown are the total hours of the TimeSpan, so whole days are
+                        // counted. For example, 93780 s is 1 day 2 h 3 min and displays as
+                        // "26:03 ore".
+                        weeklyUsageDetail.DayUsage = Math.Floor(Convert.ToDouble(dayTime.TotalHours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(dayTime.Minutes)).ToString("00") + " ore";
+                        weeklyUsageDetail.NightUsage = Math.Floor(Convert.ToDouble(nightTime.TotalHours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(nightTime.Minutes)).ToString("00") + " ore";
+                        weeklyUsageDetail.TotaleUsage = Math.Floor(Convert.ToDouble(totalTime.TotalHours)).ToString("00") +":"+ Math.Floor(Convert.ToDouble(totalTime.Minutes)).ToString("00") + " ore";
                         list.Add(weeklyUsageDetail);
                     }
                     //get missing values
@@ -538,6 +537,7 @@ namespace EvriNia.ViewModels
             {
                 this.AzureService.SendError("ProfileUsagePage", e, new Dictionary<string, string> { { "Network Error", e.Message }, { "StackTrace", e.StackTrace } }, ActivityType.ERROR);
                 this.AzureService.SendReport(Constants.BACKENDRESPONS, new Dictionary<string, string> { { "PageId", Constants.USAGEPROFILE }, { "EventType", Constants.BACKENDRESPONS }, { "Status", "KO" }, { "ReturnCode", e.Message }, { "System", "Backend" }, { "Functionality", "Report" } }, ActivityType.EVENT);
+                this.InizializeDetails();
             }
         }
 
@@ -562,9 +562,9 @@ namespace EvriNia.ViewModels
                         TimeSpan nightTime = TimeSpan.FromSeconds((double)report.UsageData[i].NightUsage.Value);
                         TimeSpan totalTime = TimeSpan.FromSeconds((double)report.UsageData[i].TotaleUsage.Value);
 
-                        weeklyUsageDetail.DayUsage = Math.Floor(Convert.ToDouble(dayTime.Hours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(dayTime.Minutes)).ToString("00") + " ore";
-                        weeklyUsageDetail.NightUsage = Math.Floor(Convert.ToDouble(nightTime.Hours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(nightTime.Minutes)).ToString("00") + " ore";
-                        weeklyUsageDetail.TotaleUsage = Math.Floor(Convert.ToDouble(totalTime.Hours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(totalTime.Minutes)).ToString("00") + " ore";
+                        weeklyUsageDetail.DayUsage = Math.Floor(Convert.ToDouble(dayTime.TotalHours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(dayTime.Minutes)).ToString("00") + " ore";
+                        weeklyUsageDetail.NightUsage = Math.Floor(Convert.ToDouble(nightTime.TotalHours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(nightTime.Minutes)).ToString("00") + " ore";
+                        weeklyUsageDetail.TotaleUsage = Math.Floor(Convert.ToDouble(totalTime.TotalHours)).ToString("00") + ":" + Math.Floor(Convert.ToDouble(totalTime.Minutes)).ToString("00") + " ore";
                         list.Add(weeklyUsageDetail);
                     }
                     //get missing values
@@ -607,6 +607,7 @@ namespace EvriNia.ViewModels
             {
                 this.AzureService.SendError("ProfileUsagePage", e, new Dictionary<string, string> { { "Network Error", e.Message }, { "StackTrace", e.StackTrace } }, ActivityType.ERROR);
                 this.AzureService.SendReport(Constants.BACKENDRESPONS, new Dictionary<string, string> { { "PageId", Constants.USAGEPROFILE }, { "EventType", Constants.BACKENDRESPONS }, { "Status", "KO" }, { "ReturnCode", e.Message }, { "System", "Backend" }, { "Functionality", "Report" } }, ActivityType.EVENT);
+                this.InizializeDetails();
             }
         }
 
@@ -686,9 +687,8 @@ namespace EvriNia.ViewModels
                     eventFired = true;
                     SaveAndLoadService saveAppContext = new SaveAndLoadService();
                     var response = await DataService.Profile.DeleteAsync(AppContext.Id, CurrentProfile.ID.Value);
-                    // This logs the fields of the last usage report, not of the delete response.
-                    // If no report has loaded yet, report is null and this throws into the catch.
-                    AzureService.SendBackendEvent(Constants.USAGEPROFILE, "Profile", report.Resultcode, report.Message);
+                    // This logs the fields of the delete response.
+                    AzureService.SendBackendEvent(Constants.USAGEPROFILE, "Profile", response.Resultcode, response.Message);
                     if (response != null && response.Resultcode.Equals("OK"))
                     {
                         var profilesList = AppContext.Profiles.ToList();
@@ -804,9 +804,8 @@ namespace EvriNia.ViewModels
                     dob = Convert.ToDateTime(CurrentProfile.Dob).ToString(Constants.DOB_FORMAT);
                 }
                 ProfileModel response = await DataService.Profile.PutAsync(AppContext.Id, Convert.ToInt32(CurrentProfile.ID), CurrentProfile.Name, CurrentProfile.Agegroup, Convert.ToInt32(CurrentProfile.Dailyplaytime), null, null, null, null, dob, CurrentProfile.FilterByAgeGroup,null,null);
-                // Like the delete path, this logs the last usage report rather than this response,
-                // and it needs report to be non-null.
-                AzureService.SendBackendEvent(Constants.USAGEPROFILE, "Profile", report.Resultcode, report.Message);
+                // Like the delete path, this logs the fields of this response.
+                AzureService.SendBackendEvent(Constants.USAGEPROFILE, "Profile", response.Resultcode, response.Message);
                 if (response != null && response.Resultcode.Equals("OK"))
                 {
                     var iD = Convert.ToInt32(CurrentProfile.ID);
