@@ -257,6 +257,25 @@ namespace EvriNia.Tests
         }
 
         [Fact]
+        public void SearchOpensBeforeAProfileIsChosen()
+        {
+            string folder;
+            using (var first = Identified("phone", out var account))
+            {
+                folder = first.DataFolder;
+                api.State.MarkPaid(account);
+            }
+            using (var device = AppSteps.Started("phone", folder))
+            {
+                device.On("WelcomeMobilePage");
+                device.TapOn("Più tardi");
+                device.On("HomePrevMobilePage");
+                device.TapOn("search.png");
+                Assert.Contains("label: ULTIMI VISTI", device.On("SearchMobilePage"));
+            }
+        }
+
+        [Fact]
         public void J29_WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingOrStartingAndAgainFromThePicker()
         {
             string folder;

@@ -896,6 +896,8 @@ namespace EvriNia.ViewModels
                             {
                                 item.AgeColor = "#ffffff";
                                 item.AgeForeColor = "#158be4";
+                                AgeGroup = null;
+                                ageGroupId = null;
                             }
                             else
                             {
@@ -1210,10 +1212,9 @@ namespace EvriNia.ViewModels
             BaseViewModel.ADBMobileService.TrackState(Constants.RICERCA, new Dictionary<string, Object>(), AppContext);
 
 
-            // Throws if no profile matches ProfileId, because profileSelected is used without a
-            // null check.
+            // Without a profile no age group is preselected.
             Profile profileSelected = BaseViewModel.AppContext.Profiles.FirstOrDefault(a => a.ID == BaseViewModel.AppContext.ProfileId);
-            AgeGroup = profileSelected.Agegroup;
+            AgeGroup = GetAgeLabel(profileSelected?.Agegroup);
 
             var pageName = string.Empty;
 
@@ -1221,6 +1222,25 @@ namespace EvriNia.ViewModels
             {
                 pageName = parameters[Constants.PREVIOUSPAGE].ToString();
             }
+        }
+
+        /// <summary>
+        /// Turns a backend age group name into the display label used in AgeList.
+        /// </summary>
+        private static string GetAgeLabel(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return name;
+            switch (name + " ANNI")
+            {
+                case "2-3 ANNI":
+                    return "2-4 ANNI";
+                case "4-6 ANNI":
+                    return "4-6 ANNI";
+                case "7-8 ANNI":
+                    return "6-8 ANNI";
+            }
+            return string.Empty;
         }
 
         /// <summary>
