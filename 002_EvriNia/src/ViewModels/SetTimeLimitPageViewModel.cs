@@ -25,8 +25,8 @@ namespace EvriNia.ViewModels
         private int heightRequest;
         private bool isVisible;
         /// <summary>
-        /// Guards CompleteProfile against double taps. It is set before the await and reset only
-        /// when an exception reaches CompleteProfile's catch.
+        /// Guards CompleteProfile against double taps. It is set before the await and reset when
+        /// the post does not succeed or an exception reaches CompleteProfile's catch.
         /// </summary>
         private bool eventFired;
         private string ProfileImage;
@@ -208,10 +208,14 @@ namespace EvriNia.ViewModels
                     // the request.
                     ProfileObj.Dailyplaytime = SeekProgress;
 
-                    // PostData catches its own exceptions and returns. A failed post still leads
-                    // on to the navigation and analytics below with EventFired left true, so the
-                    // page cannot post again.
-                    await PostData();
+                    // PostData catches its own exceptions and returns. A failed post clears
+                    // EventFired and stops here, so the user can try again.
+                    var postResult = await PostData();
+                    if (postResult == null || postResult.Resultcode != "OK")
+                    {
+                        EventFired = false;
+                        return;
+                    }
 
                     //Navigate to the next page.
                     NavigateToPage(Constants.CREATESIBLINGPROFILE_PAGE, new NavigationParameters());
