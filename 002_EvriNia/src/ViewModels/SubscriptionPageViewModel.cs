@@ -196,6 +196,7 @@ namespace EvriNia.ViewModels
         public SubscriptionPageViewModel(Prism.Navigation.INavigationService navigationService)
          : base(navigationService)
         {
+            _navigationService = navigationService;
         }
 
 
