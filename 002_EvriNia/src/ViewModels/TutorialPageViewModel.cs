@@ -263,7 +263,7 @@ namespace EvriNia.ViewModels
         /// <summary>
         /// Opens the launcher-step page in the web viewer.
         /// </summary>
-        public void NavigateToLauncherStep()
+        public async void NavigateToLauncherStep()
         {
             try
             {
@@ -272,7 +272,7 @@ namespace EvriNia.ViewModels
                     EventFired = true;
                     if (AppContext.Configuration == null)
                     {
-                        GetConfiguration();
+                        await GetConfiguration();
                     }
                     var navigationParams = new NavigationParameters();
                     // LauncherStepURL is preferred. When it is null or empty, the
@@ -290,6 +290,12 @@ namespace EvriNia.ViewModels
             }
             catch (Exception e)
             {
+                EventFired = false;
+                AzureService.SendError(Constants.TUTORIAL, e, new Dictionary<string, string>()
+                {
+                    {"Exception", e.Message},
+                    {"StackTrace", e.StackTrace}
+                });
             }
         }
 
@@ -473,6 +479,11 @@ namespace EvriNia.ViewModels
         /// </summary>
         void NextPage()
         {
+            if (EventFired)
+            {
+                return;
+            }
+            EventFired = true;
             if (PageName == Constants.WELCOME_PAGE)
             {
                 LoadData.SaveJsonAsync(AppContext);
@@ -506,6 +517,10 @@ namespace EvriNia.ViewModels
                 { "PreviousPageId", Constants.TUTORIAL },
                 { "Platform", Constants.Platform }
                 });
+            }
+            else
+            {
+                EventFired = false;
             }
             AzureService.SendReport(Constants.TUTORIAL, new Dictionary<string, string>()
             {
