@@ -362,7 +362,7 @@ namespace EvriNia.ViewModels
             }
         }
 
-        public void NavigateToLauncherStep()
+        public async void NavigateToLauncherStep()
         {
             try
             {
@@ -371,7 +371,7 @@ namespace EvriNia.ViewModels
                     EventFired = true;
                     if (AppContext.Configuration == null)
                     {
-                        GetConfiguration();
+                        await GetConfiguration();
                     }
                     NavigationParameters navParams = new NavigationParameters();
                     // LauncherStepURL is preferred. Compatibledevices is used when it is null or
