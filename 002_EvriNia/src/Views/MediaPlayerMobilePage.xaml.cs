@@ -623,12 +623,15 @@ namespace EvriNia.Views
             }
             if (Device.RuntimePlatform == Device.iOS)
             {
+                this.StopTimerForAnimation();
+                this.StartTimerForAnimation();
                 this._viewModel.Subscribe();
             }
         }
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            this.StopTimerForAnimation();
         }
     }
 }
