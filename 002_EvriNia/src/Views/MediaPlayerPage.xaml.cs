@@ -105,6 +105,10 @@ namespace EvriNia.Views
             // A seek-position change means playback has begun, so the spinner is hidden. StartAt
             // is set only the first time, so later position updates do not reset the watch-time
             // start.
+            if (_viewModel == null)
+            {
+                return;
+            }
             if (e.PropertyName.Equals(ViewModels.Constants.MediaCurrentSeekValue))
             {
                 _viewModel.IsRunning = false;
@@ -249,6 +253,7 @@ namespace EvriNia.Views
             GridMediaControl.FadeTo(2, 0, Easing.Linear);
             BtnClose.FadeTo(2, 0, Easing.Linear);
             _viewModel.NextMediaPlay(id);
+            StartAt = DateTime.Now;
             _viewModel.IsNextEpisodeVisible = false;
             // Restarting gives the new episode a full 5 s before the controls hide again.
             StopTimerForAnimation();
@@ -339,7 +344,7 @@ namespace EvriNia.Views
 
             // IsMediaEnded tells a normal resume apart from a Play tap on the end screen, which
             // starts the suggested episode instead.
-            if (!IsMediaEnded)
+            if (!IsMediaEnded || _viewModel.nextEpisode == null)
             {
                 _viewModel.Play();
             }
@@ -419,6 +424,7 @@ namespace EvriNia.Views
 				id = Convert.ToInt32(_viewModel.NextEpisodeID);
 			}
 			_viewModel.NextMediaPlay(id);
+			StartAt = DateTime.Now;
 			IsMediaEnded = false;
 			StartTimerForAnimation();
 		}
@@ -589,6 +595,7 @@ namespace EvriNia.Views
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            StopTimerForAnimation();
         }
 
         protected override void OnAppearing()
@@ -601,6 +608,8 @@ namespace EvriNia.Views
             if (Device.RuntimePlatform == Device.iOS)
             {
                 _viewModel.Subscribe();
+                StopTimerForAnimation();
+                StartTimerForAnimation();
             }
             else
             {
@@ -613,7 +622,10 @@ namespace EvriNia.Views
 
                 IsGridVisible = true;
 
-				Calculate();
+				if (!StartAt.Equals(DateTime.MinValue))
+				{
+					Calculate();
+				}
             }
 
         }
