@@ -484,8 +484,8 @@ namespace EvriNia.Views
                     Margin = new Thickness(0, 10, 0, 0)
                 };
 
-                // Buttons are created only when a profile is found. Without one, the same initial
-                // button instance is added again on each pass.
+                // Buttons are styled from the profile's age group when a profile is found. Without
+                // one, each group gets an unselected button.
                 if (profile != null)
                 {
                     var age = profile.Agegroup + " ANNI";
@@ -536,6 +536,22 @@ namespace EvriNia.Views
 
                     }
                 }
+                else
+                {
+                    btn = new RoundedCornerButton
+                    {
+                        HorizontalOptions = LayoutOptions.FillAndExpand,
+                        VerticalOptions = LayoutOptions.Center,
+                        Text = item.AgeGroup,
+                        TextColor = Color.FromHex("#158be4"),
+                        BackgroundColor = Color.White,
+                        Background = Color.White,
+                        WidthRequest = 220,
+                        BorderColor = Color.Red,
+                        IsBorderColorRed = true,
+                        Margin = new Thickness(0, 10, 0, 0)
+                    };
+                }
 
                 btn.Clicked += AgeButton_Clicked;
 
@@ -553,6 +569,7 @@ namespace EvriNia.Views
 
             // The darker "circle" row is added first and placed in the same grid row, so it is
             // drawn beneath the buttons. Its 4-unit top padding offsets it to look like a shadow.
+            this.ageGrid.Children.Clear();
             this.ageGrid.Children.Add(stackLayout1);
             this.ageGrid.Children.Add(stackLayout);
 
@@ -676,7 +693,7 @@ namespace EvriNia.Views
         {
             // A profile that has its own age group cannot change the age filter; the notice popup
             // is shown instead. Only profiles without an age group can toggle the filter.
-            var ageGroup = BaseViewModel.AppContext.Profiles.FirstOrDefault(a => a.ID == BaseViewModel.AppContext.ProfileId).Agegroup;
+            var ageGroup = BaseViewModel.AppContext.Profiles.FirstOrDefault(a => a.ID == BaseViewModel.AppContext.ProfileId)?.Agegroup;
             if (string.IsNullOrEmpty(ageGroup))
             {
                 string selected = (sender as RoundedCornerButton).Text;
