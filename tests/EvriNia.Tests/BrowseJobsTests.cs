@@ -247,6 +247,8 @@ namespace EvriNia.Tests
 
                 device.SetStatic("EvriNia.ViewModels.Constants", "EvriNia", "PAGE_SIZE", 2);
                 device.TypeInto("Cerca", "lino");
+                // A character the search refuses, typed over the last letter, is taken back.
+                Assert.Contains("entry: \"lino\"", device.TypeInto("Cerca", "lin*"));
                 Assert.Equal(new[] { "1001", "1003" }, Tagged(device, "#btn"));
                 device.Run("scroll " + device.Element("#btnUpImageTile").Number);
                 Assert.Equal(new[] { "1001", "1003", "1002" }, Tagged(device, "#btn"));

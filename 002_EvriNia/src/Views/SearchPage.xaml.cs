@@ -204,7 +204,16 @@ namespace EvriNia.Views
                 // Reads the character at offset (new length − old length) from the end, which is
                 // the first added character when typing at the end. Example: old "ab", new "ab*"
                 // gives index 3 − 1 = 2, which is '*'.
-                char inputText = serachEntry.Text[serachEntry.Text.Length - (newValue.Length - oldValue.Length)];
+                int inputIndex = serachEntry.Text.Length - (newValue.Length - oldValue.Length);
+                if (inputIndex >= serachEntry.Text.Length)
+                {
+                    // When a selection is replaced the length does not grow, so the first
+                    // character that differs from the old text is read instead.
+                    inputIndex = 0;
+                    while (inputIndex < oldValue.Length && inputIndex < serachEntry.Text.Length - 1 && oldValue[inputIndex] == serachEntry.Text[inputIndex])
+                        inputIndex++;
+                }
+                char inputText = serachEntry.Text[inputIndex];
                 // Putting back OldTextValue raises TextChanged again. The old text already passed
                 // the pattern, so that second pass changes nothing.
                 serachEntry.Text = e.OldTextValue;
