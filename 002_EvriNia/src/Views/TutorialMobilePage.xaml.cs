@@ -191,7 +191,7 @@ namespace EvriNia.Views
                 return;
             }
          
-            var fileName = (carouselView.ItemsSource as TutorialModel).ImageSource;
+            var fileName = CurrentModel(carouselView).ImageSource;
 
             // On Android no frames are advanced, so endOfPage stays false and the loop keeps going
             // until the null check returns.
@@ -205,6 +205,11 @@ namespace EvriNia.Views
             }
         }
 
+        private static TutorialModel CurrentModel(CarouselView carouselView)
+        {
+            return carouselView.ItemsSource.Cast<TutorialModel>().ElementAtOrDefault(carouselView.Position);
+        }
+
         /// <summary>
         /// Frame sequences by page: page 0 goes 011 → 012 → 013, page 2 goes 031 → 032 → 033, and
         /// pages 1, 3 and 4 have two frames each. endOfPage is set only when the last frame is
@@ -216,11 +221,11 @@ namespace EvriNia.Views
             {
                 if (fileName.Equals("MobileStep011.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep012.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep012.png";
                 }
                 else if (fileName.Equals("MobileStep012.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep013.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep013.png";
                     endOfPage = true;
                 }
             }
@@ -228,7 +233,7 @@ namespace EvriNia.Views
             {
                 if (fileName.Equals("MobileStep021.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep022.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep022.png";
                     endOfPage = true;
                 }
             }
@@ -236,11 +241,11 @@ namespace EvriNia.Views
             {
                 if (fileName.Equals("MobileStep031.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep032.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep032.png";
                 }
                 else if (fileName.Equals("MobileStep032.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep033.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep033.png";
                     endOfPage = true;
                 }
             }
@@ -248,7 +253,7 @@ namespace EvriNia.Views
             {
                 if (fileName.Equals("MobileStep041.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep042.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep042.png";
                     endOfPage = true;
                 }
             }
@@ -256,7 +261,7 @@ namespace EvriNia.Views
             {
                 if (fileName.Equals("MobileStep051.png"))
                 {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "MobileStep052.png";
+                    CurrentModel(carouselView).ImageSource = "MobileStep052.png";
                     endOfPage = true;
                 }
             }
