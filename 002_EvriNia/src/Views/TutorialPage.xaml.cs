@@ -146,6 +146,10 @@ namespace EvriNia.Views
                 pageIndigator.Source = "Picture5.png";
             }            
         }
+        private static TutorialModel CurrentModel(CarouselView carouselView)
+        {
+            return carouselView.ItemsSource.Cast<TutorialModel>().ElementAt(carouselView.Position);
+        }
         /// <summary>
         /// Advances the current page's animation one frame every 1.5 seconds by calling itself
         /// until endOfPage is set. Only SelectiOSImage sets endOfPage, so a page whose image is not
@@ -156,7 +160,7 @@ namespace EvriNia.Views
             await Task.Delay (1500);
             if (carouselView == null || carouselView.ItemsSource == null)
                 return;
-            var fileName = (carouselView.ItemsSource as TutorialModel).ImageSource;          
+            var fileName = CurrentModel(carouselView).ImageSource;
             if (Device.RuntimePlatform == Device.iOS) {
                 SelectiOSImage (carouselView, fileName);
             }
@@ -176,29 +180,29 @@ namespace EvriNia.Views
                 // Matches the exact file name, so the ImageSource must still hold the name that
                 // Positiontapped assigned.
                 if (fileName.Equals ("step011.png")) {                    
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step012.png";
+                    CurrentModel(carouselView).ImageSource = "step012.png";
                 }else if (fileName.Equals ("step012.png")) {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step013.png";
+                    CurrentModel(carouselView).ImageSource = "step013.png";
                     this.endOfPage = true;
                 }
             } else if (count == 1) {
                 if (fileName.Equals ("step021.png")) {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step022.png";
+                    CurrentModel(carouselView).ImageSource = "step022.png";
                     this.endOfPage = true;
                 }
             } else if (count == 2) {
                 if (fileName.Equals ("step031.png")) {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step032.png";
+                    CurrentModel(carouselView).ImageSource = "step032.png";
                     this.endOfPage = true;
                 }
             } else if (count == 3) {
                 if (fileName.Equals ("step041.png")) {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step042.png";
+                    CurrentModel(carouselView).ImageSource = "step042.png";
                     this.endOfPage = true;
                 }
             } else if (count == 4) {
                 if (fileName.Equals ("step051.png")) {
-                    (carouselView.ItemsSource as TutorialModel).ImageSource = "step052.png";
+                    CurrentModel(carouselView).ImageSource = "step052.png";
                     this.endOfPage = true;
                 }
             }
