@@ -41,9 +41,8 @@ namespace EvriNia.Views
 
             SizeChanged += (sender, e) =>
             {
-                // Flips the flag rather than reading the real size, so it stays correct only if
-                // every size change is a rotation. Any other resize inverts the landscape state.
-                viewModel.IsLandscapeModeOn = !viewModel.IsLandscapeModeOn;
+                // Sets the flag from the real size, so the page counts as landscape when wider than tall.
+                viewModel.IsLandscapeModeOn = Width > Height;
                 viewModel.GetBackgroundURL();
             };
 
