@@ -32,8 +32,8 @@ namespace EvriNia.Droid
 
         public void prev()
         {
-            // Page 0 can never be reached from here, because the guard is > 1.
-            if (mPager.CurrentItem > 1)
+            // Moves back one page unless already on page 0.
+            if (mPager.CurrentItem > 0)
             {
                 mPager.CurrentItem = mPager.CurrentItem - 1;
             }
@@ -41,9 +41,8 @@ namespace EvriNia.Droid
 
         public void next()
         {
-            // This compares against ChildCount, the number of attached child views, not the
-            // adapter's page count.
-            if (mPager.CurrentItem < mPager.ChildCount)
+            // This compares against the adapter's page count.
+            if (mPager.CurrentItem < mPager.Adapter.Count - 1)
             {
                 mPager.CurrentItem = mPager.CurrentItem + 1;
             }
@@ -104,8 +103,8 @@ namespace EvriNia.Droid
 
 
         /// <summary>
-        /// Every non-down event is shifted by the offset from the first touch to the centre.
-        /// Returning true keeps the gesture for this container.
+        /// Every event is shifted by the offset from the first touch to the centre.
+        /// The event is then passed on to the pager.
         /// </summary>
         public override bool OnTouchEvent(MotionEvent ev)
         {
@@ -114,11 +113,8 @@ namespace EvriNia.Droid
                 mInitialTouch.X = (int)ev.GetX();
                 mInitialTouch.Y = (int)ev.GetY();
             }
-            else
-            {
-                ev.OffsetLocation(mCenter.X - mInitialTouch.X, mCenter.Y - mInitialTouch.Y);
-            }
-            return true;
+            ev.OffsetLocation(mCenter.X - mInitialTouch.X, mCenter.Y - mInitialTouch.Y);
+            return mPager.DispatchTouchEvent(ev);
         }
 
         public void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels)

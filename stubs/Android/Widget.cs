@@ -186,6 +186,7 @@ namespace Android.Views
         }
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
+        public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
         public virtual bool OnHoverEvent(MotionEvent e) => false;
         public virtual void OnHoverChanged(bool hovered) { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
