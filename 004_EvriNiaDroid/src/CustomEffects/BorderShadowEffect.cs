@@ -59,10 +59,10 @@ namespace EvriNia.Droid.CustomEffects
             int srcWidth = source.Width;
             int srcHeight = source.Height;
 
-            // Math.Cos and Math.Sin take radians, so this sizes the canvas for 10 radians, while
-            // canvas.Rotate below turns by 10 degrees.
-            double cos = Math.Abs(Math.Cos(degree));
-            double sin = Math.Abs(Math.Sin(degree));
+            // Math.Cos and Math.Sin take radians, so the angle is converted from degrees to match
+            // canvas.Rotate below.
+            double cos = Math.Abs(Math.Cos(degree * Math.PI / 180.0));
+            double sin = Math.Abs(Math.Sin(degree * Math.PI / 180.0));
 
             // A 20 px margin is added to each dimension before the rotated bounds are computed.
             int newRealWidth = srcWidth + 20;
