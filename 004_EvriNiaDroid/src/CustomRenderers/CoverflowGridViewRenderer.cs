@@ -125,22 +125,25 @@ namespace EvriNia.Droid.CustomRenderers
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            formView.ItemsSource.CollectionChanged -= DataCollectionChanged;
-
-            // Evicts the 180x180 resize URLs from Picasso; Invalidate only takes effect if the key
-            // matches the URL used when loading.
-            foreach (RecommendContent item in formView.ItemsSource)
+            if (formView != null)
             {
-                //cache is purged when we dispose
-                Picasso.With(Android.App.Application.Context).Invalidate(BackendUtility.GetResizeURL(item.FirstImage, 180, 180));
-                Picasso.With(Android.App.Application.Context).Invalidate(BackendUtility.GetResizeURL(item.SecondImage, 180, 180));
+                formView.ItemsSource.CollectionChanged -= DataCollectionChanged;
+
+                // Evicts the 180x180 resize URLs from Picasso; Invalidate only takes effect if the key
+                // matches the URL used when loading.
+                foreach (RecommendContent item in formView.ItemsSource)
+                {
+                    //cache is purged when we dispose
+                    Picasso.With(Android.App.Application.Context).Invalidate(BackendUtility.GetResizeURL(item.FirstImage, 180, 180));
+                    Picasso.With(Android.App.Application.Context).Invalidate(BackendUtility.GetResizeURL(item.SecondImage, 180, 180));
+                }
             }
 
             formView = null;
 
-            _gallery.Dispose();
+            _gallery?.Dispose();
 
-            _source.Dispose();
+            _source?.Dispose();
 
 
             _gallery = null;
