@@ -91,12 +91,15 @@ namespace EvriNia.Droid.CustomRenderers
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            pager.Dispose();
-            _source.Dispose();
+            pager?.Dispose();
+            _source?.Dispose();
 
-            foreach (ImageItemsViewModel item in viewelement.ItemsSource)
+            if (viewelement?.ItemsSource != null)
             {
-                ImageService.Instance.InvalidateCacheEntryAsync(item.ImageSource, FFImageLoading.Cache.CacheType.All);
+                foreach (ImageItemsViewModel item in viewelement.ItemsSource)
+                {
+                    ImageService.Instance.InvalidateCacheEntryAsync(item.ImageSource, FFImageLoading.Cache.CacheType.All);
+                }
             }
 
             _source = null;
