@@ -472,8 +472,10 @@ namespace Android.Text
         ClassText = 1,
         ClassNumber = 2,
         ClassPhone = 3,
+        MaskClass = 15,
         TextVariationUri = 16,
         TextVariationEmailAddress = 32,
+        TextVariationPassword = 128,
         NumberVariationPassword = 16,
     }
 

@@ -62,7 +62,7 @@ namespace EvriNia.Droid.CustomRenderers
                     this.Control.SetErrorTextAppearance(Resource.Style.TextInputLayoutHintTextAppearance);
                 }
                 this.Control.EditText.SetTextSize(Android.Util.ComplexUnitType.Sp, (float)fontSize);
-                this.Control.SetBackgroundDrawable(gd);
+                this.Control.SetBackgroundColor(global::Android.Graphics.Color.White);
                 this.Control.Typeface = typeFace;
                 this.Control.EditText.Typeface = typeFace;
                 this.Control.TextAlignment = Android.Views.TextAlignment.Center;
@@ -222,7 +222,8 @@ namespace EvriNia.Droid.CustomRenderers
             {
                 // Password variation is combined with the native keyboard type; Keyboard.ToNative
                 // comes from Xfx.
-                this.Control.EditText.InputType = myEntry.Keyboard.ToNative() | InputTypes.NumberVariationPassword;
+                var nativeType = myEntry.Keyboard.ToNative();
+                this.Control.EditText.InputType = nativeType | ((nativeType & InputTypes.MaskClass) == InputTypes.ClassNumber ? InputTypes.NumberVariationPassword : InputTypes.TextVariationPassword);
             }
             else
             {
@@ -341,11 +342,14 @@ namespace EvriNia.Droid.CustomRenderers
 
         protected override void Dispose(bool disposing)
         {
-            this.Control.EditText.TextChanged -= EditTextOnTextChanged;
-            this.Control.EditText.KeyPress -= EditTextOnKeyPress;
-            this.Control.EditText.FocusChange -= FocusChangeEvent;
+            if (this.Control?.EditText != null)
+            {
+                this.Control.EditText.TextChanged -= EditTextOnTextChanged;
+                this.Control.EditText.KeyPress -= EditTextOnKeyPress;
+                this.Control.EditText.FocusChange -= FocusChangeEvent;
+            }
             myEntry = null;
-            gd.Dispose();
+            gd?.Dispose();
             gd = null;
             base.Dispose(disposing);
         }
