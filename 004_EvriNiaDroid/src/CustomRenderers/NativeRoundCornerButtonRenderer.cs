@@ -29,6 +29,7 @@ namespace EvriNia.Droid.CustomRenderers
         RoundedCornerButton roundedBtn;
         GradientDrawable gd;
         int borderWidth = 5;
+        bool greyedOut;
 
         protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
         {
@@ -124,6 +125,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             else if (e.PropertyName.Equals(Constants.IsEnabled))
             {
+                greyedOut = !roundedBtn.IsEnabled;
                 // Disabled buttons show grey with white text, enabled ones show white with blue
                 // text, whatever background was set before.
                 var bgcolor = roundedBtn.IsEnabled ? Color.FromHex("#ffffff").ToAndroid() : Color.FromHex("#777777").ToAndroid();
@@ -140,7 +142,7 @@ namespace EvriNia.Droid.CustomRenderers
             }
             else if (roundedBtn.ButtonType == null)
             {
-                gd.SetColor(roundedBtn.BackgroundColor.ToAndroid());
+                gd.SetColor(greyedOut ? Color.FromHex("#777777").ToAndroid() : roundedBtn.BackgroundColor.ToAndroid());
             }
             else
             {
