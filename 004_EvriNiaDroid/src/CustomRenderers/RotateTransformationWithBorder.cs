@@ -10,7 +10,6 @@ namespace EvriNia.Droid.CustomRenderers
 {
     public class RotateTransformationWithBorder : Java.Lang.Object, ITransformation
     {
-        private static Bitmap decored = null;
         private static Paint sPaint = new Paint(PaintFlags.AntiAlias | PaintFlags.FilterBitmap);
         private static Paint sStrokePaint = new Paint(PaintFlags.AntiAlias);
         private static Paint sNumPaint = new Paint(PaintFlags.LinearText);
@@ -89,7 +88,7 @@ namespace EvriNia.Droid.CustomRenderers
             var xOffset = (viewWidth - width) / 2.0f;
             var yOffset = (viewHeight - height) / 2.0f;
 
-            decored = Bitmap.CreateBitmap(viewWidth, viewHeight, Bitmap.Config.Argb8888);
+            var decored = Bitmap.CreateBitmap(viewWidth, viewHeight, Bitmap.Config.Argb8888);
             var rotator = new Canvas(decored);
 
             // Rotating about the canvas centre keeps the centred image inside the enlarged bitmap.
