@@ -131,7 +131,7 @@ namespace EvriNia.Droid.CustomRenderers
         {
             base.Dispose(disposing);
             myEntry = null;
-            gd.Dispose();
+            gd?.Dispose();
             gd = null;
         }
 
