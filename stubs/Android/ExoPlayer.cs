@@ -173,6 +173,8 @@ namespace Com.Google.Android.Exoplayer.Audio
 
         public AudioCapabilities Register() => new AudioCapabilities();
 
+        public void Unregister() { }
+
         public interface IListener : IJavaObject
         {
             void OnAudioCapabilitiesChanged(AudioCapabilities audioCapabilities);

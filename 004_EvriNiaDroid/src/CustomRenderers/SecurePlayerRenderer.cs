@@ -325,6 +325,8 @@ namespace EvriNia.Droid.CustomRenderers
                     _mediaController = new MediaController(Android.App.Application.Context);
                     _mediaController.SetAnchorView(root);
 
+                    if (_audioCapabilitiesReceiver != null)
+                        _audioCapabilitiesReceiver.Unregister();
                     _audioCapabilitiesReceiver = new AudioCapabilitiesReceiver(Android.App.Application.Context, this);
                     _audioCapabilitiesReceiver.Register();
                 }
@@ -683,6 +685,8 @@ namespace EvriNia.Droid.CustomRenderers
 
         private void OnTimedEvent(Object sender, ElapsedEventArgs e)
         {
+            Device.BeginInvokeOnMainThread(() =>
+            {
             try
             {
                 if (isVideo)
@@ -712,6 +716,7 @@ namespace EvriNia.Droid.CustomRenderers
                     { "Error", ex.Message }
                 });
             }
+            });
         }
 
         public void OnAudioReady(IList<string> p0)
@@ -1006,6 +1011,12 @@ namespace EvriNia.Droid.CustomRenderers
                 timer.Elapsed -= OnTimedEvent;
                 timer.Dispose();
                 timer = null;
+            }
+
+            if (_audioCapabilitiesReceiver != null)
+            {
+                _audioCapabilitiesReceiver.Unregister();
+                _audioCapabilitiesReceiver = null;
             }
 
             // Only "Play" and "Pause" are unsubscribed here.
