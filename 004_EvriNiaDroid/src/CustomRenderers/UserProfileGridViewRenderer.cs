@@ -96,19 +96,19 @@ namespace EvriNia.Droid.CustomRenderers
         }
 
         /// <summary>
-        /// Dispose uses _gallery, _source and _gridView without null checks, so all three must
-        /// already be set by OnElementChanged.
+        /// Dispose skips _gallery, _source and _gridView when they were never set or were
+        /// already released.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
 
-            _gallery.Dispose();
-            _source.Dispose();
+            _gallery?.Dispose();
+            _source?.Dispose();
 
             // Evicts each profile image from the FFImageLoading memory cache. The returned task is
             // not awaited.
-            foreach (var item in _gridView.ItemsSource.Cast<CustomProfileList>())
+            foreach (var item in _gridView?.ItemsSource?.Cast<CustomProfileList>() ?? Enumerable.Empty<CustomProfileList>())
             {
                 FFImageLoading.ImageService.Instance.InvalidateCacheEntryAsync(item.ProfleImage, CacheType.Memory, false);
             }
@@ -200,7 +200,11 @@ namespace EvriNia.Droid.CustomRenderers
             {
                 // The widths are read right after inflation, before any layout pass, so they are
                 // usually 0 at this point.
-                txtVw.SetWidth(pageContentTemplate.Width - contentVH.Image.Width);
+                int textWidth = pageContentTemplate.Width - contentVH.Image.Width;
+                if (textWidth > 0)
+                {
+                    txtVw.SetWidth(textWidth);
+                }
                 txtVw.SetSingleLine(true);
                 txtVw.Focusable = true;
                 txtVw.FocusableInTouchMode = true;
@@ -221,7 +225,7 @@ namespace EvriNia.Droid.CustomRenderers
             contentVH.TextName.Click += ContentText_Click;
             // Tapping the name, or the name gaining focus, opens the profile. FocusChange can fire
             // when focus is lost as well.
-            contentVH.TextName.FocusChange += ContentText_Click;
+            contentVH.TextName.FocusChange += (s, args) => { if (args.HasFocus) ContentText_Click(s, args); };
 
             return contentVH;
         }
