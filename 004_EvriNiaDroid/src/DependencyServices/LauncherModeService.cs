@@ -170,7 +170,7 @@ namespace EvriNia.Droid.DependencyServices
                 // ResolveActivity can return null, for example when no home handler matches. The
                 // dereference here would then throw.
                 ActivityInfo targetActivityInfo = homeResolveInfo.ActivityInfo;
-                if (targetActivityInfo.ApplicationInfo.ClassName != "it.velbenix.ralsarex.FakeLauncherActivity1" || targetActivityInfo.ApplicationInfo.ClassName != "it.velbenix.ralsarex.FakeLauncherActivity2")
+                if (targetActivityInfo.Name != "it.velbenix.ralsarex.FakeLauncherActivity1" && targetActivityInfo.Name != "it.velbenix.ralsarex.FakeLauncherActivity2")
                 {
                     Forms.Context.StartActivity(main);
                 }
