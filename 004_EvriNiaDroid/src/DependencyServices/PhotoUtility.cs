@@ -81,15 +81,16 @@ namespace EvriNia.Droid.DependencyServices
             if (ImageStream != null)
             {
                 // The buffer is sized width x height x 4, for example 1000x750 gives 3,000,000
-                // bytes. The JPEG fills only the start of it, and the whole array is returned,
-                // trailing zeros included.
+                // bytes. The JPEG fills only the start of it, and only that written part is returned.
                 byte[] buffer = new byte[ImageStream.Width * ImageStream.Height * 4]; // Fixed size buffer  
                 Stream output = new System.IO.MemoryStream(buffer);
 
                 ImageStream.Compress(Bitmap.CompressFormat.Jpeg, 80, output);
 
                 output.Flush();
-                return buffer; //you will have imagedata finally in Buffer...
+                byte[] result = new byte[output.Position];
+                Array.Copy(buffer, result, result.Length);
+                return result; //you will have imagedata finally in Buffer...
             }
             else { return null; }
         }
