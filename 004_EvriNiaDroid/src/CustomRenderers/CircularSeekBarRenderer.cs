@@ -78,7 +78,7 @@ namespace EvriNia.Droid.CustomRenderers
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            circularSeekBar.Dispose();
+            circularSeekBar?.Dispose();
             circularSeekBar = null;
         }
     }

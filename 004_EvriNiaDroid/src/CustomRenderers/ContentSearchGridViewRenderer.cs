@@ -113,20 +113,23 @@ namespace EvriNia.Droid.CustomRenderers
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            _gridView.ItemsSource.CollectionChanged -= DataCollectionChanged;
-
-            // Every SearchContent's image URLs are evicted from all FFImageLoading caches, so
-            // reopening the view downloads them again.
-            foreach (SearchContent item in _gridView.ItemsSource)
+            if (_gridView != null)
             {
-                ImageService.Instance.InvalidateCacheEntryAsync(item.UpImage, FFImageLoading.Cache.CacheType.All);
-                ImageService.Instance.InvalidateCacheEntryAsync(item.DownImage, FFImageLoading.Cache.CacheType.All);
+                _gridView.ItemsSource.CollectionChanged -= DataCollectionChanged;
+
+                // Every SearchContent's image URLs are evicted from all FFImageLoading caches, so
+                // reopening the view downloads them again.
+                foreach (SearchContent item in _gridView.ItemsSource)
+                {
+                    ImageService.Instance.InvalidateCacheEntryAsync(item.UpImage, FFImageLoading.Cache.CacheType.All);
+                    ImageService.Instance.InvalidateCacheEntryAsync(item.DownImage, FFImageLoading.Cache.CacheType.All);
+                }
             }
 
             _gridView = null;
 
-            _gallery.Dispose();
-            _source.Dispose();
+            _gallery?.Dispose();
+            _source?.Dispose();
 
             _source = null;
             _gallery = null;
