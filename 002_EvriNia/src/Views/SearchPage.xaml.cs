@@ -461,6 +461,7 @@ namespace EvriNia.Views
 
             // The hyphen stack is added before the button stack, so the buttons are drawn on top
             // of it.
+            ageGrid.Children.Clear();
             ageGrid.Children.Add(ageRadioStackLayout2);
             ageGrid.Children.Add(ageRadioStackLayout);
             Grid.SetRow(ageRadioStackLayout2, 0);
