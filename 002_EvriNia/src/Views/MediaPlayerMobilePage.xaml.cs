@@ -381,6 +381,10 @@ namespace EvriNia.Views
 
         void MediaControl_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            if (MediaControl == null)
+            {
+                return;
+            }
             // The first progress update means playback has begun, so the loading indicator is
             // turned off.
             if (e.PropertyName.Equals(Constants.MediaCurrentSeekValue))
@@ -509,7 +513,7 @@ namespace EvriNia.Views
         }
         void PlayTapped(object sender, System.EventArgs e)
         {
-            if (!IsMediaEnded)
+            if (!IsMediaEnded || _viewModel.nextEpisode == null)
             {
                 _viewModel.Play();
             }
