@@ -43,7 +43,7 @@ namespace EvriNia.Views
 
 			var resources = new ResourceDictionary();
 			var customGridDataTemplate = new DataTemplate();
-			var templateLoader = new bg();
+			var templateLoader = new ProfileUsageRowTemplate();
 			templateLoader.parentValues = new object[] { customGridDataTemplate, resources, this };
 			templateLoader.root = this;
 			((IDataTemplate)customGridDataTemplate).LoadTemplate = templateLoader.LoadDataTemplate;

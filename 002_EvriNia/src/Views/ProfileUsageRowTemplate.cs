@@ -9,12 +9,12 @@ namespace EvriNia.Views
     /// code: each row is made from the item template of the list in ProfileUsagePage.xaml.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class bg : GradientContentPage
+    public partial class ProfileUsageRowTemplate : GradientContentPage
     {
         public object[] parentValues;
         public ProfileUsagePage root;
 
-        public bg()
+        public ProfileUsageRowTemplate()
         {
             InitializeComponent();
         }
