@@ -7,8 +7,8 @@ using Xunit;
 namespace EvriNia.Tests
 {
     /// <summary>
-    /// Browsing and playing: home tiles (J8), a category (J21), a series (J22), the player (J23),
-    /// a game (J24), the search (J25) and the sleep screen when the day's time is up (J29).
+    /// Browsing and playing: home tiles, a category, a series, the player,
+    /// a game, the search and the sleep screen when the day's time is up.
     /// </summary>
     [Collection("app")]
     public class BrowseJobsTests
@@ -18,7 +18,7 @@ namespace EvriNia.Tests
         public BrowseJobsTests(ContentApiFixture api) => this.api = api;
 
         [Fact]
-        public void J8_HomeShowsTheServersTilesOnTheBackgroundOfTheHourAndATileOpensItsCategory()
+        public void HomeShowsTheServersTilesOnTheBackgroundOfTheHourAndATileOpensItsCategory()
         {
             using (var device = Identified("tablet", out _))
             {
@@ -32,7 +32,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J8_HomeTilesComeAPageAtATimeAsTheGridReachesItsEndAndAPaidTileAsksForTheSubscription()
+        public void HomeTilesComeAPageAtATimeAsTheGridReachesItsEndAndAPaidTileAsksForTheSubscription()
         {
             using (var device = Identified("tablet", out _, d => d.SetStatic("EvriNia.ViewModels.Constants", "EvriNia", "PAGE_SIZE", 6)))
             {
@@ -50,7 +50,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J21_ACategoryListsItsContentsAndAPaidOneAsksForTheSubscription()
+        public void ACategoryListsItsContentsAndAPaidOneAsksForTheSubscription()
         {
             using (var device = Identified("phone", out _))
             {
@@ -76,7 +76,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J22_ASeriesShowsItsEpisodesAndWhatElseToWatchWhichNeedsTheSubscription()
+        public void ASeriesShowsItsEpisodesAndWhatElseToWatchWhichNeedsTheSubscription()
         {
             using (var device = Identified("tablet", out _))
             {
@@ -101,7 +101,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J22_ASubscribedProfileOpensPaidEpisodesAndWhatElseToWatch()
+        public void ASubscribedProfileOpensPaidEpisodesAndWhatElseToWatch()
         {
             using (var device = Subscribed("tablet", out _, out _))
             {
@@ -120,7 +120,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J23_AVideoResumesFromItsBookmarkAndItsRatingAndPlayTimeReachTheServer()
+        public void AVideoResumesFromItsBookmarkAndItsRatingAndPlayTimeReachTheServer()
         {
             using (var device = Identified("tablet", out var account))
             {
@@ -156,7 +156,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J23_ABookmarkNearTheStartOrTheEndIsSentAsZeroAndAPaidNextEpisodeAsksForTheSubscription()
+        public void ABookmarkNearTheStartOrTheEndIsSentAsZeroAndAPaidNextEpisodeAsksForTheSubscription()
         {
             using (var device = Identified("tablet", out var account))
             {
@@ -189,7 +189,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J24_AGameOpensInTheWebViewerAndItsPlayTimeIsPostedWhenTheAppSleepsAndWhenItIsLeft()
+        public void AGameOpensInTheWebViewerAndItsPlayTimeIsPostedWhenTheAppSleepsAndWhenItIsLeft()
         {
             using (var device = Identified("phone", out var account))
             {
@@ -212,7 +212,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J25_SearchShowsWhatWasWatchedThenTheResultsWhichOpenInThePlayer()
+        public void SearchShowsWhatWasWatchedThenTheResultsWhichOpenInThePlayer()
         {
             using (var device = Subscribed("phone", out var account, out var profile))
             {
@@ -236,7 +236,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J25_SearchWantsThreeLettersSaysWhenNothingIsFoundAndBringsMoreResultsAPageAtATime()
+        public void SearchWantsThreeLettersSaysWhenNothingIsFoundAndBringsMoreResultsAPageAtATime()
         {
             using (var device = Subscribed("tablet", out _, out _))
             {
@@ -278,7 +278,7 @@ namespace EvriNia.Tests
         }
 
         [Fact]
-        public void J29_WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingOrStartingAndAgainFromThePicker()
+        public void WhenTheDaysTimeIsUpTheSleepScreenComesOnResumingOrStartingAndAgainFromThePicker()
         {
             string folder;
             int profile;

@@ -10,7 +10,7 @@ using Xunit;
 namespace EvriNia.Tests
 {
     /// <summary>
-    /// The child profiles and the parent area (jobs J9-J20): the profile picker, creating,
+    /// The child profiles and the parent area: the profile picker, creating,
     /// editing and deleting a profile with its photo and daily time limit, the parent PIN and its
     /// recovery, and the weekly usage report.
     /// </summary>
@@ -121,7 +121,6 @@ namespace EvriNia.Tests
             return device.On(Page(idiom, "CreateSiblingProfile"));
         }
 
-        // J9
         [Fact]
         public void TheChildChosenInThePickerIsTheOneHomeGreets()
         {
@@ -134,7 +133,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J10
         [Fact]
         public void AChildProfileMadeOnThePhoneIsPostedWithItsLimitThenASiblingIsOffered()
         {
@@ -152,7 +150,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J10: the name and birth-date checks, before anything is posted
+        // The name and birth-date checks, before anything is posted
         [Fact]
         public void ANewProfileNeedsANewNameOfThreeLettersAndABirthDateOfTheLastEightyYears()
         {
@@ -178,7 +176,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J11
         [Fact]
         public void WithoutACameraTheCaptureIsCancelledAndTheProfileKeepsItsPicture()
         {
@@ -198,7 +195,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J12
         [Fact]
         public void TheDailyLimitIsSetOnTheDialWhenCreatingAndChangedInTheParentArea()
         {
@@ -228,7 +224,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J12: a limit of nought hours is no limit to post; "no" on the popup keeps the old one
+        // A limit of nought hours is no limit to post; "no" on the popup keeps the old one
         [Fact]
         public void TheDialAtNoughtPostsNothingAndAChangeTurnedDownIsNotSaved()
         {
@@ -253,7 +249,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J13
         [Fact]
         public void YesToASiblingOpensANewProfileAndNoLeadsToThePicker()
         {
@@ -276,7 +271,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J14
         [Fact]
         public void TheRightPinOpensTheParentArea()
         {
@@ -286,7 +280,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J14: the PIN checks, then the server counting the wrong ones down to a lock
+        // The PIN checks, then the server counting the wrong ones down to a lock
         [Fact]
         public void APinMustBeFourDigitsAndTheServerLocksTheLoginAfterThreeWrongOnes()
         {
@@ -307,7 +301,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J15
         [Fact]
         public void TheFirstVisitCreatesTheParentPinAndTheParentAreaChangesIt()
         {
@@ -329,7 +322,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J15: what a new PIN must be
+        // What a new PIN must be
         [Fact]
         public void ANewPinMustBeGivenAsFourDigits()
         {
@@ -347,7 +340,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J16
         [Fact]
         public void AForgottenPinIsSentBySms()
         {
@@ -361,7 +353,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J17
         [Fact]
         public void TheParentAreaListsTheChildrenAndLocksAgainWhenTheAppGoesAway()
         {
@@ -379,13 +370,12 @@ namespace EvriNia.Tests
             }
         }
 
-        // J18
         [Fact]
         public void TheWeeklyReportShowsTheServersUsageWeekByWeek()
         {
             using (var device = Identified("tablet", out var account, AccountElsewhere("1357")))
             {
-                // An hour and five minutes of a video, as the player posts it (J23).
+                // An hour and five minutes of a video, as the player posts it.
                 api.State.Track(account, 1001, (int)Profile(account, "Bimbo")["id"], 3900);
                 // A day, two hours and three minutes of games counts its day in the hours.
                 api.State.Track(account, 1201, (int)Profile(account, "Bimbo")["id"], 93780);
@@ -408,7 +398,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J19
         [Fact]
         public void AnEditedProfileIsSavedWhenTheParentConfirms()
         {
@@ -433,7 +422,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J19: another child's name is refused; with nothing changed, no confirmation is asked
+        // Another child's name is refused; with nothing changed, no confirmation is asked
         [Fact]
         public void AnEditCannotTakeAnotherChildsNameAndAnUnchangedProfileJustCloses()
         {
@@ -454,7 +443,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J20
         [Fact]
         public void ADeletedProfileLeavesTheServerAndTheMainOneCannotBeDeleted()
         {

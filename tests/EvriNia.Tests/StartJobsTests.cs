@@ -5,7 +5,7 @@ using Xunit;
 namespace EvriNia.Tests
 {
     /// <summary>
-    /// The start and the user's recognition (J1–J7, J33): update, disclaimer, changed terms, push
+    /// The start and the user's recognition: update, disclaimer, changed terms, push
     /// message, identification by number and SMS code, welcome of a subscribed user.
     /// </summary>
     [Collection("app")]
@@ -38,7 +38,7 @@ namespace EvriNia.Tests
             return device;
         }
 
-        // J1: the saved install opens past the disclaimer.
+        // The saved install opens past the disclaimer.
         [Fact]
         public void ASavedInstallSkipsTheDisclaimer()
         {
@@ -55,7 +55,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J1: an account the server no longer knows is dropped and the user asked who they are.
+        // An account the server no longer knows is dropped and the user asked who they are.
         [Fact]
         public void AnAccountTheServerNoLongerKnowsIsAskedToIdentifyAgain()
         {
@@ -68,7 +68,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J2
         [Fact]
         public void ARequiredUpdateBlocksTheStartWithOneButtonToTheStore()
         {
@@ -95,7 +94,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J2
         [Fact]
         public void AnOptionalUpdateCanBeLeftForLater()
         {
@@ -118,7 +116,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J3: on the tablet, back on the privacy step returns to the terms step.
+        // On the tablet, back on the privacy step returns to the terms step.
         [Fact]
         public void TheDisclaimerTakesTermsThenPrivacyToTheHome()
         {
@@ -135,7 +133,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J33
         [Fact]
         public void TheTermsLinkOpensTheServersTermsInTheWebViewer()
         {
@@ -152,7 +149,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J4: the account must accept changed terms (the server's forceTermCondition).
+        // The account must accept changed terms (the server's forceTermCondition).
         [Fact]
         public void ChangedTermsAreAcceptedThroughTermsAndPrivacyOnTheNextStart()
         {
@@ -170,7 +167,7 @@ namespace EvriNia.Tests
             Assert.False((bool)api.State.GetAccount(account)["forceTermCondition"]);
         }
 
-        // J4: the home's popup about changed terms, for a subscribed user (welcomed before the terms).
+        // The home's popup about changed terms, for a subscribed user (welcomed before the terms).
         [Fact]
         public void TheHomesChangedTermsPopupPostsTheAcceptance()
         {
@@ -189,7 +186,6 @@ namespace EvriNia.Tests
             Assert.False((bool)api.State.GetAccount(account)["forceTermCondition"]);
         }
 
-        // J5
         [Fact]
         public void APushMessageOpensOnTheNextStartAndOkCarriesOn()
         {
@@ -215,7 +211,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J6
         [Fact]
         public void IdentifyingByNumberAndSmsCodeIsKeptForTheNextStart()
         {
@@ -229,7 +224,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J6: the messages of the number step and of the code step.
+        // The messages of the number step and of the code step.
         [Fact]
         public void TheIdentificationSaysWhatIsWrong()
         {
@@ -254,7 +249,6 @@ namespace EvriNia.Tests
             }
         }
 
-        // J7
         [Fact]
         public void ASubscribedUserIsWelcomedThenGoesHome()
         {
@@ -271,7 +265,7 @@ namespace EvriNia.Tests
             }
         }
 
-        // J7: the first time, creating a profile starts with the tutorial.
+        // The first time, creating a profile starts with the tutorial.
         [Fact]
         public void AWelcomedUserGoesToTheTutorialBeforeCreatingAProfile()
         {
@@ -292,7 +286,6 @@ namespace EvriNia.Tests
 
         private static string TelecomHost() => EvriNia.DAL.TelecomVASAPI.ConstantsTelecomVASAPI.myIp + ":" + EvriNia.DAL.TelecomVASAPI.ConstantsTelecomVASAPI.myPort;
 
-        // J34
         [Fact]
         public void OfflineTheSplashWaitsForTheNetworkAndThenGoesOn()
         {

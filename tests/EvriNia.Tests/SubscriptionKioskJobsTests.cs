@@ -8,8 +8,8 @@ using Xunit;
 namespace EvriNia.Tests
 {
     /// <summary>
-    /// Subscribing (J26), the parental gate (J27), deactivating (J28), the child-safety guide (J30)
-    /// and the kid launcher (J31, J32), on the Android device stand-in.
+    /// Subscribing, the parental gate, deactivating, the child-safety guide
+    /// and the kid launcher, on the Android device stand-in.
     /// </summary>
     [Collection("app")]
     public class SubscriptionKioskJobsTests
