@@ -58,11 +58,6 @@ namespace Com.Google.Android.Exoplayer2.Extractor.TS
     public sealed class TsPayloadReaderTrackIdGenerator : Java.Lang.Object { }
 }
 
-namespace Com.Google.Android.Exoplayer2.Extractor.Ts
-{
-    public sealed class TsExtractor : Java.Lang.Object { } // namespace
-}
-
 namespace Com.Google.Android.Exoplayer2.Mediacodec
 {
     public sealed class MediaCodecInfo : Java.Lang.Object { }

@@ -8,7 +8,6 @@ using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Audio;
 using Com.Google.Android.Exoplayer2.Drm;
 using Com.Google.Android.Exoplayer2.Extractor;
-using Com.Google.Android.Exoplayer2.Extractor.Ts;
 using Com.Google.Android.Exoplayer2.Mediacodec;
 using Com.Google.Android.Exoplayer2.Metadata;
 using Com.Google.Android.Exoplayer2.Metadata.Id3;

@@ -10,7 +10,6 @@ using Android.Media;
 using Android.Net;
 using Android.Views;
 using Com.Google.Android.Exoplayer2.Extractor;
-using Com.Google.Android.Exoplayer2.Extractor.Ts;
 using Com.Google.Android.Exoplayer2.Source.Chunk;
 using Com.Google.Android.Exoplayer2.Source.Dash;
 using Com.Google.Android.Exoplayer2.Source.Dash.Manifest;

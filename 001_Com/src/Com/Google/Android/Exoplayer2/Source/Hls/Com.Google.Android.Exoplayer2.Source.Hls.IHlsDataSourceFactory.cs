@@ -7,7 +7,6 @@ using Com.Google.Android.Exoplayer2.Upstream;
 
 using Android.Net;
 using Com.Google.Android.Exoplayer2.Extractor;
-using Com.Google.Android.Exoplayer2.Extractor.Ts;
 using Java.Interop;
 using Java.IO;
 using Java.Lang;

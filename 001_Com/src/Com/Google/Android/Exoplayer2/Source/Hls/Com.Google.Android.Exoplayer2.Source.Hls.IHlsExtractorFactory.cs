@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Android.Net;
 using Com.Google.Android.Exoplayer2.Extractor;
-using Com.Google.Android.Exoplayer2.Extractor.Ts;
 using Com.Google.Android.Exoplayer2.Source.Chunk;
 using Com.Google.Android.Exoplayer2.Trackselection;
 using Com.Google.Android.Exoplayer2.Upstream;
