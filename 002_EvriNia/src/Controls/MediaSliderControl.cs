@@ -36,7 +36,7 @@ namespace EvriNia.Controls
         /// renaming the field alone does not affect XAML.
         /// </summary>
         public static readonly BindableProperty SliderSeekMinValueMinProperty =
-            BindableProperty.Create("SliderSeekMinValue", typeof(double), typeof(MediaSliderControl), (double)0.0, BindingMode.TwoWay);
+            BindableProperty.Create("SliderSeekMinValue", typeof(double), typeof(MediaSliderControl), 0.0, BindingMode.TwoWay);
 
         public double SliderSeekMinValue
         {

@@ -37,7 +37,7 @@ namespace EvriNia.ServiceImplemetation
                         // On Android the size is read from the JPEG header and the image is
                         // reloaded at half width and height, e.g. 200x150 becomes 100x75.
                         var jpegInfo = ExifReader.ReadJpeg(file.GetStream());
-                        return DependencyService.Get<IPhotoUtility>().LoadAndResizeBitmap(file.Path, (int)(jpegInfo.Width / 2), (int)(jpegInfo.Height / 2));
+                        return DependencyService.Get<IPhotoUtility>().LoadAndResizeBitmap(file.Path, jpegInfo.Width / 2, jpegInfo.Height / 2);
                     }
                     else
                     {

@@ -2304,9 +2304,7 @@ namespace EvriNia.ViewModels
                 name1 = FormatProfileName(ModelPofile.Name);
                 // PutAsync takes its arguments by position, so their order here must match its
                 // parameter list.
-                var taskProfileModel = DataService.Profile.PutAsync(AppContext.Id, Convert.ToInt32(ModelPofile.ID), name1, ModelPofile.Agegroup, Convert.ToInt32(ModelPofile.Dailyplaytime), null, null, null, null, date, ModelPofile.FilterByAgeGroup,ModelPofile.Gender,ModelPofile.FilterByGender);
-               
-                var profileModel = await taskProfileModel;
+                var profileModel = await DataService.Profile.PutAsync(AppContext.Id, Convert.ToInt32(ModelPofile.ID), name1, ModelPofile.Agegroup, Convert.ToInt32(ModelPofile.Dailyplaytime), null, null, null, null, date, ModelPofile.FilterByAgeGroup,ModelPofile.Gender,ModelPofile.FilterByGender);
                 // Local data changes only when the backend answers "OK". The stored entry with the
                 // same ID is removed, and ModelPofile is added at the end of a new list, so the
                 // edited profile moves to the last position.

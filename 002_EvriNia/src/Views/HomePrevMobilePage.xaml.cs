@@ -51,17 +51,17 @@ namespace EvriNia.Views
             // right away and records the failed user recognition state.
             if (BaseViewModel.AppContext.AccountStatus.Equals(Constants.INACTIVE) && String.IsNullOrEmpty(BaseViewModel.AppContext.Id))
             {
-                ShowWifiAuthMobilePage((int)App.ScreenHeight, (int)App.ScreenWidth, true);
+                ShowWifiAuthMobilePage(App.ScreenHeight, App.ScreenWidth, true);
                 BaseViewModel.ADBMobileService.TrackState(Constants.RICONOSCIMENTOUTENTEKO, new Dictionary<string, object>(), BaseViewModel.AppContext);
             }
 
-                ((BindableObject)SubscriptionMobilePage).PropertyChanged += SubscriptionMobilePage_PropertyChanged;
+                SubscriptionMobilePage.PropertyChanged += SubscriptionMobilePage_PropertyChanged;
 
                 // From the subscription overlay, switching to Wi-Fi login shows the login at full
                 // screen first, then collapses the subscription overlay.
                 SubscriptionMobilePage.ShowWifiEvent += (s, e) =>
                 {
-                    ShowWifiAuthMobilePage((int)App.ScreenHeight, (int)App.ScreenWidth, true);
+                    ShowWifiAuthMobilePage(App.ScreenHeight, App.ScreenWidth, true);
                     ShowSubscriptionMobilePage(0, 0, false);
                     BaseViewModel.ADBMobileService.TrackState(Constants.RICONOSCIMENTOUTENTEKO, new Dictionary<string, object>(), BaseViewModel.AppContext);
                 };
@@ -73,7 +73,7 @@ namespace EvriNia.Views
              //Controllo per il PopUp di termini e condizioni
             SetCustomPopUp(); //If visible true
 
-            ((BindableObject)txtProfileName).PropertyChanged += TxtProfileName_PropertyChanged;
+            txtProfileName.PropertyChanged += TxtProfileName_PropertyChanged;
             
         }
         
@@ -156,7 +156,7 @@ namespace EvriNia.Views
             {
                 if (!SubscriptionMobilePage.IsFreeContent)
                 {
-                    ShowSubscriptionMobilePage((int)App.ScreenHeight, (int)App.ScreenWidth, true);
+                    ShowSubscriptionMobilePage(App.ScreenHeight, App.ScreenWidth, true);
 
                     _viewModel.FreeContent = true;
 

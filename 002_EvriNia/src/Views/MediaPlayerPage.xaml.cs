@@ -194,7 +194,7 @@ namespace EvriNia.Views
                     // The check uses the source captured when the timer started, not the field. A
                     // timer started before a Stop call therefore sees the cancellation, even
                     // though the field now holds a fresh source.
-                    if (((CancellationTokenSource)localCancellation).IsCancellationRequested)
+                    if (localCancellation.IsCancellationRequested)
                     {
                         return false;
                     }
@@ -228,7 +228,7 @@ namespace EvriNia.Views
                 var localCancellation = this.cancellation;
                 Device.StartTimer(new TimeSpan(0, 0, 5), () =>
                 {
-                    if (((CancellationTokenSource)localCancellation).IsCancellationRequested)
+                    if (localCancellation.IsCancellationRequested)
                     {
                         return false;
                     }
@@ -283,7 +283,7 @@ namespace EvriNia.Views
                 var localCancellation = this.cancellation;
                 Device.StartTimer(new TimeSpan(0, 0, 5), () =>
                 {
-                    if (((CancellationTokenSource)localCancellation).IsCancellationRequested)
+                    if (localCancellation.IsCancellationRequested)
                     {
                         return false;
                     }
