@@ -37,12 +37,12 @@ namespace EvriNia.Controls
             // one was tapped.
             var tapper = new TapGestureRecognizer();
             tapper.Tapped += ContentClicked;
-            var tapper1 = new TapGestureRecognizer();
-            tapper1.Tapped += ContentImageClicked;
+            var centerImageTap = new TapGestureRecognizer();
+            centerImageTap.Tapped += ContentImageClicked;
             firstImage.GestureRecognizers.Add(tapper);
             secondImage.GestureRecognizers.Add(tapper);
-            firstCeterImage.GestureRecognizers.Add(tapper1);
-            SecondCenterImage.GestureRecognizers.Add(tapper1);
+            firstCeterImage.GestureRecognizers.Add(centerImageTap);
+            SecondCenterImage.GestureRecognizers.Add(centerImageTap);
         }
         void ContentImageClicked(object sender, EventArgs e)
         {

@@ -127,12 +127,12 @@ namespace EvriNia.Views
                         }
                         else
                         {
-                            StackLayout stckl = new StackLayout();
-                            stckl.Children.Add(AddButtom());
-                            profileGridView.Children.Add(stckl);
+                            StackLayout addButtonRow = new StackLayout();
+                            addButtonRow.Children.Add(AddButtom());
+                            profileGridView.Children.Add(addButtonRow);
                             // This row index is j + 1 because j is the row of the stack being
                             // committed below.
-                            Grid.SetRow(stckl, j + 1);
+                            Grid.SetRow(addButtonRow, j + 1);
                         }
                     }
 

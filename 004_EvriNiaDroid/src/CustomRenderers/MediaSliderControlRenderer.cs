@@ -36,7 +36,7 @@ namespace EvriNia.Droid.CustomRenderers
         /// Milliseconds per second; 125400 ms becomes 125 on the bar and a drag to 125 sends back
         /// 125000.
         /// </summary>
-        private const int DIVIDEND = 1000;
+        private const int MillisecondsPerSecond = 1000;
 
         public MediaSliderControlRenderer(Context context) : base(context)
         {
@@ -110,12 +110,12 @@ namespace EvriNia.Droid.CustomRenderers
                 // is also stored as the media length in the view model.
                 if (e.PropertyName.Equals(Common.Constants.SliderSeekMaxValue))
                 {
-                    CustomSeekBarObj.MaxSeekValue = Convert.ToInt32(Element.SliderSeekMaxValue) / DIVIDEND;
+                    CustomSeekBarObj.MaxSeekValue = Convert.ToInt32(Element.SliderSeekMaxValue) / MillisecondsPerSecond;
                     MediaPlayerPageViewModelObj.TotalMediaLenght = CustomSeekBarObj.MaxSeekValue;
                 }
                 else if (e.PropertyName.Equals(Common.Constants.SliderSeekValue))
                 {
-                    CustomSeekBarObj.CurrentSeekValue = Convert.ToInt32(Element.SliderSeekValue) / DIVIDEND;
+                    CustomSeekBarObj.CurrentSeekValue = Convert.ToInt32(Element.SliderSeekValue) / MillisecondsPerSecond;
                 }
             }
             catch (Exception ex)
@@ -132,7 +132,7 @@ namespace EvriNia.Droid.CustomRenderers
         /// </summary>
         private void CustomSeekBarObj_SeekValueChanged(object sender, int value)
         {
-            Element.SliderDragValue = value * DIVIDEND;
+            Element.SliderDragValue = value * MillisecondsPerSecond;
         }
 
         protected override void Dispose(bool disposing)

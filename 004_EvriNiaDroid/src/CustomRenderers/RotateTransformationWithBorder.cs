@@ -74,14 +74,14 @@ namespace EvriNia.Droid.CustomRenderers
             var cosine = Math.Abs(Math.Cos(degreesInRadians));
             var sine = Math.Abs(Math.Sin(degreesInRadians));
 
-            var v1w = width + 20;
-            var v2h = height + 20;
+            var paddedWidth = width + 20;
+            var paddedHeight = height + 20;
 
             // Size of the box that holds the image, padded by 20 px in each dimension, after
             // rotation. For 100x50 at 30°, padded 120x70: width = 70*0.5 + 120*0.866 ≈ 138, height
             // = 120*0.5 + 70*0.866 ≈ 120.
-            int viewWidth = (int)(v2h * sine + v1w * cosine);
-            int viewHeight = (int)(v1w * sine + v2h * cosine);
+            int viewWidth = (int)(paddedHeight * sine + paddedWidth * cosine);
+            int viewHeight = (int)(paddedWidth * sine + paddedHeight * cosine);
 
             // Centres the unrotated image in the box; in the example above the offsets are 19 and
             // 35.

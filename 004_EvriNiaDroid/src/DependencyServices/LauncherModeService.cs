@@ -98,10 +98,10 @@ namespace EvriNia.Droid.DependencyServices
                 PackageManager pm = Forms.Context.PackageManager;
                 // The two components are only disabled when this app is not already the default
                 // home. If it is the default, they stay as they are.
-                ComponentName cN = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity1");
-                ComponentName cNs = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity2");
-                pm.SetComponentEnabledSetting(cN, ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
-                pm.SetComponentEnabledSetting(cNs, ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
+                ComponentName firstLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity1");
+                ComponentName secondLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity2");
+                pm.SetComponentEnabledSetting(firstLauncher, ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
+                pm.SetComponentEnabledSetting(secondLauncher, ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
             }
         }
 
@@ -219,8 +219,8 @@ namespace EvriNia.Droid.DependencyServices
                     Forms.Context.PackageManager.RemovePackageFromPreferred(defaultLauncherPackageName);
                     Forms.Context.PackageManager.AddPackageToPreferred(Forms.Context.PackageName);
 
-                    ComponentName cN = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity1");
-                    ComponentName cNs = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity2");
+                    ComponentName firstLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity1");
+                    ComponentName secondLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity2");
 
                     ComponentEnabledState componentEnabled = ComponentEnabledState.Disabled;
                     ComponentEnabledState componentDisabled = ComponentEnabledState.Enabled;
@@ -229,21 +229,21 @@ namespace EvriNia.Droid.DependencyServices
                     // The enable pair is flipped on each call. If FakeLauncherActivity1 is
                     // disabled it becomes enabled and 2 is disabled; otherwise the reverse.
                     // targetActivity is whichever one ends up enabled.
-                    if (pm.GetComponentEnabledSetting(cN) == ComponentEnabledState.Disabled)
+                    if (pm.GetComponentEnabledSetting(firstLauncher) == ComponentEnabledState.Disabled)
                     {
                         componentEnabled = ComponentEnabledState.Enabled;
                         componentDisabled = ComponentEnabledState.Disabled;
-                        targetActivity = cN;
+                        targetActivity = firstLauncher;
                     }
                     else
                     {
                         componentEnabled = ComponentEnabledState.Disabled;
                         componentDisabled = ComponentEnabledState.Enabled;
-                        targetActivity = cNs;
+                        targetActivity = secondLauncher;
                     }
 
-                    pm.SetComponentEnabledSetting(cN, componentEnabled, ComponentEnableOption.DontKillApp);
-                    pm.SetComponentEnabledSetting(cNs, componentDisabled, ComponentEnableOption.DontKillApp);
+                    pm.SetComponentEnabledSetting(firstLauncher, componentEnabled, ComponentEnableOption.DontKillApp);
+                    pm.SetComponentEnabledSetting(secondLauncher, componentDisabled, ComponentEnableOption.DontKillApp);
 
                     // The home chooser is shown only while another package is still the default.
                     if (!isMyLauncherDefault())
@@ -274,10 +274,10 @@ namespace EvriNia.Droid.DependencyServices
                     }
 
                     //setta lo stato precedente dei componenti FakeLauncherActivity
-                    pm.SetComponentEnabledSetting(cN, componentEnabled, ComponentEnableOption.DontKillApp);
+                    pm.SetComponentEnabledSetting(firstLauncher, componentEnabled, ComponentEnableOption.DontKillApp);
                     // Re-applies the same states that were set before the chooser, so the pair
                     // ends up consistent after StartActivityForResult.
-                    pm.SetComponentEnabledSetting(cNs, componentDisabled, ComponentEnableOption.DontKillApp);
+                    pm.SetComponentEnabledSetting(secondLauncher, componentDisabled, ComponentEnableOption.DontKillApp);
                 }
                 else
                 {
@@ -355,27 +355,27 @@ namespace EvriNia.Droid.DependencyServices
 
                 // The same flip as ActiveLauncherMode, but on components 3 and 4, and without
                 // showing a chooser.
-                ComponentName cN = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity3");
-                ComponentName cNs = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity4");
+                ComponentName firstLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity3");
+                ComponentName secondLauncher = new ComponentName("it.velbenix.ralsarex", "it.velbenix.ralsarex.FakeLauncherActivity4");
 
                 ComponentEnabledState componentEnabled = ComponentEnabledState.Disabled;
                 ComponentEnabledState componentDisabled = ComponentEnabledState.Enabled;
                 ComponentName targetActivity;
 
-                if (pm.GetComponentEnabledSetting(cN) == ComponentEnabledState.Disabled)
+                if (pm.GetComponentEnabledSetting(firstLauncher) == ComponentEnabledState.Disabled)
                 {
                     componentEnabled = ComponentEnabledState.Enabled;
                     componentDisabled = ComponentEnabledState.Disabled;
-                    targetActivity = cN;
+                    targetActivity = firstLauncher;
                 }
                 else
                 {
                     componentEnabled = ComponentEnabledState.Disabled;
                     componentDisabled = ComponentEnabledState.Enabled;
-                    targetActivity = cNs;
+                    targetActivity = secondLauncher;
                 }
-                pm.SetComponentEnabledSetting(cN, componentEnabled, ComponentEnableOption.DontKillApp);
-                pm.SetComponentEnabledSetting(cNs, componentDisabled, ComponentEnableOption.DontKillApp);
+                pm.SetComponentEnabledSetting(firstLauncher, componentEnabled, ComponentEnableOption.DontKillApp);
+                pm.SetComponentEnabledSetting(secondLauncher, componentDisabled, ComponentEnableOption.DontKillApp);
             }
             catch (Exception e)
             {
