@@ -486,10 +486,10 @@ namespace EvriNia.Views
 
                 // Buttons are styled from the profile's age group when a profile is found. Without
                 // one, each group gets an unselected button.
+                var age2 = string.Empty;
                 if (profile != null)
                 {
                     var age = profile.Agegroup + " ANNI";
-                    var age2 = string.Empty;
                     // Maps the profile's age group to the label used by the filter buttons: "2-3"
                     // to "2-4", "4-6" to "4-6", "7-8" to "6-8". Any other value leaves age2 empty,
                     // so no button is shown as selected.
@@ -499,45 +499,28 @@ namespace EvriNia.Views
                         age2 = "4-6 ANNI";
                     if (age == "7-8 ANNI")
                         age2 = "6-8 ANNI";
+                }
 
-                    if (age2 == item.AgeGroup.ToString())
+                if (profile != null && age2 == item.AgeGroup.ToString())
+                {
+
+                    btn = new RoundedCornerButton
                     {
-
-                        btn = new RoundedCornerButton
-                        {
-                            HorizontalOptions = LayoutOptions.FillAndExpand,
-                            VerticalOptions = LayoutOptions.Center,
-                            Text = item.AgeGroup,
-                            TextColor = Color.White,
-                            BackgroundColor = Color.Red,
-                            Background = Color.White,
-                            WidthRequest = 220,
-                            BorderColor = Color.Red,
-                            IsBorderColorRed = true,
-                            Margin = new Thickness(0, 10, 0, 0)
-                        };
-                    }
-                    else
-                    {
-
-                        btn = new RoundedCornerButton
-                        {
-                            HorizontalOptions = LayoutOptions.FillAndExpand,
-                            VerticalOptions = LayoutOptions.Center,
-                            Text = item.AgeGroup,
-                            TextColor = Color.FromHex("#158be4"),
-                            BackgroundColor = Color.White,
-                            Background = Color.White,
-                            WidthRequest = 220,
-                            BorderColor = Color.Red,
-                            IsBorderColorRed = true,
-                            Margin = new Thickness(0, 10, 0, 0)
-                        };
-
-                    }
+                        HorizontalOptions = LayoutOptions.FillAndExpand,
+                        VerticalOptions = LayoutOptions.Center,
+                        Text = item.AgeGroup,
+                        TextColor = Color.White,
+                        BackgroundColor = Color.Red,
+                        Background = Color.White,
+                        WidthRequest = 220,
+                        BorderColor = Color.Red,
+                        IsBorderColorRed = true,
+                        Margin = new Thickness(0, 10, 0, 0)
+                    };
                 }
                 else
                 {
+
                     btn = new RoundedCornerButton
                     {
                         HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -551,6 +534,7 @@ namespace EvriNia.Views
                         IsBorderColorRed = true,
                         Margin = new Thickness(0, 10, 0, 0)
                     };
+
                 }
 
                 btn.Clicked += AgeButton_Clicked;
