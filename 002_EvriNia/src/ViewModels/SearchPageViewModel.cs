@@ -1140,20 +1140,7 @@ namespace EvriNia.ViewModels
                         selectedForeColor = "#158be4";
                     }
 
-                    string words = targetaudience.Name + " ANNI";
-                    string childAge = string.Empty;
-                    switch (words)
-                    {
-                        case "2-3 ANNI":
-                            childAge = "2-4 ANNI";
-                            break;
-                        case "4-6 ANNI":
-                            childAge = "4-6 ANNI";
-                            break;
-                        case "7-8 ANNI":
-                            childAge = "6-8 ANNI";
-                            break;
-                    }
+                    string childAge = GetAgeLabel(targetaudience.Name);
                     AgeList.Add(new TargetAudience(childAge, targetaudience.ID, selectedColor, selectedForeColor));
                 }
             }
