@@ -419,6 +419,13 @@ namespace EvriNia.Tests
                 var marta = Profile(account, "Marta");
                 Assert.Equal(("F", "2020-02-01"), ((string)marta["Gender"], (string)marta["dob"]));
                 Assert.Null(Profile(account, "Giulia"));
+
+                // A change the server turns down (another device deleted the profile) keeps the page
+                api.State.RemoveProfile(account, (int)marta["id"]);
+                device.TapOn("MODIFICA");
+                device.TypeInto("Nome", "Anna");
+                device.Run("back");
+                Assert.Contains("> CreateProfileMobilePage", device.TapOn("SI").Split('\n')[0]);
             }
         }
 

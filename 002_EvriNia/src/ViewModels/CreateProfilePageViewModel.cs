@@ -1397,11 +1397,18 @@ namespace EvriNia.ViewModels
         {
            
             // EventFired blocks repeat taps while a save and navigation are in progress. Only
-            // Subscribe, a validation failure or an exception in the guarded methods clears it.
+            // Subscribe, a validation failure, a failed save or an exception in the guarded
+            // methods clears it.
             if (!EventFired)
             {
                 EventFired = true;
-                await UpdateProfile();
+                var saved = await UpdateProfile();
+                // A save the backend did not confirm keeps the page, so the user can try again.
+                if (saved == null || saved.Resultcode != "OK")
+                {
+                    EventFired = false;
+                    return;
+                }
                 NavigationParameters param = new NavigationParameters();
                 param.Add("profileID", ModelPofile.ID);
                 ModifyPopUpVisible = false;
@@ -2012,7 +2019,13 @@ namespace EvriNia.ViewModels
                     // through the back path.
                     Constants.IsNotModified = false;
                     EventFired = true;
-                    await UpdateProfile();
+                    var saved = await UpdateProfile();
+                    // A save the backend did not confirm keeps the page, so the user can try again.
+                    if (saved == null || saved.Resultcode != "OK")
+                    {
+                        EventFired = false;
+                        return;
+                    }
                     // BackProfile.ID records which profile was saved, for use after going back.
                     ViewModels.Common.BackProfile.ID = ModelPofile.ID;
                     ModifyPopUpVisible = false;
@@ -2033,15 +2046,16 @@ namespace EvriNia.ViewModels
         /// Updates the profile.
         /// </summary>
         /// <returns></returns>
-        public async Task UpdateProfile()
+        public async Task<ProfileModel> UpdateProfile()
         {
             if (ModelPofile != null)
             {
                 // PostData reads Dob again and reformats it with Constants.DOB_FORMAT, so Dob must
                 // be refreshed from DOB before the post.
                 ModelPofile.Dob = DOB.ToUniversalTime().ToString("o");
-                await PostData();
+                return await PostData();
             }
+            return null;
         }
         #endregion
 
@@ -2287,6 +2301,7 @@ namespace EvriNia.ViewModels
         public async Task<ProfileModel> PostData()
         {
             string name1 = string.Empty;
+            ProfileModel profileModel = null;
             try
             {
 
@@ -2304,7 +2319,7 @@ namespace EvriNia.ViewModels
                 name1 = FormatProfileName(ModelPofile.Name);
                 // PutAsync takes its arguments by position, so their order here must match its
                 // parameter list.
-                var profileModel = await DataService.Profile.PutAsync(AppContext.Id, Convert.ToInt32(ModelPofile.ID), name1, ModelPofile.Agegroup, Convert.ToInt32(ModelPofile.Dailyplaytime), null, null, null, null, date, ModelPofile.FilterByAgeGroup,ModelPofile.Gender,ModelPofile.FilterByGender);
+                profileModel = await DataService.Profile.PutAsync(AppContext.Id, Convert.ToInt32(ModelPofile.ID), name1, ModelPofile.Agegroup, Convert.ToInt32(ModelPofile.Dailyplaytime), null, null, null, null, date, ModelPofile.FilterByAgeGroup,ModelPofile.Gender,ModelPofile.FilterByGender);
                 // Local data changes only when the backend answers "OK". The stored entry with the
                 // same ID is removed, and ModelPofile is added at the end of a new list, so the
                 // edited profile moves to the last position.
@@ -2332,9 +2347,8 @@ namespace EvriNia.ViewModels
                 AzureService.SendReport(Constants.BACKENDRESPONS, new Dictionary<string, string> { { "PageId", Constants.CREATEPROFILE }, { "EventType", Constants.BACKENDRESPONS }, {  "Status", "KO" }, { "ReturnCode", e3.Message }, { "System", "Backend" }, { "Functionality", "Profile" } }, ActivityType.EVENT);
             }
 
-            // The method always returns ProfileModelObj, whether the backend succeeded, failed or
-            // threw.
-            return ProfileModelObj;
+            // The backend's answer, or null when the call threw.
+            return profileModel;
         }
 
 
