@@ -252,6 +252,10 @@ namespace EvriNia.Tests
                 Assert.Equal(new[] { "1001", "1003" }, Tagged(device, "#btn"));
                 device.Run("scroll " + device.Element("#btnUpImageTile").Number);
                 Assert.Equal(new[] { "1001", "1003", "1002" }, Tagged(device, "#btn"));
+                // The next search pages again from its own first page.
+                device.TypeInto("Cerca", "Lino");
+                device.Run("scroll " + device.Element("#btnUpImageTile").Number);
+                Assert.Equal(new[] { "1001", "1003", "1002" }, Tagged(device, "#btn"));
                 device.TapTagged("1002");
                 device.On("MediaPlayerPage");
                 Assert.Equal("Lino impara a nuotare", (string)device.PageModel.TxtEpisodeTitle);

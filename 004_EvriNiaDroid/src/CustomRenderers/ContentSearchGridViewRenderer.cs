@@ -342,6 +342,11 @@ namespace EvriNia.Droid.CustomRenderers
             // The results scroll sideways on both: the check runs when dx is positive.
             if (ApplicationContext.DeviceType == ApplicationContext.DeviceStyle.Tablet)
             {
+                // A new layout resets the paging state here too, so a new search pages again.
+                if (dx == 0)
+                {
+                    InitOnScrolled();
+                }
                 if (dx > 0)
                 {
                     await LoadMoreContent();
