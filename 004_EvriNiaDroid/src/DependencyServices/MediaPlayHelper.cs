@@ -38,6 +38,9 @@ namespace EvriNia.Droid.DependencyServices
 
         public async void Play()
         {
+            // A beep that PlaySplash or Stop unloaded is loaded again.
+            if (_beepId == 0)
+                _beepId = _soundPool.Load(global::Android.App.Application.Context, Resource.Raw.button, 1);
             // The 1000 ms delay also gives the load time to complete. Being async void, any
             // exception is not seen by the caller.
             await WaitAndExecute(1000, () => _soundPool.Play(_beepId, 1, 1, 1, 0, 1));
@@ -53,14 +56,17 @@ namespace EvriNia.Droid.DependencyServices
         {
             await Task.Delay(5000); // only to see the effect
             _soundPool.Unload(_beepId);
+            _beepId = 0;
         }
 
         /// <summary>
-        /// The beep is unloaded after it plays once. Later Play or PlaySplash calls use an id that
-        /// is no longer loaded, while Dispose still unloads it because _beepId stays nonzero.
+        /// The beep is unloaded after it plays once, and loaded again by the next Play or
+        /// PlaySplash.
         /// </summary>
         public async void PlaySplash()
         {
+            if (_beepId == 0)
+                _beepId = _soundPool.Load(global::Android.App.Application.Context, Resource.Raw.button, 1);
             try
             {
                 await WaitAndExecute(1000, () => _soundPool.Play(_beepId, 1, 1, 1, 0, 1));
@@ -68,6 +74,7 @@ namespace EvriNia.Droid.DependencyServices
             finally
             {
                 _soundPool.Unload(_beepId);
+                _beepId = 0;
             }
         }
 
